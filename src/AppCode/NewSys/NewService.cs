@@ -1,0 +1,1448 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using Com.TELMEBEX.AppCode.Common;
+using Com.TELMEBEX.AppCode.SysParam;
+using Com.TELMEBEX.AppCode.User;
+using Com.TELMEBEX.Forms.NewSys;
+using Com.TELMEBEX.Forms.SysParam;
+using Com.Server.AppCode.Rule;
+using System;
+using Com.DataScript.Properties;
+
+namespace Com.TELMEBEX.AppCode.NewSys
+{
+	public class NewService : BusinessRule
+	{
+		public static string mainkey = "";
+
+		public static string mainName = "";
+
+		public static string seeid = "";
+
+		public static string condition = "";
+
+		public static int pagesize = 18;
+
+		public static int pageflag = 1;
+
+		public static string DataSys = "";
+
+		public static string Tid = "0";
+
+		public static DataTable dtNewColumn = null;
+
+		public static int icol = 2;
+
+		public string GetNewName(string dtable)
+		{
+			string result = "";
+			SysParamService sysParamService = new SysParamService();
+			string[] array = new string[5];
+			array[0] = "paramgroup=";
+			array[1] = SystemEnum.Param_DefineList;
+			array[2] = " and PARAMNAME='";
+			array[3] = (dtable ?? "").Replace("'", "''");
+			array[4] = "'";
+			string cond = string.Concat(array);
+			DataTable sysList = sysParamService.GetSysList(cond);
+			if (sysList != null && sysList.Rows.Count > 0)
+			{
+				result = sysList.Rows[0]["remark"].ToString();
+				FormNewName.newname = result;
+			}
+			else
+			{
+				result = null;
+			}
+			return result;
+		}
+
+		public string GetNewName()
+		{
+			string result = "";
+			SysParamService sysParamService = new SysParamService();
+			string cond = "paramgroup=" + SystemEnum.Param_NoUseModel + " order by tid asc";
+			DataTable sysList = sysParamService.GetSysList(cond);
+			if (sysList != null && sysList.Rows.Count > 0)
+			{
+				result = sysList.Rows[0]["remark"].ToString();
+				PubShare.dtable = sysList.Rows[0]["PARAMNAME"].ToString();
+				FormNewName.newname = result;
+			}
+			else
+			{
+				result = null;
+			}
+			return result;
+		}
+
+		public DataTable GetNewNameList(string paramgroup, string paramvalue)
+		{
+			SysParamService sysParamService = new SysParamService();
+			DataTable sysList;
+			try
+			{
+				string cond = string.Format("paramgroup={0} and paramvalue<>'0' order by tid", paramgroup);
+				if (paramvalue != null && paramvalue.Length > 0)
+				{
+					cond = string.Format("paramgroup={0} and paramvalue='{1}' order by tid", paramgroup, paramvalue.Replace("'", "''"));
+				}
+				sysList = sysParamService.GetSysList(cond);
+			}
+			catch
+			{
+				sysList = null;
+			}
+			finally
+			{
+				sysParamService = null;
+			}
+			return sysList;
+		}
+
+		public DataTable GetTabNameList(string mainFrom_table)
+		{
+			SysParamService sysParamService = new SysParamService();
+			DataTable sysList;
+			try
+			{
+				string cond = string.Format("paramgroup={0} and paramname='{1}'", SystemEnum.Param_SubTabItem, (mainFrom_table ?? "").Replace("'", "''"));
+				sysList = sysParamService.GetSysList(cond);
+			}
+			catch
+			{
+				sysList = null;
+			}
+			finally
+			{
+				sysParamService = null;
+			}
+			return sysList;
+		}
+
+		public DataTable GetMainTabNameList()
+		{
+			SysParamService sysParamService = new SysParamService();
+			DataTable sysList;
+			try
+			{
+				string cond = string.Format("paramgroup={0}", SystemEnum.Param_DefineList);
+				sysList = sysParamService.GetSysList(cond);
+			}
+			catch
+			{
+				sysList = null;
+			}
+			finally
+			{
+				sysParamService = null;
+			}
+			return sysList;
+		}
+
+		public DataTable GetMainTabNameList(string maintab_tables)
+		{
+			SysParamService sysParamService = new SysParamService();
+			DataTable sysList;
+			try
+			{
+				string cond = string.Format("paramgroup={0} and paramname in ('{1}')", SystemEnum.Param_DefineList, maintab_tables.Replace("'", "''").Replace(",", "','"));
+				sysList = sysParamService.GetSysList(cond);
+			}
+			catch
+			{
+				sysList = null;
+			}
+			finally
+			{
+				sysParamService = null;
+			}
+			return sysList;
+		}
+
+		public bool SaveData_NewEntity(List<ColumnEntity> listNew, string vtable, string remark, string act)
+		{
+			bool result = false;
+			if (listNew != null && listNew.Count > 0)
+			{
+				NewEntity newEntity = new NewEntity();
+				newEntity.Tid = NewService.Tid;
+				newEntity.Seeid = NewService.seeid;
+				newEntity.Remark = remark;
+				newEntity.Username = PubShare.UserName;
+				newEntity.Vtable = vtable;
+				newEntity.Datasys = NewService.DataSys;
+				int i = 0;
+				while (i < listNew.Count)
+				{
+					switch (listNew[i].ColumnName.ToUpper())
+					{
+					case "CF01":
+						newEntity.Cf01 = listNew[i].ColumnValue;
+						break;
+					case "CF02":
+						newEntity.Cf02 = listNew[i].ColumnValue;
+						break;
+					case "CF03":
+						newEntity.Cf03 = listNew[i].ColumnValue;
+						break;
+					case "CF04":
+						newEntity.Cf04 = listNew[i].ColumnValue;
+						break;
+					case "CF05":
+						newEntity.Cf05 = listNew[i].ColumnValue;
+						break;
+					case "CF06":
+						newEntity.Cf06 = listNew[i].ColumnValue;
+						break;
+					case "CF07":
+						newEntity.Cf07 = listNew[i].ColumnValue;
+						break;
+					case "CF08":
+						newEntity.Cf08 = listNew[i].ColumnValue;
+						break;
+					case "CF09":
+						newEntity.Cf09 = listNew[i].ColumnValue;
+						break;
+					case "CF10":
+						newEntity.Cf10 = listNew[i].ColumnValue;
+						break;
+					case "CF11":
+						newEntity.Cf11 = listNew[i].ColumnValue;
+						break;
+					case "CF12":
+						newEntity.Cf12 = listNew[i].ColumnValue;
+						break;
+					case "CF13":
+						newEntity.Cf13 = listNew[i].ColumnValue;
+						break;
+					case "CF14":
+						newEntity.Cf14 = listNew[i].ColumnValue;
+						break;
+					case "CF15":
+						newEntity.Cf15 = listNew[i].ColumnValue;
+						break;
+					case "CF16":
+						newEntity.Cf16 = listNew[i].ColumnValue;
+						break;
+					case "CF17":
+						newEntity.Cf17 = listNew[i].ColumnValue;
+						break;
+					case "CF18":
+						newEntity.Cf18 = listNew[i].ColumnValue;
+						break;
+					case "CF19":
+						newEntity.Cf19 = listNew[i].ColumnValue;
+						break;
+					case "CF20":
+						newEntity.Cf20 = listNew[i].ColumnValue;
+						break;
+					case "CF21":
+						newEntity.Cf21 = listNew[i].ColumnValue;
+						break;
+					case "CF22":
+						newEntity.Cf22 = listNew[i].ColumnValue;
+						break;
+					case "CF23":
+						newEntity.Cf23 = listNew[i].ColumnValue;
+						break;
+					case "CF24":
+						newEntity.Cf24 = listNew[i].ColumnValue;
+						break;
+					case "CF25":
+						newEntity.Cf25 = listNew[i].ColumnValue;
+						break;
+					case "CF26":
+						newEntity.Cf26 = listNew[i].ColumnValue;
+						break;
+					case "CF27":
+						newEntity.Cf27 = listNew[i].ColumnValue;
+						break;
+					case "CF28":
+						newEntity.Cf28 = listNew[i].ColumnValue;
+						break;
+					case "CF29":
+						newEntity.Cf29 = listNew[i].ColumnValue;
+						break;
+					case "CF30":
+						newEntity.Cf30 = listNew[i].ColumnValue;
+						break;
+					case "CF31":
+						newEntity.Cf31 = listNew[i].ColumnValue;
+						break;
+					case "CF32":
+						newEntity.Cf32 = listNew[i].ColumnValue;
+						break;
+					case "CF33":
+						newEntity.Cf33 = listNew[i].ColumnValue;
+						break;
+					case "CF34":
+						newEntity.Cf34 = listNew[i].ColumnValue;
+						break;
+					case "CF35":
+						newEntity.Cf35 = listNew[i].ColumnValue;
+						break;
+					case "CF36":
+						newEntity.Cf36 = listNew[i].ColumnValue;
+						break;
+					case "CF37":
+						newEntity.Cf37 = listNew[i].ColumnValue;
+						break;
+					case "CF38":
+						newEntity.Cf38 = listNew[i].ColumnValue;
+						break;
+					case "CF39":
+						newEntity.Cf39 = listNew[i].ColumnValue;
+						break;
+					case "CF40":
+						newEntity.Cf40 = listNew[i].ColumnValue;
+						break;
+					case "CF41":
+						newEntity.Cf41 = listNew[i].ColumnValue;
+						break;
+					case "CF42":
+						newEntity.Cf42 = listNew[i].ColumnValue;
+						break;
+					case "CF43":
+						newEntity.Cf43 = listNew[i].ColumnValue;
+						break;
+					case "CF44":
+						newEntity.Cf44 = listNew[i].ColumnValue;
+						break;
+					case "CF45":
+						newEntity.Cf45 = listNew[i].ColumnValue;
+						break;
+					case "CF46":
+						newEntity.Cf46 = listNew[i].ColumnValue;
+						break;
+					case "CF47":
+						newEntity.Cf47 = listNew[i].ColumnValue;
+						break;
+					case "CF48":
+						newEntity.Cf48 = listNew[i].ColumnValue;
+						break;
+					case "CF49":
+						newEntity.Cf49 = listNew[i].ColumnValue;
+						break;
+					case "CF50":
+						newEntity.Cf50 = listNew[i].ColumnValue;
+						break;
+					}
+					i++;
+				}
+				if (act.Equals("add"))
+				{
+					result = this.AddInfoEntity(newEntity);
+				}
+				else
+				{
+					if (act.Equals("update"))
+					{
+						result = this.Update(newEntity);
+					}
+					else
+					{
+						if (act.Equals("addcon"))
+						{
+							result = this.AddInfoEntity_Condition(newEntity);
+						}
+						else
+						{
+							if (act.Equals("updatecon"))
+							{
+								result = this.UpdateInfo_Condition(newEntity);
+							}
+						}
+					}
+				}
+				newEntity = null;
+			}
+			else
+			{
+				if (!vtable.ToLower().Equals("t_qzn_db"))
+				{
+					MessageBox.Show("请先设置类目，然后再添加资料！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				}
+			}
+			return result;
+		}
+
+		public string GetAllFields()
+		{
+			ColumnService columnService = new ColumnService();
+			string columnWhere = string.Format("datatable='{0}'", PubShare.dtable);
+			NewService.dtNewColumn = columnService.GetColumnList(columnWhere);
+			string text = "tid,memberid,username,mainkey,seeid,remark,regdate,datasys";
+			if (NewService.dtNewColumn != null && NewService.dtNewColumn.Rows.Count > 0)
+			{
+				for (int i = 0; i < NewService.dtNewColumn.Rows.Count; i++)
+				{
+					text = text + "," + NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
+				}
+			}
+			return text;
+		}
+
+		public string GetAllFields_Model()
+		{
+			ColumnService columnService = new ColumnService();
+			string columnWhere = string.Format("datatable='{0}'", PubShare.dtable);
+			NewService.dtNewColumn = columnService.GetColumnList(columnWhere);
+			string text = "|";
+			if (NewService.dtNewColumn != null && NewService.dtNewColumn.Rows.Count > 0)
+			{
+				for (int i = 0; i < NewService.dtNewColumn.Rows.Count; i++)
+				{
+					text = text + "," + NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
+				}
+			}
+			string result = text.Replace("|,", "");
+			return result;
+		}
+
+		public string GetAllFields(string cond, out DataTable dtColumn)
+		{
+			dtColumn = null;
+			string result;
+			if (cond.Length > 0)
+			{
+				ColumnService columnService = new ColumnService();
+				string columnWhere = cond;
+				dtColumn = columnService.GetColumnList(columnWhere);
+				string text = "tid,memberid,username,mainkey,seeid,remark,regdate,datasys";
+				if (dtColumn != null && dtColumn.Rows.Count > 0)
+				{
+					for (int i = 0; i < dtColumn.Rows.Count; i++)
+					{
+						text = text + "," + dtColumn.Rows[i]["mapfield"].ToString();
+					}
+				}
+				result = text;
+			}
+			else
+			{
+				result = "";
+			}
+			return result;
+		}
+
+		public DataTable GetList(string vdata, string cond)
+		{
+			base.Function = "KH0701";
+			base.JsonData = "{" + string.Format("'vtable':'{0}','vdata':\"{1}\"", PubShare.dtable, vdata) + "}";
+			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", cond) + "}";
+			if (NewService.pageflag == 1)
+			{
+				base.Page = WinControl.page;
+				base.PageSize = NewService.pagesize;
+				NewService.pageflag = 0;
+			}
+			DataTable result = base.SearchList();
+			WinControl.recordCount = BusinessRule.RecordCount;
+			return result;
+		}
+
+		public DataTable GetList(string vtable, string vdata, string cond)
+		{
+			base.Function = "KH0701";
+			base.JsonData = "{" + string.Format("'vtable':'{0}','vdata':\"{1}\"", vtable, vdata) + "}";
+			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", cond) + "}";
+			if (NewService.pageflag == 1)
+			{
+				base.Page = WinControl.page;
+				base.PageSize = NewService.pagesize;
+				NewService.pageflag = 0;
+			}
+			DataTable result = base.SearchList();
+			WinControl.recordCount = BusinessRule.RecordCount;
+			return result;
+		}
+
+		private bool AddInfoEntity(NewEntity newEntity)
+		{
+			base.Function = "KH0702";
+			newEntity.Memberid = PubShare.Memberid;
+			newEntity.Username = PubShare.UserName;
+			NewService.mainkey = (newEntity.Mainkey = DateTime.Now.ToString("yyyyMMddHHmmssffff"));
+			newEntity.Datasys = NewService.DataSys;
+			newEntity.Regdate = PubShare.GetNowDate();
+			base.JsonData = base.ObjectToJson(newEntity);
+			base.JsonCondition = "{" + string.Format("'tid':'{0}'", newEntity.Tid) + "}";
+			int num = base.ExecuteDatabase();
+			return num > 0;
+		}
+
+		private bool AddInfoEntity_Condition(NewEntity newEntity)
+		{
+			base.Function = "KH0702";
+			newEntity.Memberid = PubShare.Memberid;
+			newEntity.Username = PubShare.UserName;
+			newEntity.Mainkey = NewService.mainkey;
+			newEntity.Datasys = PubShare.dtable;
+			newEntity.Regdate = PubShare.GetNowDate();
+			base.JsonData = base.ObjectToJson(newEntity);
+			base.JsonCondition = "{" + string.Format("'tid':'{0}'", newEntity.Tid) + "}";
+			int num = base.ExecuteDatabase();
+			return num > 0;
+		}
+
+		private bool Update(NewEntity newEntity)
+		{
+			string columnValue = string.Format("tid={0}", newEntity.Tid);
+			return this.UpdateInfo_Condition(newEntity, columnValue);
+		}
+
+		private bool UpdateInfo_Condition(NewEntity newEntity)
+		{
+			base.Function = "KH0703";
+			newEntity.Memberid = PubShare.Memberid;
+			newEntity.Username = PubShare.UserName;
+			newEntity.Datasys = NewService.DataSys;
+			string columnValue = string.Format("mainkey='{0}'", NewService.mainkey);
+			base.JsonData = base.ObjectToJson(newEntity);
+			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", columnValue) + "}";
+			int num = base.ExecuteDatabase();
+			return num > 0;
+		}
+
+		private bool UpdateInfo_Condition(NewEntity newEntity, string columnValue)
+		{
+			base.Function = "KH0703";
+			newEntity.Memberid = PubShare.Memberid;
+			newEntity.Username = PubShare.UserName;
+			newEntity.Datasys = NewService.DataSys;
+			if (columnValue.Length > 0 && columnValue.ToLower().IndexOf("tid") < 0)
+			{
+				if (columnValue.Length > 0 && columnValue.ToLower().IndexOf("username") < 0)
+				{
+					columnValue = string.Format("username='{0}' and {1}", PubShare.UserName, columnValue);
+				}
+				if (columnValue.Length > 0 && columnValue.ToLower().IndexOf("datasys") < 0)
+				{
+					columnValue = string.Format("datasys='{0}' and {1}", NewService.DataSys, columnValue);
+				}
+			}
+			base.JsonData = base.ObjectToJson(newEntity);
+			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", columnValue) + "}";
+			int num = base.ExecuteDatabase();
+			return num > 0;
+		}
+
+		public bool DeleteInfo(string cond, string dtable)
+		{
+			base.Function = "KH0704";
+			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", cond) + "}";
+			base.JsonData = "{" + string.Format("'vtable':'{0}'", PubShare.dtable) + "}";
+			int num = base.ExecuteDatabase();
+			return num > 0;
+		}
+
+		public int ShowExplorerControl(Panel frmPanel)
+		{
+			frmPanel.Controls.Clear();
+			int x = 15;
+			int num = 30;
+			if (NewService.dtNewColumn != null)
+			{
+				int num2 = -1;
+				int num3 = 5;
+				for (int i = 0; i < NewService.dtNewColumn.Rows.Count; i++)
+				{
+					if (i % num3 == 0)
+					{
+						num2++;
+						num = 30;
+					}
+					else
+					{
+						num += 100;
+					}
+					x = 15 + num2 * 30;
+					string text = NewService.dtNewColumn.Rows[i]["columnName"].ToString();
+					string text2 = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
+					string b = NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
+					bool check = b.ToLower().Equals("1");
+					WinControl.SetControl_Panel(frmPanel, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_CheckBox(text2, text, check, 4, 9), 100, 0, num, x));
+				}
+			}
+			int result = x + 45;
+			return result;
+		}
+
+		public int ShowNewDetail(Panel panelTitle, Panel panelValue, DataTable initData, bool titleEnable, ToolTip toolTip)
+		{
+			int x = 3;
+			int num = 5;
+			panelValue.Controls.Clear();
+			panelTitle.Controls.Clear();
+			ColumnService columnService = new ColumnService();
+			if (NewService.dtNewColumn != null)
+			{
+				for (int i = 0; i < NewService.dtNewColumn.Rows.Count; i++)
+				{
+					string columnDescription = NewService.dtNewColumn.Rows[i]["columnName"].ToString();
+					string viewMapField = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
+					NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
+					NewService.dtNewColumn.Rows[i]["inputlength"].ToString();
+					string text = "";
+					if (initData != null && initData.Rows.Count > 0)
+					{
+						text = this.GetColumnValue(initData, viewMapField);
+						text = text.ToLower().Replace("true", "是").Replace("false", "否");
+					}
+					num = 5 + i * 22;
+					if (titleEnable)
+					{
+						panelTitle.Controls.Add(WinControl.SetControl_Label("titlename" + i.ToString(), columnDescription + "：", toolTip, ContentAlignment.MiddleRight, Color.SteelBlue, 70, 22, x, num));
+					}
+					panelValue.Controls.Add(WinControl.SetControl_Label("labelname" + i.ToString(), text, toolTip, ContentAlignment.MiddleLeft, Color.Black, 145, 22, x, num));
+				}
+			}
+			num += 27;
+			int result = num;
+			return result;
+		}
+
+		public int BindControl(GroupBox frmGroupBox, DataTable initData, int colnum, EventHandler eventHandler)
+		{
+			int num = 0;
+			int num2 = 10;
+			int num3 = 20;
+			ColumnService columnService = new ColumnService();
+			if (NewService.dtNewColumn != null)
+			{
+				NewService.icol = colnum;
+				if (NewService.dtNewColumn.Rows.Count > 20)
+				{
+					NewService.icol = 3;
+				}
+				for (int i = 0; i < NewService.dtNewColumn.Rows.Count; i++)
+				{
+					string text = NewService.dtNewColumn.Rows[i]["columnName"].ToString();
+					string text2 = NewService.dtNewColumn.Rows[i]["columnValue"].ToString();
+					string text3 = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
+					string text4 = NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
+					string s = NewService.dtNewColumn.Rows[i]["inputlength"].ToString();
+					string text5 = "";
+					string text6 = "";
+					if (text2.Contains("【自动编号】"))
+					{
+						text6 = text2.Replace("【自动编号】", DateTime.Now.ToString("yyMMddHHmmss"));
+					}
+					if (text2.Contains("【当前登录用户】"))
+					{
+						text6 = text2.Replace("【当前登录用户】", SystemEnum.UserName);
+					}
+					if (text2.Contains("【今日日期】"))
+					{
+						text6 = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+					}
+					if (initData != null && initData.Rows.Count > 0)
+					{
+						text6 = this.GetColumnValue(initData, text3);
+					}
+					int num4 = 125;
+					if (s.Length > 0)
+					{
+						num4 = int.Parse(s);
+					}
+					if (num4 > 125 && ((num2 == 270 && NewService.icol == 2) || (num2 == 530 && NewService.icol == 3)))
+					{
+						num2 = 10;
+						num++;
+					}
+					if (NewService.icol == 2)
+					{
+						num2 += 16;
+					}
+					num3 = 20 + num * 30;
+					bool flag = false;
+					if (num4 >= 800)
+					{
+						flag = true;
+						num += 3;
+						num2 = 10;
+						num4 = 650;
+						int r = 90;
+						Color color = Color.Black;
+						string text7 = "";
+						if (text4.Equals("1"))
+						{
+							text7 = "(必填)";
+							color = Color.DarkRed;
+						}
+						if (text6.Length > 0)
+						{
+							text2 = text6;
+						}
+						WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text7 + ": ", color), WinControl.SetControl_TextBox(text3 ?? "", text2, num4, 75), num4 + 100, r, num2, num3));
+					}
+					else
+					{
+						if (text2.Contains("系统中"))
+						{
+							Color color2 = Color.Black;
+							if (text4.Equals("1"))
+							{
+								text5 = "(必选)";
+								color2 = Color.DarkRed;
+							}
+							WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", color2), WinControl.SetControl_ComboBox(text3, "", text6, eventHandler, num4), num4 + 100, 0, num2, num3));
+						}
+						else
+						{
+							if (text2.IndexOf("、") >= 0 || text2.IndexOf("，") >= 0)
+							{
+								Color color3 = Color.Black;
+								if (text4.Equals("1"))
+								{
+									text5 = "(必选)";
+									color3 = Color.DarkRed;
+								}
+								WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", color3), WinControl.SetControl_ComboBox(text3 ?? "", text2, text6), 220, 0, num2, num3));
+							}
+							else
+							{
+								if (text.IndexOf("日期") >= 0 && text4.Equals("1"))
+								{
+									try
+									{
+										if (text6.Length > 0)
+										{
+											text6 = DateTime.Parse(text6).ToString("yyyy-MM-dd");
+										}
+										else
+										{
+											text6 = DateTime.Now.ToString("yyyy-MM-dd");
+										}
+										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", Color.Black), WinControl.SetControl_DateTimePicker(text3 ?? "", "yyyy-MM-dd", text6), 220, 0, num2, num3));
+									}
+									catch (Exception ex)
+									{
+										MessageBox.Show(string.Concat(new string[]
+										{
+											"当前数据中的类目“",
+											text,
+											"”的类目值非日期格式，请更正！\r\n\r\n详细错误：",
+											ex.Message
+										}), "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", Color.Black), WinControl.SetControl_TextBox(text3 ?? "", text6, num4), 220, 0, num2, num3));
+									}
+								}
+								else
+								{
+									Color color4 = Color.Black;
+									if (text4.Equals("1"))
+									{
+										text5 = "(必填)";
+										color4 = Color.DarkRed;
+									}
+									if (text6.Length > 0)
+									{
+										text2 = text6;
+									}
+									WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", color4), WinControl.SetControl_TextBox(text3 ?? "", text2, num4), num4 + 100, 0, num2, num3));
+								}
+							}
+						}
+					}
+					if (!flag)
+					{
+						if (NewService.icol == 2)
+						{
+							num2 -= 16;
+						}
+						if (num2 == 270)
+						{
+							if (NewService.icol == 3)
+							{
+								num2 = 530;
+							}
+							if (num4 <= 125 && NewService.icol == 2)
+							{
+								num++;
+								num2 = 10;
+							}
+						}
+						else
+						{
+							if (num2 == 10)
+							{
+								num2 = 270;
+								if (num4 > 125)
+								{
+									num2 = 10;
+									if (NewService.icol == 2)
+									{
+										num++;
+									}
+									if (NewService.icol == 3)
+									{
+										num2 = 530;
+									}
+								}
+							}
+							else
+							{
+								num2 = 10;
+								num++;
+							}
+						}
+					}
+					else
+					{
+						num2 = 10;
+					}
+				}
+				int num5 = num * 45;
+				if (num5 > 452)
+				{
+					frmGroupBox.Height = num5;
+				}
+			}
+			if (NewService.icol == 3 && num2 != 530)
+			{
+				num++;
+			}
+			int result = num3;
+			return result;
+		}
+
+		public int BindControl(GroupBox frmGroupBox, DataTable initData, EventHandler titleEventHandler, EventHandler eventHandler)
+		{
+			int num = 0;
+			int num2 = 10;
+			int num3 = 20;
+			ColumnService columnService = new ColumnService();
+			if (NewService.dtNewColumn != null)
+			{
+				if (frmGroupBox.Controls != null && frmGroupBox.Controls.Count > 0)
+				{
+					frmGroupBox.Controls.Clear();
+				}
+				NewService.icol = 2;
+				if (NewService.dtNewColumn.Rows.Count > 20)
+				{
+					NewService.icol = 3;
+				}
+				for (int i = 0; i < NewService.dtNewColumn.Rows.Count; i++)
+				{
+					string text = NewService.dtNewColumn.Rows[i]["columnName"].ToString();
+					string text2 = NewService.dtNewColumn.Rows[i]["columnValue"].ToString();
+					string text3 = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
+					string text4 = NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
+					NewService.dtNewColumn.Rows[i]["inputlength"].ToString();
+					string b = NewService.dtNewColumn.Rows[i]["styleid"].ToString().ToLower().Trim();
+					string text5 = "";
+					string text6 = "";
+					string text7 = NewService.dtNewColumn.Rows[i]["status"].ToString();
+					if (text7.ToLower().Equals("true") || text7.ToLower().Equals("1"))
+					{
+						if (initData != null && initData.Rows.Count > 0)
+						{
+							text6 = this.GetColumnValue(initData, text3);
+						}
+						else
+						{
+							if (text2.Contains("【当前用户】"))
+							{
+								text6 = text2.Replace("【当前用户】", UserService.userEntity.Nick);
+							}
+							if (text2.Contains("【今日日期】"))
+							{
+								text6 = DateTime.Now.ToString("yyyy-MM-dd");
+							}
+							if (text2.Contains("【现在时间】"))
+							{
+								text6 = DateTime.Now.ToString("HH:mm:ss");
+							}
+							if (text2.Contains("【当前日期时间】"))
+							{
+								text6 = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+							}
+						}
+						int num4 = 125;
+						if (b.Equals("longtext") || b.Equals("longmutilselect"))
+						{
+							num4 = 355;
+						}
+						if (b.Equals("mutiltext"))
+						{
+							num4 = 800;
+						}
+						if (num4 > 125 && ((num2 == 240 && NewService.icol == 2) || (num2 == 470 && NewService.icol == 3)))
+						{
+							num2 = 10;
+							num++;
+						}
+						if (NewService.icol == 2)
+						{
+							num2 += 16;
+						}
+						num3 = 20 + num * 30;
+						bool flag = false;
+						if (num4 >= 800)
+						{
+							flag = true;
+							num += 3;
+							num2 = 25;
+							num4 = 355;
+							if (NewService.icol == 3)
+							{
+								num4 = 585;
+								num2 = 10;
+							}
+							int r = 90;
+							Color color = Color.Black;
+							string text8 = "";
+							if (text4.Equals("1"))
+							{
+								text8 = "(*)";
+								color = Color.DarkRed;
+							}
+							if (text6.Length > 0)
+							{
+								text2 = text6;
+							}
+							WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text8 + ": ", color, titleEventHandler), WinControl.SetControl_TextBox(text3 ?? "", text2, num4, 75), num4 + 100, r, num2, num3));
+						}
+						else
+						{
+							if (text2.Contains("系统中"))
+							{
+								Color color2 = Color.Black;
+								if (text4.Equals("1"))
+								{
+									text5 = "(*)";
+									color2 = Color.DarkRed;
+								}
+								WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", color2), WinControl.SetControl_ComboBox(text3, "", text6, eventHandler, num4), num4 + 100, 0, num2, num3));
+							}
+							else
+							{
+								if (text2.IndexOf("、") >= 0 || text2.IndexOf("，") >= 0)
+								{
+									if (text4.Equals("1"))
+									{
+										text5 = "(*)";
+									}
+									if (b.Equals("mutilselect") || b.Equals("longmutilselect"))
+									{
+										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_CheckBoxComboBox(text3 ?? "", text2, text6, num4), num4 + 100, 0, num2, num3));
+									}
+									else
+									{
+										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_ComboBox(text3 ?? "", text2, text6), 230, 0, num2, num3));
+									}
+								}
+								else
+								{
+									if (text.IndexOf("日期") >= 0 && text4.Equals("1"))
+									{
+										if (text6.Length > 0)
+										{
+											DateTime dateTime = DateTime.Now;
+											if (DateTime.TryParse(text6, out dateTime))
+											{
+												text6 = dateTime.ToString("yyyy-MM-dd");
+											}
+											else
+											{
+												text6 = DateTime.Now.ToString("yyyy-MM-dd");
+											}
+										}
+										else
+										{
+											text6 = DateTime.Now.ToString("yyyy-MM-dd");
+										}
+										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_DateTimePicker(text3 ?? "", "yyyy-MM-dd", text6), 220, 0, num2, num3));
+									}
+									else
+									{
+										if (text4.Equals("1"))
+										{
+											text5 = "(*)";
+										}
+										if (text6.Length > 0)
+										{
+											text2 = text6;
+										}
+										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_TextBox(text3 ?? "", text2, num4), num4 + 100, 0, num2, num3));
+									}
+								}
+							}
+						}
+						if (!flag)
+						{
+							if (NewService.icol == 2)
+							{
+								num2 -= 16;
+							}
+							if (num2 == 240)
+							{
+								if (NewService.icol == 3)
+								{
+									num2 = 470;
+								}
+								if (num4 <= 125 && NewService.icol == 2)
+								{
+									num++;
+									num2 = 10;
+								}
+							}
+							else
+							{
+								if (num2 == 10)
+								{
+									num2 = 240;
+									if (num4 > 125)
+									{
+										num2 = 10;
+										if (NewService.icol == 2)
+										{
+											num++;
+										}
+										if (NewService.icol == 3)
+										{
+											num2 = 470;
+										}
+									}
+								}
+								else
+								{
+									num2 = 10;
+									num++;
+								}
+							}
+						}
+						else
+						{
+							num2 = 10;
+						}
+					}
+				}
+				int num5 = num * 45;
+				if (num5 > 452)
+				{
+					frmGroupBox.Height = num5;
+				}
+			}
+			if (NewService.icol == 3 && num2 != 470)
+			{
+				num++;
+			}
+			int result = num3;
+			return result;
+		}
+
+		public int BindControl(GroupBox frmGroupBox, DataTable initData, EventHandler titleEventHandler, EventHandler eventHandler, MouseEventHandler eventMouse)
+		{
+			int num = 0;
+			int num2 = 10;
+			int num3 = 20;
+			ColumnService columnService = new ColumnService();
+			if (NewService.dtNewColumn != null)
+			{
+				if (frmGroupBox.Controls != null && frmGroupBox.Controls.Count > 0)
+				{
+					frmGroupBox.Controls.Clear();
+				}
+				NewService.icol = 2;
+				if (NewService.dtNewColumn.Rows.Count > 20)
+				{
+					NewService.icol = 3;
+				}
+				for (int i = 0; i < NewService.dtNewColumn.Rows.Count; i++)
+				{
+					string text = NewService.dtNewColumn.Rows[i]["columnName"].ToString();
+					string text2 = NewService.dtNewColumn.Rows[i]["columnValue"].ToString();
+					string text3 = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
+					string text4 = NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
+					NewService.dtNewColumn.Rows[i]["inputlength"].ToString();
+					string b = NewService.dtNewColumn.Rows[i]["styleid"].ToString().ToLower().Trim();
+					string text5 = "";
+					string text6 = "";
+					string text7 = NewService.dtNewColumn.Rows[i]["status"].ToString();
+					if (text7.ToLower().Equals("true") || text7.ToLower().Equals("1"))
+					{
+						if (initData != null && initData.Rows.Count > 0)
+						{
+							text6 = this.GetColumnValue(initData, text3);
+						}
+						if (text2.Contains("【当前用户】"))
+						{
+							text6 = text2.Replace("【当前用户】", UserService.userEntity.Nick);
+						}
+						if (text2.Contains("【当前日期】"))
+						{
+							text6 = DateTime.Now.ToString("yyyy-MM-dd");
+						}
+						if (text2.Contains("【当前时间】"))
+						{
+							text6 = DateTime.Now.ToString("HH:mm:ss");
+						}
+						if (text2.Contains("【日期时间】"))
+						{
+							text6 = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+						}
+						int num4 = 125;
+						if (b.Equals("longtext") || b.Equals("longmutilselect"))
+						{
+							num4 = 355;
+						}
+						if (b.Equals("mutiltext"))
+						{
+							num4 = 800;
+						}
+						if (num4 > 125 && ((num2 == 240 && NewService.icol == 2) || (num2 == 470 && NewService.icol == 3)))
+						{
+							num2 = 10;
+							num++;
+						}
+						if (NewService.icol == 2)
+						{
+							num2 += 16;
+						}
+						num3 = 20 + num * 30;
+						bool flag = false;
+						if (num4 >= 800)
+						{
+							flag = true;
+							num += 3;
+							num2 = 25;
+							num4 = 355;
+							if (NewService.icol == 3)
+							{
+								num4 = 585;
+								num2 = 10;
+							}
+							int r = 90;
+							Color color = Color.Black;
+							string text8 = "";
+							if (text4.Equals("1"))
+							{
+								text8 = "(*)";
+								color = Color.DarkRed;
+							}
+							if (text6.Length > 0)
+							{
+								text2 = text6;
+							}
+							WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text8 + ": ", color, titleEventHandler), WinControl.SetControl_TextBox(text3 ?? "", text2, num4, 75), num4 + 100, r, num2, num3));
+						}
+						else
+						{
+							if (text2.Contains("系统中"))
+							{
+								Color color2 = Color.Black;
+								if (text4.Equals("1"))
+								{
+									text5 = "(*)";
+									color2 = Color.DarkRed;
+								}
+								WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", color2), WinControl.SetControl_ComboBox(text3, "", text6, eventHandler, num4), num4 + 100, 0, num2, num3));
+							}
+							else
+							{
+								if (text2.Contains("公式："))
+								{
+									if (text4.Equals("1"))
+									{
+										text5 = "(*)";
+									}
+									text2 = "";
+									if (text6.Length > 0)
+									{
+										text2 = text6;
+									}
+									WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_TextBox(text3 ?? "", text2, num4, eventMouse), num4 + 100, 0, num2, num3));
+								}
+								else
+								{
+									if (text2.IndexOf("、") >= 0 || text2.IndexOf("，") >= 0)
+									{
+										if (text4.Equals("1"))
+										{
+											text5 = "(*)";
+										}
+										if (b.Equals("mutilselect") || b.Equals("longmutilselect"))
+										{
+											WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_CheckBoxComboBox(text3 ?? "", text2, text6, num4), num4 + 100, 0, num2, num3));
+										}
+										else
+										{
+											WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_ComboBox(text3 ?? "", text2, text6), 230, 0, num2, num3));
+										}
+									}
+									else
+									{
+										if (text.IndexOf("日期") >= 0 && text4.Equals("1"))
+										{
+											if (text6.Length > 0)
+											{
+												DateTime dateTime = DateTime.Now;
+												if (DateTime.TryParse(text6, out dateTime))
+												{
+													text6 = dateTime.ToString("yyyy-MM-dd");
+												}
+												else
+												{
+													text6 = DateTime.Now.ToString("yyyy-MM-dd");
+												}
+											}
+											else
+											{
+												text6 = DateTime.Now.ToString("yyyy-MM-dd");
+											}
+											WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_DateTimePicker(text3 ?? "", "yyyy-MM-dd", text6), 220, 0, num2, num3));
+										}
+										else
+										{
+											if (text4.Equals("1"))
+											{
+												text5 = "(*)";
+											}
+											if (text6.Length > 0)
+											{
+												text2 = text6;
+											}
+											WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_TextBox(text3 ?? "", text2, num4), num4 + 100, 0, num2, num3));
+										}
+									}
+								}
+							}
+						}
+						if (!flag)
+						{
+							if (NewService.icol == 2)
+							{
+								num2 -= 16;
+							}
+							if (num2 == 240)
+							{
+								if (NewService.icol == 3)
+								{
+									num2 = 470;
+								}
+								if (num4 <= 125 && NewService.icol == 2)
+								{
+									num++;
+									num2 = 10;
+								}
+							}
+							else
+							{
+								if (num2 == 10)
+								{
+									num2 = 240;
+									if (num4 > 125)
+									{
+										num2 = 10;
+										if (NewService.icol == 2)
+										{
+											num++;
+										}
+										if (NewService.icol == 3)
+										{
+											num2 = 470;
+										}
+									}
+								}
+								else
+								{
+									num2 = 10;
+									num++;
+								}
+							}
+						}
+						else
+						{
+							num2 = 10;
+						}
+					}
+				}
+				int num5 = num * 45;
+				if (num5 > 452)
+				{
+					frmGroupBox.Height = num5;
+				}
+			}
+			if (NewService.icol == 3 && num2 != 470)
+			{
+				num++;
+			}
+			int result = num3;
+			return result;
+		}
+
+		public int BindSearchControl(Panel frmPanel)
+		{
+			int x = 5;
+			int num = 15;
+			ColumnService columnService = new ColumnService();
+			if (NewService.dtNewColumn != null && NewService.dtNewColumn.Rows.Count > 0)
+			{
+				DataRow[] array = NewService.dtNewColumn.Select("searchEnable=1");
+				if (array != null)
+				{
+					for (int i = 0; i < array.Length; i++)
+					{
+						string text = array[i]["columnName"].ToString();
+						string text3 = array[i]["columnValue"].ToString();
+						string text2 = array[i]["mapfield"].ToString();
+						string s = array[i]["inputlength"].ToString();
+						array[i]["searchEnable"].ToString();
+						NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
+						int num2 = 300;
+						if (s.Length > 0)
+						{
+							num2 = int.Parse(s);
+						}
+						num = 15 + i * 30;
+						if (text3.IndexOf("、") >= 0 || text3.IndexOf("，") >= 0)
+						{
+							WinControl.SetControl_Panel(frmPanel, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + "：", Color.Black), WinControl.SetControl_ComboBox(text2 ?? "", text3, ""), num2 + 100, 0, x, num));
+						}
+						else
+						{
+							WinControl.SetControl_Panel(frmPanel, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + "：", Color.Black), WinControl.SetControl_TextBox(text2 ?? "", "", num2), num2 + 100, 0, x, num));
+						}
+					}
+				}
+			}
+			num += 45;
+			int result = num;
+			return result;
+		}
+
+		public void ComboBoxClick(ComboBox cmb)
+		{
+			string controlSource = cmb.Name;
+			ColumnService columnService = new ColumnService();
+			DataTable columnRecord = columnService.GetColumnRecord(controlSource, PubShare.dtable);
+			if (columnRecord != null && columnRecord.Rows.Count > 0)
+			{
+				bool isfromtab = FormSelect.isfromtab.Equals("1");
+				FormSelect.fromdb = columnRecord.Rows[0]["viewperm"].ToString();
+				FormSelect.formfield = columnRecord.Rows[0]["postperm"].ToString();
+				FormSelect formSelect = new FormSelect();
+				if (formSelect.ShowDialog() == DialogResult.OK)
+				{
+					this.ComboboxBin(cmb, isfromtab);
+				}
+				formSelect.Dispose();
+			}
+			columnRecord.Dispose();
+		}
+
+		private void ComboboxBin(ComboBox comboBox, bool isFromTab)
+		{
+			if (FormSelect.mainkey != null && FormSelect.mainkey.Length > 0 && FormSelect.selectName != null && FormSelect.selectName.Length > 0)
+			{
+				if (comboBox.Name.ToLower().Equals("cf01") && !isFromTab)
+				{
+					NewService.seeid = FormSelect.mainkey;
+				}
+				comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+				ComboxItem comboxItem = new ComboxItem();
+				comboxItem.CText = FormSelect.selectName;
+				comboxItem.CValue = FormSelect.mainkey;
+				List<ComboxItem> list = new List<ComboxItem>();
+				list.Add(comboxItem);
+				WinControl.BindCombox(comboBox, list, "CText", "CValue");
+				comboxItem = null;
+				comboBox = null;
+			}
+		}
+
+		private string GetColumnValue(DataTable dataTable, string columnName)
+		{
+			string text = "";
+			if (columnName != null && columnName.Length > 0 && dataTable != null && dataTable.Rows.Count > 0)
+			{
+				for (int i = 0; i < dataTable.Columns.Count; i++)
+				{
+					if (dataTable.Columns[i].ColumnName.Equals(columnName))
+					{
+						text = dataTable.Rows[0][columnName].ToString();
+						text = text.Replace("null", "");
+						break;
+					}
+				}
+			}
+			return text;
+		}
+
+		public string ShowStaticInfo(DataGridView dgv, string strStaticList, string strStaticTitles)
+		{
+			string text = "";
+			if (dgv != null && dgv.Rows.Count > 0)
+			{
+				string[] array = strStaticList.Split(new char[]
+				{
+					','
+				});
+				string[] array2 = strStaticTitles.Split(new char[]
+				{
+					','
+				});
+				double[] array3 = new double[array.Length];
+				for (int i = 0; i < array.Length; i++)
+				{
+					array3[i] = 0.0;
+				}
+				for (int j = 0; j < dgv.Rows.Count; j++)
+				{
+					for (int k = 0; k < array.Length; k++)
+					{
+						string mapField = array[k].Trim();
+						string text2 = Convert.ToString(dgv.Rows[j].Cells[mapField].Value);
+						if (text2 != null && text2.Length > 0 && PubShare.IsNumeric(text2.Replace(".", "")))
+						{
+							array3[k] += double.Parse(text2);
+						}
+					}
+				}
+				string text3 = "";
+				for (int l = 0; l < array.Length; l++)
+				{
+					text3 = string.Format("{0}:{1}  ", array2[l].ToString(), array3[l].ToString()) + text3;
+				}
+				text = "合计：" + text3;
+			}
+			return text;
+		}
+
+		public DataTable SearchList(string vdata)
+		{
+			base.Function = "KH0707";
+			base.JsonData = "{" + string.Format("'vdata':\"{0}\"", vdata) + "}";
+			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", "1=1") + "}";
+			DataTable result = base.SearchList();
+			return result;
+		}
+
+		public DataTable GetData(string vtable, string vdata, string cond)
+		{
+			if (!cond.Contains("order by"))
+			{
+				cond += " order by tid desc";
+			}
+			base.Function = "KH0706";
+			base.JsonData = "{" + string.Format("'vtable':'{0}','vdata':\"{1}\"", vtable, vdata) + "}";
+			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", cond) + "}";
+			DataTable result = base.SearchList();
+			return result;
+		}
+
+		public DataTable StaticKHTypeList(string vdata)
+		{
+			base.Function = "KH0707";
+			base.JsonCondition = (base.JsonData = "{" + string.Format("'vdata':\"{0}\"", vdata) + "}");
+			DataTable result = base.SearchList();
+			return result;
+		}
+	}
+}
