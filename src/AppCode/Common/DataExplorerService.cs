@@ -10,7 +10,6 @@ using Com.TELMEBEX.AppCode.Common;
 using ZedGraph;
 using Com.Server.AppCode.Common;
 using GemBox.ExcelLite;
-using Com.TELMEBEX.Core.Control;
 using System.Data;
 using System.Data.OleDb;
 using System.Data.SQLite;

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.Security.Cryptography;
-using Com.DataScript.Helper;
-using Com.DataScript.Model;
 
 namespace Com.TELMEBEX.AppCode.Common
 {

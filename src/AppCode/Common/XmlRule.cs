@@ -31,9 +31,9 @@ namespace Com.TELMEBEX.AppCode.Common
             string xmlStr = "";
             if (_pathType.Equals("win"))
             {
-                // The program's folder without a trailing backslash; xmlFile is appended as is, so
-                // it must start with one, e.g. "\config.xml".
-                xmlStr = System.Windows.Forms.Application.ExecutablePath.Substring(0, System.Windows.Forms.Application.ExecutablePath.LastIndexOf('\\'));
+                // The program's folder without a trailing separator; xmlFile is appended as is, so
+                // it must start with one, e.g. "/config.xml".
+                xmlStr = System.Windows.Forms.Application.ExecutablePath.Substring(0, System.Windows.Forms.Application.ExecutablePath.LastIndexOfAny(new char[] { '\\', '/' }));
                 xmlStr += xmlFile;
             }
             else

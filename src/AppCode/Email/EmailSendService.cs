@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using Com.TELMEBEX.AppCode.Common;
 using Com.Server.AppCode.Common;
-using Com.Server.AppCode.Imp;
 using System.Data;
 using System.Collections;
 using System.Windows.Forms;

@@ -1,5 +1,4 @@
 using Com.TELMEBEX.AppCode.Common;
-using Com.Server.AppCode.Imp;
 using System.Data;
 using System.Windows.Forms;
 

@@ -4,15 +4,11 @@ using System.Windows.Forms;
 using System.Data;
 
 using Com.TELMEBEX.AppCode;
-using Com.TELMEBEX.AppCode.Model;
-using Com.TELMEBEX.AppCode.DAL;
 using Com.TELMEBEX.AppCode.Common;
-using Com.TELMEBEX.AppCode.Manage;
 using Com.TELMEBEX.AppCode.NewSys;
 
 using Com.TELMEBEX.Properties;
 using Com.DataScript.Properties;
-using Com.DataScript.SettingManage;
 
 namespace Com.TELMEBEX.Forms.NewSys
 {

@@ -5,20 +5,14 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Com.TELMEBEX.AppCode;
-using Com.TELMEBEX.AppCode.Model;
-using Com.TELMEBEX.AppCode.DAL;
 using Com.TELMEBEX.AppCode.Common;
-using Com.TELMEBEX.AppCode.Manage;
 using Com.TELMEBEX.AppCode.NewSys;
 
-using Com.TELMEBEX.Common;
-using Com.TELMEBEX.Common.DBUtility;
 
 using Com.TELMEBEX.Forms;
 
 using Com.TELMEBEX.Properties;
 using Com.DataScript.Properties;
-using Com.DataScript.SettingManage;
 
 namespace Com.TELMEBEX.Forms.SysParam
 {
