@@ -6,6 +6,7 @@ using System.Data.SQLite;
 using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
+using Com.Server.AppCode.Common;
 using Com.Server.AppCode.DAO;
 
 namespace Com.Server.AppCode.Rule
@@ -91,7 +92,7 @@ namespace Com.Server.AppCode.Rule
             }
             catch (Exception ex)
             {
-                Console.Error.WriteLine("SearchList " + this.Function + ": " + ex.Message);
+                CFileLog.ExceptionToLog("SearchList " + this.Function + ": " + ex.Message);
                 dt = new DataTable();
                 RecordCount = 0;
             }
@@ -123,7 +124,7 @@ namespace Com.Server.AppCode.Rule
             }
             catch (Exception ex)
             {
-                Console.Error.WriteLine("ExecuteDatabase " + this.Function + ": " + ex.Message);
+                CFileLog.ExceptionToLog("ExecuteDatabase " + this.Function + ": " + ex.Message);
                 return -1;
             }
         }
@@ -192,7 +193,7 @@ namespace Com.Server.AppCode.Rule
             }
             catch (Exception ex)
             {
-                Console.Error.WriteLine("GetInfo: " + ex.Message);
+                CFileLog.ExceptionToLog("GetInfo: " + ex.Message);
                 return "";
             }
         }
