@@ -68,16 +68,16 @@ namespace Com.Server.AppCode.Rule
                         cmds[i].ExecuteNonQuery();
                     }
                     SQLiteCommand cmd = cmds[cmds.Count - 1];
-                    string sql = cmd.CommandText;
-                    bool paged = sql.Contains("{page}") && this.PageSize > 0;
-                    cmd.CommandText = sql.Replace("{page}", "");
+                    bool paged = cmd.CommandText.Contains("{page}") && this.PageSize > 0;
+                    string sql = cmd.CommandText.Replace("{page}", "");
+                    cmd.CommandText = sql;
                     if (paged)
                     {
-                        string countSql = "select count(*) from (" + cmd.CommandText + ")";
-                        cmd.CommandText = countSql;
+                        //先数总行数，再取该页
+                        cmd.CommandText = "select count(*) from (" + sql + ")";
                         RecordCount = Convert.ToInt32(cmd.ExecuteScalar());
                         int page = this.Page < 1 ? 1 : this.Page;
-                        cmd.CommandText = sql.Replace("{page}", "") + " limit " + this.PageSize + " offset " + (page - 1) * this.PageSize;
+                        cmd.CommandText = sql + " limit " + this.PageSize + " offset " + (page - 1) * this.PageSize;
                         this.PageSize = 0;   //分页只对本次查询有效
                     }
                     using (SQLiteDataAdapter da = new SQLiteDataAdapter(cmd))
