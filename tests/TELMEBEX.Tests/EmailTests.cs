@@ -126,7 +126,7 @@ namespace TELMEBEX.Tests
                 WinControl.page = 2;
                 DataTable page2 = svc.GetEmailList(1);
                 WinControl.page = 1;
-                Assert.Equal(2, page2.Rows.Count);
+                Assert.Equal(new[] { "报价2", "报价1" }, page2.Rows.Cast<DataRow>().Select(r => r["emailtitle"].ToString()));   // newest first
                 Assert.Equal(10, WinControl.recordCount);
                 Assert.Equal(10, svc.GetEmailList(0).Rows.Count);
 
