@@ -82,7 +82,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
             string _Config_Path = "SoftSetup.config";
             if (FileRule.FileExistEnable(PubShare.AppPath, _Config_Path))
             {
-                XmlOperator objXmlOperator =new XmlOperator(PubShare.AppPath + "\\" + _Config_Path);
+                XmlOperator objXmlOperator =new XmlOperator(PubShare.AppPath + "/" + _Config_Path);
                 //删除配置　
                 objXmlOperator.SetXmlNodeValue(string.Format("Config/Base{0}/title",No), "");
                 objXmlOperator.SetXmlNodeValue(string.Format("Config/Base{0}/logo",No), "");
@@ -103,7 +103,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
             string _Config_Path = "SoftSetup.config";
             if (FileRule.FileExistEnable(PubShare.AppPath, _Config_Path))
             {
-                XmlOperator objXmlOperator = new XmlOperator(PubShare.AppPath + "\\" + _Config_Path);
+                XmlOperator objXmlOperator = new XmlOperator(PubShare.AppPath + "/" + _Config_Path);
                 //保存配置　
                 objXmlOperator.SetXmlNodeValue(string.Format("Config/Base{0}/title",softSetupEntity.No), Base64.EncodeBase64(softSetupEntity.Title));
                 objXmlOperator.SetXmlNodeValue(string.Format("Config/Base{0}/logo",softSetupEntity.No), Base64.EncodeBase64(softSetupEntity.Logo));

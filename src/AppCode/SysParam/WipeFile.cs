@@ -21,7 +21,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
             {
                 if (arrstr[i].Length > 0)
                 {
-                    string strFile = PubShare.AppPath + "\\" + arrstr[i].ToString();
+                    string strFile = PubShare.AppPath + "/" + arrstr[i].ToString();
                     FileRule.WipeFile(strFile, 3);
                 }
             }
@@ -113,7 +113,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
         /// </summary>
         public static void WriteToSSYService()
         {
-            string filepath = PubShare.AppPath + "\\Com.Server.dll";
+            string filepath = PubShare.AppPath + "/Com.Server.dll";
             FileStream fs = null;
             if (File.Exists(filepath))//判断文件是否存在
             {

@@ -8,11 +8,31 @@ namespace Com.TELMEBEX.Forms.Help
     /// </summary>
     public class FormHelp : Form
     {
+        /// <summary> 要显示的帮助主题（由 HelpService.GetHelpService 设置） </summary>
         public static string flag = "";
+
+        private Label lblTopic;
 
         public FormHelp()
         {
-            throw new NotImplementedException();
+            this.lblTopic = new Label();
+            this.lblTopic.Dock = DockStyle.Fill;
+            this.lblTopic.Name = "lblTopic";
+            this.lblTopic.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.ClientSize = new System.Drawing.Size(360, 120);
+            this.Controls.Add(this.lblTopic);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "FormHelp";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "帮助中心";
+            this.Load += new EventHandler(this.FormHelpLoad);
+        }
+
+        void FormHelpLoad(object sender, EventArgs e)
+        {
+            this.lblTopic.Text = flag;
         }
     }
 }
