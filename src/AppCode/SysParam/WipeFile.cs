@@ -59,9 +59,9 @@ namespace Com.TELMEBEX.AppCode.SysParam
             strblFiles.Append(",");
             strblFiles.Append("sqltemp.xml");
             strblFiles.Append(",");
-            strblFiles.Append(@"Data\KHData.dat");
+            strblFiles.Append("Data/KHData.dat");
             strblFiles.Append(",");
-            strblFiles.Append(@"Data\KHData.bak");
+            strblFiles.Append("Data/KHData.bak");
             strblFiles.Append(",");
 
             #endregion
