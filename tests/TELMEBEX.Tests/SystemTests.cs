@@ -62,11 +62,9 @@ namespace TELMEBEX.Tests
                 Assert.Equal("1", PubShare.GetUserConfig("Config/user/forget"));
                 Assert.Equal("小zhang", UserService.userEntity.Nick);
                 Assert.Equal("zhang@example.com", UserService.userEntity.Email);
-                Assert.Equal(SystemEnumMemberid, UserService.userEntity.Memberid);
+                Assert.Equal(Com.DataScript.Properties.SystemEnum.Memberid, UserService.userEntity.Memberid);
             }, "user.config");
         }
-
-        private const string SystemEnumMemberid = Com.DataScript.Properties.SystemEnum.Memberid;
 
         [Fact]
         public void RegisteringTheSameNameAgainIsRefusedWithAWarning()
