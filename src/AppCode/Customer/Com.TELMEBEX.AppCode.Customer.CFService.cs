@@ -1060,7 +1060,7 @@ namespace Com.TELMEBEX.AppCode.Customer
 
         public bool updateOtherthing(CFEntity cf, string seeid)
         {
-            this.Function = "";
+            this.Function = "KH0414";
             this.JsonData = this.ObjectToJson(cf);
             this.JsonCondition = "{" + string.Format("'seeid':'{0}'", seeid) + "}";
             int intRes = this.ExecuteDatabase();
@@ -1069,7 +1069,7 @@ namespace Com.TELMEBEX.AppCode.Customer
 
         public bool AddOtherthing(CFEntity cf)
         {
-            this.Function = "";
+            this.Function = "KH0413";
             this.JsonData = this.ObjectToJson(cf);
             this.JsonCondition = "{" + string.Format("'memberid':'{0}'", PubShare.Memberid) + "}";
             int intRes = this.ExecuteDatabase();
@@ -1078,7 +1078,7 @@ namespace Com.TELMEBEX.AppCode.Customer
 
         public bool DeleteOtherthing(string vwhere)
         {
-            this.Function = "";
+            this.Function = "KH0415";
             this.JsonData = "{" + string.Format("'memberid':'{0}'", PubShare.Memberid) + "}";
             this.JsonCondition = "{'vwhere':\"" + vwhere + "\"}";
             int intRes = this.ExecuteDatabase();
