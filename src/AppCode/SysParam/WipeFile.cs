@@ -21,7 +21,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
             {
                 if (arrstr[i].Length > 0)
                 {
-                    string strFile = PubShare.AppPath + "\\" + arrstr[i].ToString();
+                    string strFile = PubShare.AppPath + "/" + arrstr[i].ToString();
                     FileRule.WipeFile(strFile, 3);
                 }
             }
@@ -59,9 +59,9 @@ namespace Com.TELMEBEX.AppCode.SysParam
             strblFiles.Append(",");
             strblFiles.Append("sqltemp.xml");
             strblFiles.Append(",");
-            strblFiles.Append(@"Data\KHData.dat");
+            strblFiles.Append("Data/KHData.dat");
             strblFiles.Append(",");
-            strblFiles.Append(@"Data\KHData.bak");
+            strblFiles.Append("Data/KHData.bak");
             strblFiles.Append(",");
 
             #endregion
@@ -113,7 +113,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
         /// </summary>
         public static void WriteToSSYService()
         {
-            string filepath = PubShare.AppPath + "\\Com.Server.dll";
+            string filepath = PubShare.AppPath + "/Com.Server.dll";
             FileStream fs = null;
             if (File.Exists(filepath))//判断文件是否存在
             {
