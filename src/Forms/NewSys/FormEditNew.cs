@@ -65,6 +65,9 @@ namespace Com.TELMEBEX.Forms.NewSys
                 txtRemark.Text = dtdetail.Rows[0]["remark"].ToString().Replace("<br>", "\r\n");
             }
             num = service.BindControl(groupBox1, dtdetail, txtbox_ValueChanged, cmbbox_Click, txtbox_MouseDoubleClick);
+            // BindControl clears groupBox1, the mode label with it, so the label is put back on top.
+            groupBox1.Controls.Add(lblactModo);
+            lblactModo.BringToFront();
             // The height is 180 for the fixed parts, plus the height reported by BindControl for
             // the generated fields, plus 50. For example, 200 from BindControl gives 430.
             Height = (180 + num + 50);
