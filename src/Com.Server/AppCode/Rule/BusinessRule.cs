@@ -6,6 +6,7 @@ using System.Data.SQLite;
 using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
+using Com.Server.AppCode.Common;
 using Com.Server.AppCode.DAO;
 
 namespace Com.Server.AppCode.Rule
@@ -67,16 +68,16 @@ namespace Com.Server.AppCode.Rule
                         cmds[i].ExecuteNonQuery();
                     }
                     SQLiteCommand cmd = cmds[cmds.Count - 1];
-                    string sql = cmd.CommandText;
-                    bool paged = sql.Contains("{page}") && this.PageSize > 0;
-                    cmd.CommandText = sql.Replace("{page}", "");
+                    bool paged = cmd.CommandText.Contains("{page}") && this.PageSize > 0;
+                    string sql = cmd.CommandText.Replace("{page}", "");
+                    cmd.CommandText = sql;
                     if (paged)
                     {
-                        string countSql = "select count(*) from (" + cmd.CommandText + ")";
-                        cmd.CommandText = countSql;
+                        //先数总行数，再取该页
+                        cmd.CommandText = "select count(*) from (" + sql + ")";
                         RecordCount = Convert.ToInt32(cmd.ExecuteScalar());
                         int page = this.Page < 1 ? 1 : this.Page;
-                        cmd.CommandText = sql.Replace("{page}", "") + " limit " + this.PageSize + " offset " + (page - 1) * this.PageSize;
+                        cmd.CommandText = sql + " limit " + this.PageSize + " offset " + (page - 1) * this.PageSize;
                         this.PageSize = 0;   //分页只对本次查询有效
                     }
                     using (SQLiteDataAdapter da = new SQLiteDataAdapter(cmd))
@@ -91,7 +92,7 @@ namespace Com.Server.AppCode.Rule
             }
             catch (Exception ex)
             {
-                Console.Error.WriteLine("SearchList " + this.Function + ": " + ex.Message);
+                CFileLog.ExceptionToLog("SearchList " + this.Function + ": " + ex.Message);
                 dt = new DataTable();
                 RecordCount = 0;
             }
@@ -123,7 +124,7 @@ namespace Com.Server.AppCode.Rule
             }
             catch (Exception ex)
             {
-                Console.Error.WriteLine("ExecuteDatabase " + this.Function + ": " + ex.Message);
+                CFileLog.ExceptionToLog("ExecuteDatabase " + this.Function + ": " + ex.Message);
                 return -1;
             }
         }
@@ -192,7 +193,7 @@ namespace Com.Server.AppCode.Rule
             }
             catch (Exception ex)
             {
-                Console.Error.WriteLine("GetInfo: " + ex.Message);
+                CFileLog.ExceptionToLog("GetInfo: " + ex.Message);
                 return "";
             }
         }
