@@ -21,7 +21,7 @@ namespace PresentationControls
             set
             {
                 ticked.Clear();
-                foreach (string s in (value ?? "").Split(','))
+                foreach (string s in (value ?? "").Replace("，", ",").Split(','))
                 {
                     if (s.Length > 0 && Items.Contains(s)) ticked.Add(s);
                 }
