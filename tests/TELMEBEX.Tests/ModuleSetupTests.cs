@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SQLite;
 using System.Reflection;
 using System.Windows.Forms;
-using Com.Server.AppCode.DAO;
 using Com.TELMEBEX.AppCode.Common;
 using Com.TELMEBEX.AppCode.SysParam;
 using Com.TELMEBEX.Forms.NewSys;
@@ -65,15 +63,15 @@ namespace TELMEBEX.Tests
                 Assert.True(fieldSetup);
                 Assert.Equal(2, Find<DataGridView>(model, "dataGridView1").Rows.Count);
             }
-            DataRow row = Query("select * from t_kh_sysparam where paramname='t_qzn_db1'").Rows[0];
+            DataRow row = TestSupport.Query("select * from t_kh_sysparam where paramname='t_qzn_db1'").Rows[0];
             Assert.Equal(new object[] { "103", "订单管理", "1", "False" }, new[] { row["paramgroup"], row["remark"], row["paramvalue"], row["status"] });
-            Assert.Equal("t_qzn_db2", Query("select paramname from t_kh_sysparam where paramgroup='104' order by tid").Rows[0][0]);
+            Assert.Equal("t_qzn_db2", TestSupport.Query("select paramname from t_kh_sysparam where paramgroup='104' order by tid").Rows[0][0]);
         }
 
         [Fact]
         public void AddModuleWithNoFreeSlotSaysSoAndCloses()
         {
-            Exec("update t_kh_sysparam set paramgroup='103' where paramgroup='104'");
+            TestSupport.Exec("update t_kh_sysparam set paramgroup='103' where paramgroup='104'");
             List<string> opened = new List<string>();
             using (FormModel model = new FormModel())
             {
@@ -116,13 +114,13 @@ namespace TELMEBEX.Tests
                 Find<TextBox>(form, "textBox1").Text = "";
                 Assert.Equal(new[] { "请输入模块新名称！" }, TestSupport.AnswerMessageBoxes("OK", () => TestSupport.Click(form, "确 定")));
             }
-            Assert.Equal("客户", Query("select remark from t_kh_sysparam where paramname='t_kh_cf'").Rows[0][0]);
+            Assert.Equal("客户", TestSupport.Query("select remark from t_kh_sysparam where paramname='t_kh_cf'").Rows[0][0]);
         }
 
         [Fact]
         public void DeleteModuleReturnsSlotAndClearsItsFieldsButRefusesDefaultModule()
         {
-            Exec("update t_kh_sysparam set paramgroup='103', remark='订单' where paramname='t_qzn_db1';" +
+            TestSupport.Exec("update t_kh_sysparam set paramgroup='103', remark='订单' where paramname='t_qzn_db1';" +
                  "insert into t_kh_column (memberid, datatable, mapfield, columnName) values ('1000', 't_qzn_db1', 'CF01', '单号')");
             using (FormModel model = new FormModel())
             {
@@ -139,16 +137,16 @@ namespace TELMEBEX.Tests
                 shown = TestSupport.AnswerMessageBoxes("OK", () => ClickCell(grid, "DeleImage", 0));
                 Assert.Equal(new[] { "该模块为系统默认模块，不允许删除，建议您不需要可以隐藏！" }, shown);
             }
-            DataRow row = Query("select * from t_kh_sysparam where paramname='t_qzn_db1'").Rows[0];
+            DataRow row = TestSupport.Query("select * from t_kh_sysparam where paramname='t_qzn_db1'").Rows[0];
             Assert.Equal(new object[] { "104", "新模块1" }, new[] { row["paramgroup"], row["remark"] });
-            Assert.Equal(0L, Query("select count(*) from t_kh_column where datatable='t_qzn_db1'").Rows[0][0]);
-            Assert.Equal("103", Query("select paramgroup from t_kh_sysparam where paramname='t_kh_cf'").Rows[0][0]);
+            Assert.Equal(0L, TestSupport.Query("select count(*) from t_kh_column where datatable='t_qzn_db1'").Rows[0][0]);
+            Assert.Equal("103", TestSupport.Query("select paramgroup from t_kh_sysparam where paramname='t_kh_cf'").Rows[0][0]);
         }
 
         [Fact]
         public void FieldSetupAddsEditsAndDeletesFieldsAndOffersSubMenu()
         {
-            Exec("update t_kh_sysparam set paramgroup='103', remark='订单' where paramname='t_qzn_db1'");
+            TestSupport.Exec("update t_kh_sysparam set paramgroup='103', remark='订单' where paramname='t_qzn_db1'");
             PubShare.dtable = "t_qzn_db1";
             List<DataTable> seen = new List<DataTable>();
             DialogResult result = DialogResult.None;
@@ -164,11 +162,11 @@ namespace TELMEBEX.Tests
                     if (f == form)
                     {
                         TestSupport.Click(form, "添加类目");
-                        seen.Add(Query("select * from t_kh_column where datatable='t_qzn_db1'"));
+                        seen.Add(TestSupport.Query("select * from t_kh_column where datatable='t_qzn_db1'"));
                         ClickCell(grid, "EditImage", 0);
-                        seen.Add(Query("select * from t_kh_column where datatable='t_qzn_db1'"));
+                        seen.Add(TestSupport.Query("select * from t_kh_column where datatable='t_qzn_db1'"));
                         ClickCell(grid, "DeleImage", 0);
-                        seen.Add(Query("select * from t_kh_column where datatable='t_qzn_db1'"));
+                        seen.Add(TestSupport.Query("select * from t_kh_column where datatable='t_qzn_db1'"));
                         form.Close();
                     }
                     else if (f is FormField && ((FormField)f).Action == "0")
@@ -190,7 +188,7 @@ namespace TELMEBEX.Tests
             DataRow edited = seen[1].Rows[0];
             Assert.Equal(new object[] { "CF01", "阶段", "进行、完成、取消" }, new[] { edited["mapfield"], edited["columnName"], edited["columnValue"] });
             Assert.Equal(0, seen[2].Rows.Count);
-            DataRow menu = Query("select * from t_kh_sysparam where paramgroup='21'").Rows[0];
+            DataRow menu = TestSupport.Query("select * from t_kh_sysparam where paramgroup='21'").Rows[0];
             Assert.Equal(new object[] { "状态", "进行、完成", "CF01" }, new[] { menu["paramname"], menu["paramvalue"], menu["remark"] });
             Assert.Equal(DialogResult.OK, result);
         }
@@ -209,14 +207,14 @@ namespace TELMEBEX.Tests
                     shown.AddRange(TestSupport.AnswerMessageBoxes("OK", () => FillAndSubmit(form, input[0], input[1])));
                 Assert.Equal(new[] { "请输入类目名称", "类目名称不能超过25个汉字", "类目内容不能超过500个汉字", "类目名称“客户名称”已存在！\r\n\r\n建议换个类似的名称。" }, shown);
             }
-            Assert.Equal(5L, Query("select count(*) from t_kh_column").Rows[0][0]);
+            Assert.Equal(5L, TestSupport.Query("select count(*) from t_kh_column").Rows[0][0]);
         }
 
         [Fact]
         public void FieldSetupRefusesTakenNameOnEditFullModuleAndSystemFieldDelete()
         {
             for (int i = 1; i <= 50; i++)
-                Exec(string.Format("insert into t_kh_column (memberid, datatable, mapfield, columnName) select '1000', 't_kh_cf', 'CF{0:00}', '字段{0}' where not exists (select 1 from t_kh_column where mapfield='CF{0:00}')", i));
+                TestSupport.Exec(string.Format("insert into t_kh_column (memberid, datatable, mapfield, columnName) select '1000', 't_kh_cf', 'CF{0:00}', '字段{0}' where not exists (select 1 from t_kh_column where mapfield='CF{0:00}')", i));
             List<string> shown;
             using (FormSysParam form = new FormSysParam())
             {
@@ -240,8 +238,8 @@ namespace TELMEBEX.Tests
                 }));
             }
             Assert.Equal(new[] { "本系统仅支持最多50个类目名称，请修改或删除无用的类目名称，然后再设置！", "该类目名称已存在！", "系统类目不可以删除！" }, shown);
-            Assert.Equal(50L, Query("select count(*) from t_kh_column where datatable='t_kh_cf'").Rows[0][0]);
-            Assert.Equal("性别", Query("select columnName from t_kh_column where mapfield='CF07'").Rows[0][0]);
+            Assert.Equal(50L, TestSupport.Query("select count(*) from t_kh_column where datatable='t_kh_cf'").Rows[0][0]);
+            Assert.Equal("性别", TestSupport.Query("select columnName from t_kh_column where mapfield='CF07'").Rows[0][0]);
         }
 
         // ---- helpers ----
@@ -280,24 +278,6 @@ namespace TELMEBEX.Tests
                 .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns[column].Index, row) });
         }
 
-        private static DataTable Query(string sql)
-        {
-            DataTable dt = new DataTable();
-            using (SQLiteConnection conn = new SQLiteConnection(ExecuteData.dbconnect))
-            using (SQLiteDataAdapter da = new SQLiteDataAdapter(sql, conn))
-            {
-                da.Fill(dt);
-            }
-            return dt;
-        }
 
-        private static void Exec(string sql)
-        {
-            using (SQLiteConnection conn = new SQLiteConnection(ExecuteData.dbconnect))
-            {
-                conn.Open();
-                new SQLiteCommand(sql, conn).ExecuteNonQuery();
-            }
-        }
     }
 }

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SQLite;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Com.DataScript.Properties;
-using Com.Server.AppCode.DAO;
 using Com.TELMEBEX.AppCode.Common;
 using Com.TELMEBEX.AppCode.NewSys;
 using Com.TELMEBEX.AppCode.SysParam;
@@ -52,7 +50,7 @@ namespace TELMEBEX.Tests
 
         public void Dispose()
         {
-            foreach (Form f in new List<Form>(OpenForms())) f.Dispose();
+            foreach (Form f in new List<Form>(TestSupport.OpenForms())) f.Dispose();
             PubShare.UserName = "";
             PubShare.dtable = "t_kh_cf";
             FormEditNew.act = "view";
@@ -90,16 +88,16 @@ namespace TELMEBEX.Tests
                 Call(form, "DgvSelectCellDoubleClick", grid, new DataGridViewCellEventArgs(1, 1));
             });
             Assert.Equal(2, listed);
-            string supplierKey = Query("select mainkey from t_qzn_db2 where CF01='乙公司'").Rows[0][0].ToString();
+            string supplierKey = TestSupport.Query("select mainkey from t_qzn_db2 where CF01='乙公司'").Rows[0][0].ToString();
             Assert.Equal("乙公司", supplier.Text);
             Assert.Equal(supplierKey, supplier.SelectedValue);
 
             Assert.Equal(new[] { "编辑资料成功!" }, TestSupport.AnswerMessageBoxes("OK", () => Call(f, "SaveData")));
             Assert.Equal(DialogResult.OK, f.DialogResult);
-            DataRow row = Query("select * from t_qzn_db1").Rows[0];
+            DataRow row = TestSupport.Query("select * from t_qzn_db1").Rows[0];
             Assert.Equal("苹果汁|12|3|36|饮料|新品，促销|乙公司|第一行<br>第二行|zhang|" + DateTime.Now.ToString("yyyy-MM-dd"),
                 string.Join("|", row["CF01"], row["CF02"], row["CF03"], row["CF04"], row["CF06"], row["CF07"], row["CF08"], row["remark"], row["username"], row["CF05"]));
-            DataRow con = Query("select * from t_qzn_db").Rows[0];
+            DataRow con = TestSupport.Query("select * from t_qzn_db").Rows[0];
             Assert.Equal(row["mainkey"] + "|t_qzn_db1|" + supplierKey, string.Join("|", con["mainkey"], con["datasys"], con["CF08"]));
         }
 
@@ -107,7 +105,7 @@ namespace TELMEBEX.Tests
         public void EditNewViewShowsTheRowAndTheLabelSwitchesToUpdateWhichSaves()
         {
             AddRecord("t_qzn_db1", "旧备注<br>第二行", "CF01", "牛奶", "CF02", "5");
-            DataRow before = Query("select tid, mainkey from t_qzn_db1").Rows[0];
+            DataRow before = TestSupport.Query("select tid, mainkey from t_qzn_db1").Rows[0];
             NewService.Tid = before["tid"].ToString();
             FormEditNew.act = "view";
             FormEditNew f = Show(new FormEditNew());
@@ -125,7 +123,7 @@ namespace TELMEBEX.Tests
             Find(f, "CF02").Text = "6";
             Find(f, "txtRemark").Text = "新备注";
             Assert.Equal(new[] { "编辑资料成功!" }, TestSupport.AnswerMessageBoxes("OK", () => Call(f, "SaveData")));
-            DataRow after = Query("select * from t_qzn_db1").Rows[0];
+            DataRow after = TestSupport.Query("select * from t_qzn_db1").Rows[0];
             Assert.Equal("牛奶|6|新备注|" + before["mainkey"], string.Join("|", after["CF01"], after["CF02"], after["remark"], after["mainkey"]));
 
             FormEditNew.act = "update";
@@ -155,7 +153,7 @@ namespace TELMEBEX.Tests
         public void AddPatchSavesRowsOneAfterAnotherListsThemAndDeletesOne()
         {
             AddRecord("t_qzn_db1", "", "CF01", "早先的");
-            Exec("update t_qzn_db1 set regdate='2000-01-01 00:00:00'");
+            TestSupport.Exec("update t_qzn_db1 set regdate='2000-01-01 00:00:00'");
             NewService.condition = "1=1";
             FormAddPatch f = Show(new FormAddPatch { act = "add" });
             Assert.Equal("商品资料", f.Text);
@@ -172,13 +170,13 @@ namespace TELMEBEX.Tests
             }
             DataGridView grid = (DataGridView)Find(f, "dgvNew");
             Assert.Equal(new[] { "橙汁", "面包" }, Column(grid, "CF01"));
-            Assert.Equal(2, Query("select * from t_qzn_db where datasys='t_qzn_db1'").Rows.Count);
+            Assert.Equal(2, TestSupport.Query("select * from t_qzn_db where datasys='t_qzn_db1'").Rows.Count);
 
             Assert.Equal(new[] { "是否确定要删除该记录？" }, TestSupport.AnswerMessageBoxes("OK",
                 () => Call(f, "DgvNewCellContentClick", grid, new DataGridViewCellEventArgs(grid.Columns["DeleImage"].Index, 0))));
             Assert.Equal(new[] { "面包" }, Column(grid, "CF01"));
-            Assert.Equal("早先的,面包", Join(Query("select CF01 from t_qzn_db1 order by tid")));
-            Assert.Equal("食品", Query("select CF06 from t_qzn_db1 where CF01='面包'").Rows[0][0]);
+            Assert.Equal("早先的,面包", Join(TestSupport.Query("select CF01 from t_qzn_db1 order by tid")));
+            Assert.Equal("食品", TestSupport.Query("select CF06 from t_qzn_db1 where CF01='面包'").Rows[0][0]);
             f.Close();
             Assert.Equal("1=1", NewService.condition);
         }
@@ -190,10 +188,10 @@ namespace TELMEBEX.Tests
             Assert.Equal(new[] { "请输入名称 ！" }, TestSupport.AnswerMessageBoxes("OK", () => Call(f, "SaveData_YZ")));
             Find(f, "CF01").Text = new string('长', 201);
             Assert.Equal(new[] { "名称 字数超过限制！" }, TestSupport.AnswerMessageBoxes("OK", () => Call(f, "SaveData_YZ")));
-            Assert.Equal(0, Query("select * from t_qzn_db1").Rows.Count);
+            Assert.Equal(0, TestSupport.Query("select * from t_qzn_db1").Rows.Count);
             Find(f, "CF01").Text = new string('长', 200);
             Assert.Equal(new[] { "保存成功!" }, TestSupport.AnswerMessageBoxes("OK", () => Call(f, "SaveData_YZ")));
-            Assert.Equal(200, Query("select CF01 from t_qzn_db1").Rows[0][0].ToString().Length);
+            Assert.Equal(200, TestSupport.Query("select CF01 from t_qzn_db1").Rows[0][0].ToString().Length);
         }
 
         [Fact]
@@ -207,7 +205,7 @@ namespace TELMEBEX.Tests
             FormAddPatch patch = Show(new FormAddPatch { act = "add" });
             Find(patch, "CF01").Text = "橙汁";
             Assert.Equal(new[] { Licence }, TestSupport.AnswerMessageBoxes("OK", () => ((Button)Find(patch, "btnSubmit")).PerformClick()));
-            Assert.Equal(0, Query("select * from t_qzn_db1").Rows.Count + Query("select * from t_qzn_db").Rows.Count);
+            Assert.Equal(0, TestSupport.Query("select * from t_qzn_db1").Rows.Count + TestSupport.Query("select * from t_qzn_db").Rows.Count);
         }
 
         [Fact]
@@ -223,7 +221,7 @@ namespace TELMEBEX.Tests
             Call(f, "BtnSubmitClick", null, EventArgs.Empty);
             Assert.False(f.Visible);
             Assert.Equal("甲公司", FormSelect.selectName);
-            Assert.Equal(Query("select mainkey from t_qzn_db2 where CF01='甲公司'").Rows[0][0], FormSelect.mainkey);
+            Assert.Equal(TestSupport.Query("select mainkey from t_qzn_db2 where CF01='甲公司'").Rows[0][0], FormSelect.mainkey);
             Assert.Equal("", FormSelect.fromdb);
         }
 
@@ -264,7 +262,7 @@ namespace TELMEBEX.Tests
             });
             Assert.Equal("修改密码", title);
             Assert.Equal(new[] { "原密码错误！", "请输入新密码！", "密码修改成功！" }, messages);
-            Assert.Equal("secret", Join(Query("select CF01 from t_qzn_db22")));
+            Assert.Equal("secret", Join(TestSupport.Query("select CF01 from t_qzn_db22")));
             Assert.Equal("7", NewService.Tid);
             Find(select, "textBox1").Text = "admin";
             Assert.Equal(new[] { "密码错误！" }, TestSupport.AnswerMessageBoxes("OK", () => ((Button)Find(select, "btnSubmit")).PerformClick()));
@@ -339,29 +337,7 @@ namespace TELMEBEX.Tests
             return string.Join(",", values);
         }
 
-        private static IEnumerable<Form> OpenForms()
-        {
-            foreach (Form f in Application.OpenForms) yield return f;
-        }
 
-        private static DataTable Query(string sql)
-        {
-            DataTable dt = new DataTable();
-            using (SQLiteConnection conn = new SQLiteConnection(ExecuteData.dbconnect))
-            using (SQLiteDataAdapter da = new SQLiteDataAdapter(sql, conn))
-            {
-                da.Fill(dt);
-            }
-            return dt;
-        }
 
-        private static void Exec(string sql)
-        {
-            using (SQLiteConnection conn = new SQLiteConnection(ExecuteData.dbconnect))
-            {
-                conn.Open();
-                new SQLiteCommand(sql, conn).ExecuteNonQuery();
-            }
-        }
     }
 }

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using Com.Server.AppCode.DAO;
 using Com.TELMEBEX;
 
 namespace TELMEBEX.Tests
@@ -34,7 +37,7 @@ namespace TELMEBEX.Tests
             timer.Interval = 50;
             timer.Tick += delegate
             {
-                foreach (Form f in new List<Form>(EnumerateOpenForms()))
+                foreach (Form f in new List<Form>(OpenForms()))
                 {
                     if (!seen.Add(f)) continue;
                     if (f.GetType().Name == "MessageBoxForm")
@@ -65,9 +68,31 @@ namespace TELMEBEX.Tests
             throw new InvalidOperationException("no button " + buttonText + " on " + form.Text);
         }
 
-        private static IEnumerable<Form> EnumerateOpenForms()
+        public static IEnumerable<Form> OpenForms()
         {
             foreach (Form f in Application.OpenForms) yield return f;
+        }
+
+        /// <summary>Reads the program's database directly, to see what a job saved.</summary>
+        public static DataTable Query(string sql)
+        {
+            DataTable dt = new DataTable();
+            using (SQLiteConnection conn = new SQLiteConnection(ExecuteData.dbconnect))
+            using (SQLiteDataAdapter da = new SQLiteDataAdapter(sql, conn))
+            {
+                da.Fill(dt);
+            }
+            return dt;
+        }
+
+        /// <summary>Writes the program's database directly, to set up a case.</summary>
+        public static void Exec(string sql)
+        {
+            using (SQLiteConnection conn = new SQLiteConnection(ExecuteData.dbconnect))
+            {
+                conn.Open();
+                new SQLiteCommand(sql, conn).ExecuteNonQuery();
+            }
         }
     }
 }
