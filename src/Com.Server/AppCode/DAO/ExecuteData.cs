@@ -26,25 +26,15 @@ namespace Com.Server.AppCode.DAO
             if (isNew)
             {
                 string script = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "schema.sql"));
-                try
+                using (SQLiteConnection conn = new SQLiteConnection(dbconnect))
                 {
-                    using (SQLiteConnection conn = new SQLiteConnection(dbconnect))
+                    conn.Open();
+                    using (SQLiteTransaction tran = conn.BeginTransaction())
+                    using (SQLiteCommand cmd = new SQLiteCommand(script, conn, tran))
                     {
-                        conn.Open();
-                        using (SQLiteTransaction tran = conn.BeginTransaction())
-                        using (SQLiteCommand cmd = new SQLiteCommand(script, conn, tran))
-                        {
-                            cmd.ExecuteNonQuery();
-                            tran.Commit();
-                        }
+                        cmd.ExecuteNonQuery();
+                        tran.Commit();
                     }
-                }
-                catch
-                {
-                    //建库失败时不留下半个库，下次启动重建
-                    SQLiteConnection.ClearAllPools();
-                    File.Delete(file);
-                    throw;
                 }
             }
         }
