@@ -2,9 +2,9 @@
 -- 参数组：101 重要参数，102 基础参数，103 已定义模块，104 未用模块，105 客户重复，106 主菜单，107 子页，108 客户子菜单，2+N 模块N子菜单
 -- memberid 为 1000（SystemEnum.Memberid）
 
--- 系统参数；status 为文本 True/False（隐藏）
+-- 系统参数；status 存文本 True/False（隐藏），声明为 BOOLEAN 读出即为 bool
 CREATE TABLE t_kh_sysparam (tid INTEGER PRIMARY KEY AUTOINCREMENT, memberid TEXT, paramgroup TEXT, paramname TEXT,
-  paramvalue TEXT, remark TEXT, status TEXT NOT NULL DEFAULT 'False');
+  paramvalue TEXT, remark TEXT, status BOOLEAN NOT NULL DEFAULT 'False');
 
 -- 类目设置；标志位存 0/1 整数，viewperm/postperm 为取值来源的模块表和字段
 CREATE TABLE t_kh_column (tid INTEGER PRIMARY KEY AUTOINCREMENT, memberid TEXT, datatable TEXT NOT NULL, mapfield TEXT NOT NULL,

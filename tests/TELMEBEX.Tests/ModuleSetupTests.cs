@@ -32,7 +32,7 @@ namespace TELMEBEX.Tests
                 DataGridView grid = Find<DataGridView>(model, "dataGridView1");
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal("客户资料", grid.Rows[0].Cells["remark"].Value);
-                Assert.Equal("False", grid.Rows[0].Cells["status"].Value);
+                Assert.Equal(false, grid.Rows[0].Cells["status"].Value);
                 foreach (string c in new[] { "EditImage", "DeleImage", "setfield" }) Assert.True(grid.Columns[c].Visible);
             }
         }
@@ -64,7 +64,7 @@ namespace TELMEBEX.Tests
                 Assert.Equal(2, Find<DataGridView>(model, "dataGridView1").Rows.Count);
             }
             DataRow row = TestSupport.Query("select * from t_kh_sysparam where paramname='t_qzn_db1'").Rows[0];
-            Assert.Equal(new object[] { "103", "订单管理", "1", "False" }, new[] { row["paramgroup"], row["remark"], row["paramvalue"], row["status"] });
+            Assert.Equal(new object[] { "103", "订单管理", "1", false }, new[] { row["paramgroup"], row["remark"], row["paramvalue"], row["status"] });
             Assert.Equal("t_qzn_db2", TestSupport.Query("select paramname from t_kh_sysparam where paramgroup='104' order by tid").Rows[0][0]);
         }
 
@@ -104,7 +104,7 @@ namespace TELMEBEX.Tests
                 }));
                 Assert.False(hiddenAtLoad);
                 Assert.Equal("客户", grid.Rows[0].Cells["remark"].Value);
-                Assert.Equal("True", grid.Rows[0].Cells["status"].Value);
+                Assert.Equal(true, grid.Rows[0].Cells["status"].Value);
             }
             using (tabpageName form = new tabpageName())
             {
