@@ -72,7 +72,7 @@ namespace TELMEBEX.Tests
             KeepFiles(delegate
             {
                 new UserService().RegistUserInfo(NewUser("li", "a"));
-                List<string> msgs = Ok(delegate { Assert.True(new UserService().RegistUserInfo(NewUser("li", "b"))); });
+                List<string> msgs = Ok(delegate { Assert.False(new UserService().RegistUserInfo(NewUser("li", "b"))); });
                 Assert.Equal(new[] { "抱歉，账号信息设置失败！" }, msgs);
                 Assert.Equal(MD5.HashString("a"), new BusinessRule().GetInfo("userpass", "t_kh_user", "username='li'"));
             });
@@ -118,7 +118,7 @@ namespace TELMEBEX.Tests
                 Assert.Equal("", new UserService().GetUserName("nobody@example.com"));
 
                 PubShare.UserName = "ghost";
-                Assert.Equal(new[] { "抱歉，账号信息修改失败！" }, Ok(delegate { Assert.True(new UserService().UpdateUserInfo(changed)); }));
+                Assert.Equal(new[] { "抱歉，账号信息修改失败！" }, Ok(delegate { Assert.False(new UserService().UpdateUserInfo(changed)); }));
             }, "user.config");
         }
 

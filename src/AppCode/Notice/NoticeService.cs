@@ -13,15 +13,13 @@ namespace Com.TELMEBEX.AppCode.Notice
     {
         public static string noticeContent = "";
         /// <summary>
-        /// Built once, when the type is first used, from UserInfo.currUser at that moment. Later
-        /// changes of the current user are not reflected unless this field is reassigned.
+        /// Built on each use from UserInfo.currUser, the user logged in now.
         /// </summary>
-        public static string vwhere = "Send='0' and Del='0' and CUSERName='" + UserInfo.currUser + "'";
+        public static string vwhere => "Send='0' and Del='0' and CUSERName='" + UserInfo.currUser + "'";
 
         public DataTable GetNoticeList()
         {
             string strcol = "Tid,Tname,ntitle,ncontent,nstar,del,tm,udate,submanpice,createDate,createMan,send,jstag";
-            // Uses the shared static vwhere, not a per-call filter.
             return new NoticeDAO().GetNoticeList(strcol,vwhere);
         }
 

@@ -63,7 +63,7 @@ namespace Com.TELMEBEX.AppCode.User
 
         public string GetNick()
         {
-            return userEntity.UserNick;
+            return userEntity.Nick;
         }
 
         public string GetUserName(string Email)

@@ -46,7 +46,7 @@ namespace Com.TELMEBEX.AppCode.User
             else
             {
                 MessageBox.Show("抱歉，账号信息设置失败！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                return true;
+                return false;
             }
         }
 
@@ -120,7 +120,7 @@ namespace Com.TELMEBEX.AppCode.User
             else
             {
                 MessageBox.Show("抱歉，账号信息修改失败！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                return true;
+                return false;
             }
         }
 
@@ -147,7 +147,7 @@ namespace Com.TELMEBEX.AppCode.User
             else
             {
                 MessageBox.Show("抱歉，密码修改失败！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                return true;
+                return false;
             }
         }
 
