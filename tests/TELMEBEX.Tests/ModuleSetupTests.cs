@@ -24,6 +24,18 @@ namespace TELMEBEX.Tests
         }
 
         [Fact]
+        public void GridColumnHelpersTakeAnEmptyNameWithAWidth()
+        {
+            using (DataGridView dgv = new DataGridView())
+            {
+                WinControl.AddCheckBoxColumn("", dgv, "选择", "", 40, true, true);
+                WinControl.AddComboBoxColumn("", dgv, new DataTable(), "类型", "", "", "", 50, true);
+                WinControl.AddButtonColumn("", dgv, "", "操作", "删除", 60, true);
+                Assert.Equal(new[] { 40, 50, 60 }, new[] { dgv.Columns[0].Width, dgv.Columns[1].Width, dgv.Columns[2].Width });
+            }
+        }
+
+        [Fact]
         public void ModuleListShowsModulesWithEditDeleteFieldAndHideColumns()
         {
             using (FormModel model = new FormModel())

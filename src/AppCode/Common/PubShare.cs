@@ -239,7 +239,7 @@ namespace Com.TELMEBEX.AppCode.Common
                     c[i] = (char)12288;
                     continue;
                 }
-                if (c[i] < 127)
+                if (c[i] > 32 && c[i] < 127)
                     c[i] = (char)(c[i] + 65248);
             }
             return new string(c);
@@ -297,10 +297,10 @@ namespace Com.TELMEBEX.AppCode.Common
                 for (int i = 0; i < sTemp.Length; i++)
                 {
                     sResult = sTemp[i].ToString();
-                    if (sResult.IndexOf(key) >= 0)
+                    if (sResult.Split(new char[] { ':' })[0].Trim() == key)
                     {
-                        string[] s = sResult.Split(new char[] { ':' });
-                        if (s[1] != null)
+                        string[] s = sResult.Split(new char[] { ':' }, 2);
+                        if (s.Length > 1)
                             return s[1].ToString();
                         else
                             return "";
@@ -381,9 +381,9 @@ namespace Com.TELMEBEX.AppCode.Common
             switch (compmodo)
             {
                 case "D": dateDiff = ts.Days; break; //日
-                case "H": dateDiff = ts.Hours; break; //时
-                case "M": dateDiff = ts.Minutes; break; //分
-                case "S": dateDiff = ts.Seconds; break; //秒
+                case "H": dateDiff = (int)ts.TotalHours; break; //时
+                case "M": dateDiff = (int)ts.TotalMinutes; break; //分
+                case "S": dateDiff = (int)ts.TotalSeconds; break; //秒
             }
             return dateDiff;
         }

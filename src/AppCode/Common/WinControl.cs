@@ -125,7 +125,7 @@ namespace Com.TELMEBEX.AppCode.Common
             dgv.AllowUserToOrderColumns = false;
             dgv.AllowUserToResizeRows = true;
             dgv.AutoResizeRows(DataGridViewAutoSizeRowsMode.AllCells);
-            dgv.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.None);
+            dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             dgv.RowTemplate.Height = 0x19;
             dgv.RowHeadersVisible = true;
             dgv.ColumnHeadersVisible = true;
@@ -146,6 +146,7 @@ namespace Com.TELMEBEX.AppCode.Common
         {
             SolidBrush brush = new SolidBrush(dgv.RowHeadersDefaultCellStyle.ForeColor);
             e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, brush, (float)(e.RowBounds.Location.X + 10), (float)(e.RowBounds.Location.Y + 4));
+            brush.Dispose();
         }
 
         /// <summary>
@@ -269,7 +270,7 @@ namespace Com.TELMEBEX.AppCode.Common
             dgv.Columns.Add(dataGridViewColumn);
             if (Width > 0)
             {
-                dgv.Columns[ColumnName].Width = Width;
+                dataGridViewColumn.Width = Width;
             }
         }
 
@@ -299,7 +300,7 @@ namespace Com.TELMEBEX.AppCode.Common
             dgv.Columns.Add(dataGridViewColumn);
             if (Width > 0)
             {
-                dgv.Columns[ColumnName].Width = Width;
+                dataGridViewColumn.Width = Width;
             }
         }
 
@@ -332,7 +333,7 @@ namespace Com.TELMEBEX.AppCode.Common
                 dgv.Columns.Add(dataGridViewColumn);
                 if (Width > 0)
                 {
-                    dgv.Columns[ColumnName].Width = Width;
+                    dataGridViewColumn.Width = Width;
                 }
             }
             catch (Exception ex)
@@ -370,7 +371,7 @@ namespace Com.TELMEBEX.AppCode.Common
             dgv.Columns.Add(dataGridViewColumn);
             if (Width > 0)
             {
-                dgv.Columns[ColumnName].Width = Width;
+                dataGridViewColumn.Width = Width;
             }
         }
 
@@ -1186,7 +1187,8 @@ namespace Com.TELMEBEX.AppCode.Common
                     // listed words, and only when the value is longer than one character.
                     if ((url.Length > 1) && (column.HeaderText.ToLower().Contains("url") || column.HeaderText.Contains("链接") || column.HeaderText.Contains("网址")))
                     {
-                        string str3 = "http://" + url.Replace("：", ":").Replace("http://", "");
+                        string str3 = url.Replace("：", ":");
+                        str3 = str3.StartsWith("https://", StringComparison.OrdinalIgnoreCase) ? str3 : "http://" + str3.Replace("http://", "");
                         PubShare.openUrl(str3);
                     }
                 }

@@ -146,6 +146,7 @@ namespace Com.TELMEBEX.AppCode.Common
                 list.Add(drive);
                 drive = null;
             }
+            worker.Dispose();
             return list;
         }
         /// <summary>
@@ -157,11 +158,10 @@ namespace Com.TELMEBEX.AppCode.Common
         {
             // Input that is not numeric throws here and the caller catches it.
             double BigPhysical = Convert.ToDouble(String_BigPhysical);
-            string strBigPhysical = BigPhysical.ToString("N");
+            string strBigPhysical = BigPhysical.ToString("N", System.Globalization.CultureInfo.InvariantCulture);
             string[] strBP;
             string strKod = "0";
-            // Splits the "N" text on group separators, so this assumes the current culture groups
-            // digits with commas; otherwise everything lands in case 0.
+            // Splits the invariant "N" text on its comma group separators.
             strBP = strBigPhysical.Split(new char[] { ',' });	//以","分隔开；
             // The number of groups picks the unit in steps of 1000, not 1024. Example: 1234567890
             // becomes "1,234,567,890.00", four parts, upper bound 3, giving "1.23 G". The two

@@ -78,9 +78,9 @@ namespace Com.TELMEBEX.AppCode.Common
                 {
                     return xo.GetXmlNodeAttributeValue(xmlNode, Properties);
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
-                    return e.Message;
+                    return "";
                 }
                 finally
                 {
@@ -98,16 +98,16 @@ namespace Com.TELMEBEX.AppCode.Common
                 xo = new XmlOperator(_xmlDoc);
                 try
                 {
-                    // Example: "item", "id", "5" gives "item[@id='5']". A value containing a
-                    // single quote breaks the expression, and the error message is returned
-                    // instead.
-                    string xpath = string.Format("{0}[@{1}='{2}']", xmlNode, Properties, PropertiesValues);
+                    // Example: "item", "id", "5" gives "item[@id='5']"; a value holding a single
+                    // quote is put in double quotes instead.
+                    string q = PropertiesValues.Contains("'") ? "\"" : "'";
+                    string xpath = string.Format("{0}[@{1}={3}{2}{3}]", xmlNode, Properties, PropertiesValues, q);
 
                     return xo.GetXmlNodeValue(xpath);
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
-                    return e.Message;
+                    return "";
                 }
                 finally
                 {
