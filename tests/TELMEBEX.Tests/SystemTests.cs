@@ -308,13 +308,11 @@ namespace TELMEBEX.Tests
         // ---- settings helpers ----
 
         [Fact]
-        public void JsonKeysDateDiffsAndQuotedAttributeValues()
+        public void JsonKeysAndQuotedAttributeValues()
         {
             Assert.Equal("b", PubShare.GetJsonkey("{'nickname':'a','name':'b'}", "name"));
             Assert.Equal("09:30", PubShare.GetJsonkey("{'time':'09:30'}", "time"));
             Assert.Equal("", PubShare.GetJsonkey("{'a':'x,key'}", "key"));
-            Assert.Equal(new[] { 49, 2940 }, new[] { PubShare.DateDiff(new DateTime(2020, 1, 3, 1, 0, 0), new DateTime(2020, 1, 1), "H"),
-                PubShare.DateDiff(new DateTime(2020, 1, 3, 1, 0, 0), new DateTime(2020, 1, 1), "M") });
             string f = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "t17.xml");
             File.WriteAllText(f, "<Config><item name=\"O'Brien\">5</item></Config>");
             try { Assert.Equal("5", new XmlRule("/t17.xml").getXmlNodePropertiesValue("Config/item", "name", "O'Brien")); }

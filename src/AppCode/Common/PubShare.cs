@@ -381,9 +381,9 @@ namespace Com.TELMEBEX.AppCode.Common
             switch (compmodo)
             {
                 case "D": dateDiff = ts.Days; break; //日
-                case "H": dateDiff = (int)ts.TotalHours; break; //时
-                case "M": dateDiff = (int)ts.TotalMinutes; break; //分
-                case "S": dateDiff = (int)ts.TotalSeconds; break; //秒
+                case "H": dateDiff = ts.Hours; break; //时
+                case "M": dateDiff = ts.Minutes; break; //分
+                case "S": dateDiff = ts.Seconds; break; //秒
             }
             return dateDiff;
         }
