@@ -308,6 +308,18 @@ namespace TELMEBEX.Tests
         // ---- settings helpers ----
 
         [Fact]
+        public void JsonKeysAndQuotedAttributeValues()
+        {
+            Assert.Equal("b", PubShare.GetJsonkey("{'nickname':'a','name':'b'}", "name"));
+            Assert.Equal("09:30", PubShare.GetJsonkey("{'time':'09:30'}", "time"));
+            Assert.Equal("", PubShare.GetJsonkey("{'a':'x,key'}", "key"));
+            string f = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "t17.xml");
+            File.WriteAllText(f, "<Config><item name=\"O'Brien\">5</item></Config>");
+            try { Assert.Equal("5", new XmlRule("/t17.xml").getXmlNodePropertiesValue("Config/item", "name", "O'Brien")); }
+            finally { File.Delete(f); }
+        }
+
+        [Fact]
         public void SettingsHelpersReadAndWriteTheShippedFiles()
         {
             KeepFiles(delegate
