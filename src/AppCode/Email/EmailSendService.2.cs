@@ -79,7 +79,7 @@ namespace Com.TELMEBEX.AppCode.Email
             {
                 //发送邮件
                 ArrayList arrSendTo = new ArrayList();
-                arrSendTo.Add(sendEmailEntity.SenderEmail); //测试数据
+                arrSendTo.Add(sendEmailEntity.CusEmail); //客户邮箱
                 string mailContent = sendEmailEntity.Content;
                 string EmailTitle = sendEmailEntity.Title;
                 SendMail(arrSendTo, mailContent, EmailTitle);
@@ -200,7 +200,15 @@ namespace Com.TELMEBEX.AppCode.Email
 
             // Sends synchronously and blocks the calling thread until the server answers; SMTP
             // failures surface as SmtpException.
-            smtp.Send(msgmail);
+            try
+            {
+                smtp.Send(msgmail);
+            }
+            finally
+            {
+                msgmail.Dispose();
+                smtp.Dispose();
+            }
          
         }
         #endregion

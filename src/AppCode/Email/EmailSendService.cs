@@ -195,6 +195,11 @@ namespace Com.TELMEBEX.AppCode.Email
                 MessageBox.Show("您的邮箱设置错误，请重新设置! \r\n\r\n" + ex.Message + "\r\n\r\n", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return "false";
             }
+            finally
+            {
+                mailMessage.Dispose();
+                smtpClient.Dispose();
+            }
             return "true";
         }
 
@@ -203,8 +208,10 @@ namespace Com.TELMEBEX.AppCode.Email
             var domain = Com.DataScript.Properties.SystemEnum.ServiceUrl;
             var contentstr = System.Web.HttpUtility.UrlEncode(emailContent);
             var rnm = PubShare.GetRandom();
-            string url = string.Format("http://{0}/sendemail.aspx?email={1}&title={2}&cont={3}&rnm={4}", domain, mailtoaddr, EmailTitle, contentstr, rnm);
-            new WebBrowser().Navigate(url);
+            string url = string.Format("http://{0}/sendemail.aspx?email={1}&title={2}&cont={3}&rnm={4}", domain, System.Web.HttpUtility.UrlEncode(mailtoaddr), System.Web.HttpUtility.UrlEncode(EmailTitle), contentstr, rnm);
+            WebBrowser browser = new WebBrowser();
+            browser.DocumentCompleted += delegate { browser.Dispose(); };
+            browser.Navigate(url);
             return "true";
         }
 
@@ -292,6 +299,7 @@ namespace Com.TELMEBEX.AppCode.Email
 
             object userState = mail;
             //异步发送方式
+            mailClient.SendCompleted += delegate { mail.Dispose(); mailClient.Dispose(); };
             try
             {
                 mailClient.SendAsync(mail, userState);
@@ -299,6 +307,7 @@ namespace Com.TELMEBEX.AppCode.Email
             catch (Exception ex)
             {
                 CFileLog.ExceptionToLog("EmailSendServie.SendEMail() --> 邮件发送出现异常！\r\n" + ex.Message);
+                throw;
             }
         }
     }
