@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Com.Server.AppCode.DAO;
 using Com.TELMEBEX.AppCode.Common;
 using Com.TELMEBEX.AppCode.Customer;
 using Com.TELMEBEX.AppCode.NewSys;
@@ -272,7 +274,7 @@ namespace TELMEBEX.Tests
                 new CFService().DataExport_ToExcel(new DataTable(), file, texts);
                 new CFService().DataExport_ToExcel(big, file, texts);
             });
-            Assert.Equal(new[] { "没有数据可供导出！", "没有数据可供导出！", "数据记录数太多（最多不能超过65536条），不能导出到Execl！" }, messages);
+            Assert.Equal(new[] { "没有数据可供导出！", "没有数据可供导出！", "数据记录数太多（最多不能超过65535条），不能导出到Execl！" }, messages);
             Assert.False(File.Exists(file));
         }
 
@@ -304,6 +306,22 @@ namespace TELMEBEX.Tests
             Assert.Equal("77771", row["CF06"]);
             Assert.Equal("zhang", row["username"]);
             Assert.NotEqual("", row["regdate"].ToString());
+        }
+
+        // A row that cannot be staged (here the database is locked) is reported and stops DataTableToDB.
+        [Fact]
+        public void ImportRowThatCannotBeStagedStopsTheImport()
+        {
+            MethodInfo insert = typeof(DataExplorerService).GetMethod("InsertDataToSQLite", BindingFlags.NonPublic | BindingFlags.Instance);
+            using (SQLiteConnection locker = new SQLiteConnection(ExecuteData.dbconnect))
+            {
+                locker.Open();
+                new SQLiteCommand("begin exclusive", locker).ExecuteNonQuery();
+                object staged = null;
+                List<string> messages = TestSupport.AnswerMessageBoxes("OK", () => staged = insert.Invoke(new DataExplorerService(), new object[] { new List<string> { "1000", "1" } }));
+                Assert.Contains("locked", Assert.Single(messages));
+                Assert.Equal(false, staged);
+            }
         }
 
         [Fact]

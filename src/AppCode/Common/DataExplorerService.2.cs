@@ -75,8 +75,8 @@ namespace Com.TELMEBEX.AppCode.Common
             string[] selFields = DataSysService.SelectFields.Split(',');
             int colCount = Convert.ToInt32(selFields.Length);
 
-            if (sFileName.Length == 0) MessageBoxEx.Show("Excel导出EXCEL文件名不能为空");
-            if (dt == null) MessageBoxEx.Show("Excel导出没有得到数据");
+            if (sFileName.Length == 0) { MessageBoxEx.Show("Excel导出EXCEL文件名不能为空"); return; }
+            if (dt == null) { MessageBoxEx.Show("Excel导出没有得到数据"); return; }
 
             string sTmpName = PubConstant.strLocalPath + @"Resources\Import\" + tbname + ".xls";
             PubFunction publicFuction = new PubFunction();
@@ -110,31 +110,37 @@ namespace Com.TELMEBEX.AppCode.Common
             myOleDbConnection.Open();
             myOleDbCommand.Connection = myOleDbConnection;
 
-            foreach (DataRow dr in dt.Rows)
+            try
             {
-                string vdata = "";
-                for (int j = 0; j < colCount; j++)
+                foreach (DataRow dr in dt.Rows)
                 {
-                    string value = dr[j].ToString();
-                    vdata += value + "^";
+                    string vdata = "";
+                    for (int j = 0; j < colCount; j++)
+                    {
+                        string value = dr[j].ToString();
+                        vdata += value + "^";
+                    }
+
+                    string ssexs = SearchService.list("excelsex");
+                    string ssmarriages = SearchService.list("excelmarriage");
+                    //传给InsertDataToAccess函数的values参数，它是解析过的字符串
+                    vdata = vdata.Substring(0, vdata.Length-1);
+                    //为了解决存入Excel中性别婚况等信息变为数字的问题
+                    vdata = vdata.Replace("\"", ""); 
+                    vdata = vdata.Replace("0\"", ""); 
+                    vdata = string.Join("^", Array.ConvertAll(vdata.Split('^'), v => v == "1" ? ssexs : v)); 
+                    vdata = vdata.Replace("\r", ""); 
+                    vdata = vdata.Replace("\n", ""); 
+                    vdata = vdata.Replace("\r\n", ""); 
+                    vdata = string.Join("^", Array.ConvertAll(vdata.Split('^'), v => v == "2" ? ssmarriages : v));
+                    this.InsertDataToAccess(vdata);
+
                 }
-
-                string ssexs = SearchService.list("excelsex");
-                string ssmarriages = SearchService.list("excelmarriage");
-                //传给InsertDataToAccess函数的values参数，它是解析过的字符串
-                vdata = vdata.Substring(0, vdata.Length-1);
-                //为了解决存入Excel中性别婚况等信息变为数字的问题
-                vdata = vdata.Replace("\"", ""); 
-                vdata = vdata.Replace("0\"", ""); 
-                vdata = vdata.Replace("1", ssexs); 
-                vdata = vdata.Replace("\r", ""); 
-                vdata = vdata.Replace("\n", ""); 
-                vdata = vdata.Replace("\r\n", ""); 
-                vdata = vdata.Replace("2", ssmarriages);
-                this.InsertDataToAccess(vdata);
-
             }
-            myOleDbConnection.Close();
+            finally
+            {
+                myOleDbConnection.Close();
+            }
         }
 
         //向Access数据库中插入数据
@@ -151,74 +157,84 @@ namespace Com.TELMEBEX.AppCode.Common
             myOleDbConnection.Open();
             myOleDbCommand.Connection = myOleDbConnection;
 
-            //拼接Insert字符串
-            string vfileds = "";
-            vfileds = DataSysService.SelectFields;
-            string[] arrRadioAllfileds = vfileds.Split(new char[] { ',' });
-
-            //将需要屏蔽的字段选出来
-            ColumnService clService = new ColumnService();
-            List<string> sNotShowFileList = clService.GetNotShowFields(UserInfo.currTab, "graned");
-            sNotShowFileList.AddRange(clService.GetNotShowFields(UserInfo.currTab, "base"));
-
-            //根据外部Excel文件的列与表格中列的对照，以得到实际对应的数据库字段名称
-            ExcelDataHelper excelDataHelper = new ExcelDataHelper();
-            string[] sSelectFieldArr = excelDataHelper.GetSelectFieldArr(DataSysService.importFileName);
-
-            //将对照数据库字段名称数组中的不存在的字段清除掉
-            List<string> lString = new List<string>();
-            foreach (string field in arrRadioAllfileds)
+            try
             {
-                if (!lString.Contains(field))               
-                    lString.Add(field);               
-            }
+                //拼接Insert字符串
+                string vfileds = "";
+                vfileds = DataSysService.SelectFields;
+                string[] arrRadioAllfileds = vfileds.Split(new char[] { ',' });
 
-            bool b = false;            
-            string strColumn = "";            
+                //将需要屏蔽的字段选出来
+                ColumnService clService = new ColumnService();
+                List<string> sNotShowFileList = clService.GetNotShowFields(UserInfo.currTab, "graned");
+                sNotShowFileList.AddRange(clService.GetNotShowFields(UserInfo.currTab, "base"));
 
-            int vlen = sSelectFieldArr.Length;
-            string[] arrvalues = values.Split(new char[] { '^' });
+                //根据外部Excel文件的列与表格中列的对照，以得到实际对应的数据库字段名称
+                ExcelDataHelper excelDataHelper = new ExcelDataHelper();
+                string[] sSelectFieldArr = excelDataHelper.GetSelectFieldArr(DataSysService.importFileName);
 
-            for (int i = vlen - 1; i >= 0; i--)
-            {
-                for (int k = 0; k < lString.Count; k++)
+                //将对照数据库字段名称数组中的不存在的字段清除掉
+                List<string> lString = new List<string>();
+                foreach (string field in arrRadioAllfileds)
                 {
-                    if (lString != null && arrRadioAllfileds[k] == null)
+                    if (!lString.Contains(field))               
+                        lString.Add(field);               
+                }
+
+                bool b = false;            
+                string strColumn = "";            
+
+                int vlen = sSelectFieldArr.Length;
+                string[] arrvalues = values.Split(new char[] { '^' });
+
+                for (int i = 0; i < vlen; i++)
+                {
+                    for (int k = 0; k < lString.Count; k++)
                     {
-                        myOleDbConnection.Close();
-                        return;
-                    }
-                    
-#if EN
-                    if (sSelectFieldArr[i].ToLower() == arrRadioAllfileds[k].ToLower())
-#else
-                    if (sSelectFieldArr[i] == arrRadioAllfileds[k])
-#endif
-                    {
-                        for (int m = 0; m < sNotShowFileList.Count; m++)
+                        if (lString != null && arrRadioAllfileds[k] == null)
                         {
-                            if (!b)
+                            myOleDbConnection.Close();
+                            return;
+                        }
+                    
+    #if EN
+                        if (sSelectFieldArr[i].ToLower() == arrRadioAllfileds[k].ToLower())
+    #else
+                        if (sSelectFieldArr[i] == arrRadioAllfileds[k])
+    #endif
+                        {
+                            for (int m = 0; m < sNotShowFileList.Count; m++)
                             {
-                                if (sSelectFieldArr[i] == sNotShowFileList[m] && sNotShowFileList[m] != "UserName" && sNotShowFileList[m] != "Tname")
+                                if (!b)
                                 {
-                                    sNotShowFileList.RemoveAt(m);
-                                    b = true;
+                                    if (sSelectFieldArr[i] == sNotShowFileList[m] && sNotShowFileList[m] != "UserName" && sNotShowFileList[m] != "Tname")
+                                    {
+                                        sNotShowFileList.RemoveAt(m);
+                                        b = true;
+                                    }
                                 }
                             }
+                            strColumn = strColumn + "?,";
+                            myOleDbCommand.Parameters.AddWithValue("@p" + myOleDbCommand.Parameters.Count, arrvalues[i]);
                         }
-                        strColumn = strColumn + "?,";
-                        myOleDbCommand.Parameters.AddWithValue("@p" + myOleDbCommand.Parameters.Count, arrvalues[i]);
                     }
                 }
+
+                if (!string.IsNullOrEmpty(UserInfo.currCustno))
+                {
+                    strColumn = "?," + strColumn;
+                    myOleDbCommand.Parameters.Insert(0, new OleDbParameter("@c", UserInfo.currCustno));
+                }
+                strColumn = strColumn.Substring(0, strColumn.Length - 1);
+                string xxx = "insert into ImportData values (" + strColumn + ")";
+
+                myOleDbCommand.CommandText = xxx;
+                myOleDbCommand.ExecuteNonQuery();
             }
-
-            strColumn = UserInfo.currCustno + strColumn;
-            strColumn = strColumn.Substring(0, strColumn.Length - 1);
-            string xxx = "insert into ImportData values (" + strColumn + ")";
-
-            myOleDbCommand.CommandText = xxx;
-            myOleDbCommand.ExecuteNonQuery();
-            myOleDbConnection.Close();
+            finally
+            {
+                myOleDbConnection.Close();
+            }
         }
 
         private bool UpdateRepeat(string vwhere)

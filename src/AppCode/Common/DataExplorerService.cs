@@ -68,8 +68,9 @@ namespace Com.TELMEBEX.AppCode.Common
 
                 return y + 45;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("抱歉，显示导出字段时出错了! \r\n\r\n" + ex.Message, "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
@@ -99,9 +100,13 @@ namespace Com.TELMEBEX.AppCode.Common
                 {
                     CreateExcel(dt, sFileName, tbname);
                 }
-                catch
+                catch (System.IO.IOException ex) when (ex.GetType() == typeof(System.IO.IOException))
                 {
                     MessageBox.Show("文档正在使用中，请关闭，再重试导出!", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("抱歉，资料导出时出错了! \r\n\r\n" + ex.Message, "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 finally
                 {
@@ -303,7 +308,8 @@ namespace Com.TELMEBEX.AppCode.Common
                         values.Add(dtExcel.Rows[k][i].ToString());
                 }
 
-                InsertDataToSQLite(values);
+                if (!InsertDataToSQLite(values))
+                    return false;
             }
             return true;
         }
@@ -331,6 +337,7 @@ namespace Com.TELMEBEX.AppCode.Common
                 catch (Exception ex)
                 {
                     CFileLog.DebugToLog("ExcelToDataTable()  异常 ==> " + ex.Message);
+                    MessageBox.Show("抱歉，读取Excel文件时出错了! \r\n\r\n" + ex.Message, "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 finally
                 {
@@ -342,7 +349,7 @@ namespace Com.TELMEBEX.AppCode.Common
         #endregion
 
         #region    将数据插入临时数据库中的方法
-        private void InsertDataToSQLite(List<string> values)
+        private bool InsertDataToSQLite(List<string> values)
         {
 
             CFileLog.InfoToLog("导入到库数据为 ： " + string.Join(",", values.ToArray()));
@@ -371,6 +378,7 @@ namespace Com.TELMEBEX.AppCode.Common
                     }
                     int iLine = cmd.ExecuteNonQuery();
                     CFileLog.DebugToLog(String.Format("共导入{0}条数据到临时表", iLine.ToString()));
+                    return true;
                 }
                 catch (System.Exception e)
                 {
@@ -384,6 +392,7 @@ namespace Com.TELMEBEX.AppCode.Common
                     }
                 }
             }
+            return false;
         }
         #endregion
 

@@ -349,7 +349,7 @@ namespace Com.TELMEBEX.AppCode.Customer
         {
             this.Function = "KH0403";
             cf.Memberid = PubShare.Memberid;
-            this.JsonData = this.ObjectToJson(cf).Replace("null", "");
+            this.JsonData = this.ObjectToJson(cf).Replace("':'null'", "':''");
             this.JsonCondition = "{" + string.Format("'tid':'{0}','seeid':'{1}'", cf.Tid, cf_seeid) + "}";
             int intRes = this.ExecuteDatabase();
             return intRes > 0;
@@ -416,7 +416,7 @@ namespace Com.TELMEBEX.AppCode.Customer
                         if (dtable.Columns[i].ColumnName.Equals(sValue))
                         {
                             sOut = dtable.Rows[0][sValue].ToString();
-                            sOut = sOut.Replace("null", "");
+                            sOut = sOut == "null" ? "" : sOut;
                             break;
                         }
                     }
@@ -526,7 +526,7 @@ namespace Com.TELMEBEX.AppCode.Customer
                     if (initData != null && initData.Rows.Count > 0)
                     {
                         sValue = this.GetPropertyValue(initData, mapfield);
-                        sValue = sValue.ToLower().Replace("true", "是").Replace("false", "否");
+                        sValue = sValue.ToLower() == "true" ? "是" : sValue.ToLower() == "false" ? "否" : sValue;
                     }
 
                     if (titleEnable)
@@ -871,9 +871,9 @@ namespace Com.TELMEBEX.AppCode.Customer
             {
                 MessageBox.Show("没有数据可供导出！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-            else if (dt == null || dt.Rows.Count > 65536)
+            else if (dt == null || dt.Rows.Count > 65535)
             {
-                MessageBox.Show("数据记录数太多（最多不能超过65536条），不能导出到Execl！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("数据记录数太多（最多不能超过65535条），不能导出到Execl！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else if (dt == null || dt.Columns.Count > 256)
             {
