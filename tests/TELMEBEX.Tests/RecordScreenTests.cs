@@ -104,7 +104,9 @@ namespace TELMEBEX.Tests
         [Fact]
         public void EditNewViewShowsTheRowAndTheLabelSwitchesToUpdateWhichSaves()
         {
-            AddRecord("t_qzn_db1", "旧备注<br>第二行", "CF01", "牛奶", "CF02", "5");
+            ColumnService.mapfieldNew = "CF09";
+            Assert.True(new ColumnService().AddColumn(new ColumnEntity { ColumnName = "盘点日", ColumnValue = "【当前日期】", Styleid = "normaltext" }));
+            AddRecord("t_qzn_db1", "旧备注<br>第二行", "CF01", "牛奶", "CF02", "5", "CF09", "2001-02-03");
             DataRow before = TestSupport.Query("select tid, mainkey from t_qzn_db1").Rows[0];
             NewService.Tid = before["tid"].ToString();
             FormEditNew.act = "view";
@@ -115,6 +117,7 @@ namespace TELMEBEX.Tests
             Assert.False(Find(f, "btnSubmit").Visible);
             Assert.Equal("牛奶", Find(f, "CF01").Text);
             Assert.Equal("旧备注\r\n第二行", Find(f, "txtRemark").Text);
+            Assert.Equal("2001-02-03", Find(f, "CF09").Text);
 
             Call(f, "LblactModoClick", label, EventArgs.Empty);
             Assert.Equal("update", FormEditNew.act);
@@ -124,7 +127,7 @@ namespace TELMEBEX.Tests
             Find(f, "txtRemark").Text = "新备注";
             Assert.Equal(new[] { "编辑资料成功!" }, TestSupport.AnswerMessageBoxes("OK", () => Call(f, "SaveData")));
             DataRow after = TestSupport.Query("select * from t_qzn_db1").Rows[0];
-            Assert.Equal("牛奶|6|新备注|" + before["mainkey"], string.Join("|", after["CF01"], after["CF02"], after["remark"], after["mainkey"]));
+            Assert.Equal("牛奶|6|2001-02-03|新备注|" + before["mainkey"], string.Join("|", after["CF01"], after["CF02"], after["CF09"], after["remark"], after["mainkey"]));
 
             FormEditNew.act = "update";
             Call(f, "LblactModoClick", label, EventArgs.Empty);
@@ -179,6 +182,24 @@ namespace TELMEBEX.Tests
             Assert.Equal("食品", TestSupport.Query("select CF06 from t_qzn_db1 where CF01='面包'").Rows[0][0]);
             f.Close();
             Assert.Equal("1=1", NewService.condition);
+            Assert.True(new NewService().DeleteInfo("CF01='甲公司'", "t_qzn_db2"));
+            Assert.Equal("乙公司", Join(TestSupport.Query("select CF01 from t_qzn_db2")));
+        }
+
+        [Fact]
+        public void AddPatchFromATabLinksEachRecordOfTheBatchToTheSourceRecord()
+        {
+            Module("t_qzn_db3", "进货", new[] { "CF01", "供应商", "取自 供应商 系统中的类目 名称", "1", "normaltext", "t_qzn_db2", "CF01" });
+            FormSelect.isfromtab = "1";
+            NewService.mainName = "甲公司";
+            NewService.seeid = TestSupport.Query("select mainkey from t_qzn_db2 where CF01='甲公司'").Rows[0][0].ToString();
+            FormAddPatch f = Show(new FormAddPatch { act = "add" });
+            for (int i = 0; i < 2; i++)
+            {
+                Assert.Equal("甲公司", Find(f, "CF01").Text);
+                Assert.Equal(new[] { "保存成功!" }, TestSupport.AnswerMessageBoxes("OK", () => Call(f, "SaveData_YZ")));
+            }
+            Assert.Equal("甲公司,甲公司", Join(TestSupport.Query("select CF01 from t_qzn_db3")));
         }
 
         [Fact]
@@ -223,6 +244,8 @@ namespace TELMEBEX.Tests
             Assert.Equal("甲公司", FormSelect.selectName);
             Assert.Equal(TestSupport.Query("select mainkey from t_qzn_db2 where CF01='甲公司'").Rows[0][0], FormSelect.mainkey);
             Assert.Equal("", FormSelect.fromdb);
+            Call(Show(new FormSelect()), "BtnCancleClick", null, EventArgs.Empty);
+            Assert.Equal("", FormSelect.selectName + FormSelect.mainkey);
         }
 
         [Fact]

@@ -79,7 +79,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
             // entries in listNew.
             new NewDAO().UpdateIsUse_New("0", vtable);
 
-            bool isOK;
+            bool isOK = true;
             for (int i = 0; i < listNew.Count; i++)
             {
                 ColumnEntity ceEntity = new ColumnEntity();
@@ -88,8 +88,8 @@ namespace Com.TELMEBEX.AppCode.NewSys
                 ceEntity = listNew[i];
 
                 ceEntity.TableName = vtable;
-                // The per-column result is not checked, and the method always returns true.
-                isOK = new NewDAO().SaveData_NewEntity(ceEntity, remark, act);
+                // A failed column save makes the method return false; the other columns are still saved.
+                isOK = new NewDAO().SaveData_NewEntity(ceEntity, remark, act) && isOK;
             }
 
             // Runs after the saves. Copies the system-defined column table when none exists yet;
@@ -97,7 +97,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
             new ColumnService().ApplySysDefineColumn(vtable);
 
 
-            return true;
+            return isOK;
         }
 
         /// <summary>

@@ -534,7 +534,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			base.Function = "KH0704";
 			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", cond) + "}";
-			base.JsonData = "{" + string.Format("'vtable':'{0}'", PubShare.dtable) + "}";
+			base.JsonData = "{" + string.Format("'vtable':'{0}'", dtable) + "}";
 			int num = base.ExecuteDatabase();
 			return num > 0;
 		}
@@ -590,7 +590,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 					if (initData != null && initData.Rows.Count > 0)
 					{
 						text = this.GetColumnValue(initData, viewMapField);
-						text = text.ToLower().Replace("true", "是").Replace("false", "否");
+						text = text.ToLower().Equals("true") ? "是" : (text.ToLower().Equals("false") ? "否" : text);
 					}
 					num = 5 + i * 22;
 					if (titleEnable)
@@ -1071,21 +1071,24 @@ namespace Com.TELMEBEX.AppCode.NewSys
 						{
 							text6 = this.GetColumnValue(initData, text3);
 						}
-						if (text2.Contains("【当前用户】"))
+						else
 						{
-							text6 = text2.Replace("【当前用户】", UserService.userEntity.Nick);
-						}
-						if (text2.Contains("【当前日期】"))
-						{
-							text6 = DateTime.Now.ToString("yyyy-MM-dd");
-						}
-						if (text2.Contains("【当前时间】"))
-						{
-							text6 = DateTime.Now.ToString("HH:mm:ss");
-						}
-						if (text2.Contains("【日期时间】"))
-						{
-							text6 = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+							if (text2.Contains("【当前用户】"))
+							{
+								text6 = text2.Replace("【当前用户】", UserService.userEntity.Nick);
+							}
+							if (text2.Contains("【当前日期】"))
+							{
+								text6 = DateTime.Now.ToString("yyyy-MM-dd");
+							}
+							if (text2.Contains("【当前时间】"))
+							{
+								text6 = DateTime.Now.ToString("HH:mm:ss");
+							}
+							if (text2.Contains("【日期时间】"))
+							{
+								text6 = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+							}
 						}
 						int num4 = 125;
 						if (b.Equals("longtext") || b.Equals("longmutilselect"))
@@ -1334,7 +1337,10 @@ namespace Com.TELMEBEX.AppCode.NewSys
 				}
 				formSelect.Dispose();
 			}
-			columnRecord.Dispose();
+			if (columnRecord != null)
+			{
+				columnRecord.Dispose();
+			}
 		}
 
 		private void ComboboxBin(ComboBox comboBox, bool isFromTab)

@@ -305,7 +305,7 @@ namespace Com.TELMEBEX.Forms.NewSys
                     NewService.condition = string.Format(temp_str, params_value, DateTime.Now.AddDays(1).ToString("yyyy-MM-dd"), (PubShare.UserName ?? "").Replace("'", "''"));
 					
 					// The grid is refreshed before the input controls are rebuilt empty for the
-					// next record.
+					// next record (cf01 again locked to the source record when opened from a tab).
 					GetGrid(NewService.condition);
                     ClearAndBind();
 				}
@@ -319,11 +319,16 @@ namespace Com.TELMEBEX.Forms.NewSys
         /// </summary>
         private void ClearAndBind()
         {
+            for (int i = groupBox1.Controls.Count - 1; i >= 0; i--)
+            {
+                groupBox1.Controls[i].Dispose();
+            }
             groupBox1.Controls.Clear();
             NewService newService = new NewService();
             newService.GetAllFields();
             newService.BindControl(groupBox1, null, 3, new EventHandler(LocalControl_GotFocus));
             newService = null;
+            DefaultCode();
         }
 
         /// <summary>

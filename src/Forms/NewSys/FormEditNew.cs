@@ -531,8 +531,15 @@ namespace Com.TELMEBEX.Forms.NewSys
                 frmsetup.cur_dtable = PubShare.dtable;
                 if (frmsetup.ShowDialog() == DialogResult.OK)
                 {
-                    // The generated fields are removed first so that the reload builds them from
-                    // the new category setup.
+                    // The generated fields are disposed and removed first so that the reload builds
+                    // them from the new category setup; the mode label is kept for the reload to put back.
+                    for (int i = groupBox1.Controls.Count - 1; i >= 0; i--)
+                    {
+                        if (groupBox1.Controls[i] != lblactModo)
+                        {
+                            groupBox1.Controls[i].Dispose();
+                        }
+                    }
                     groupBox1.Controls.Clear();
                     FormEditNewLoad(sender, e);
                 }

@@ -21,8 +21,8 @@ namespace Com.TELMEBEX.Forms.NewSys
 	
 		#region 数据
 		/// <summary>
-		/// Results stay in statics after the form closes; the OK button clears them first, so an
-		/// empty selectName after closing means nothing was picked.
+		/// Results stay in statics after the form closes; the OK and Cancel buttons clear them first,
+		/// so an empty selectName after closing means nothing was picked.
 		/// </summary>
 		public static string selectName = "";
 		public static string mainkey = "";
@@ -155,6 +155,8 @@ namespace Com.TELMEBEX.Forms.NewSys
 		/// </summary>		
 		protected void BtnCancleClick(object sender, EventArgs e)
 		{
+			FormSelect.selectName = "";
+			FormSelect.mainkey = "";
 			this.Close();
 		}
 		

@@ -82,8 +82,10 @@ namespace Com.TELMEBEX.Forms.NewSys
                 // The status has to be "True" or "False" text, or Convert.ToBoolean throws.
                 chkBox.Checked = Convert.ToBoolean(val);
             }
-            // Throws when the query returns null, because this line sits outside the null check.
-            theDataTable.Dispose();
+            if (theDataTable != null)
+            {
+                theDataTable.Dispose();
+            }
             pService = null;
         }
 
