@@ -92,6 +92,10 @@ namespace TELMEBEX.Tests
             Assert.Single(list.Select("searchEnable=1"));
             Assert.Equal("订单号", new ColumnService().GetColumnName("CF01", "t_qzn_db1"));
             Assert.Equal("tid,memberid,username,mainkey,seeid,remark,regdate,datasys,CF01", new NewService().GetAllFields());
+
+            column.Tid = list.Rows[0]["tid"].ToString();
+            Assert.True(service.UpdateColumnAll(column));
+            Assert.Equal("CF01", column.Mapfield);
         }
 
         [Fact]
@@ -127,6 +131,15 @@ namespace TELMEBEX.Tests
             Assert.Equal(0, new ColumnService().GetColumnList("datatable='t_qzn_db1'").Rows.Count);
             Assert.Equal("0", new BusinessRule().GetInfo("count(1) as counts", "t_qzn_db1", ""));
             Assert.Equal(0, newService.GetMainTabNameList("t_qzn_db1").Rows.Count);
+
+            // Addparam 编号：缓存里该组最后一行的值加一
+            TestSupport.Exec("update t_kh_sysparam set paramvalue='7' where tid=(select max(tid) from t_kh_sysparam where paramgroup='104')");
+            SysParamService.dtSysParam = null;
+            service.GetParamList(SystemEnum.Param_NoUseModel);
+            SysParamEntity added = new SysParamEntity { PARAMGROUP = SystemEnum.Param_NoUseModel, PARAMNAME = "t_qzn_db23" };
+            TestSupport.AnswerMessageBoxes("OK", () => service.Addparam(added));
+            SysParamService.dtSysParam = null;
+            Assert.Equal("8", added.PARAMVALUE);
         }
 
         [Fact]

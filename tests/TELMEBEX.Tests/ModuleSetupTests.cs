@@ -233,13 +233,14 @@ namespace TELMEBEX.Tests
                     else
                     {
                         FillAndSubmit(f, field.Action == "0" ? "备注" : "客户名称", "");
+                        if (field.Action == "1") FillAndSubmit(f, "称谓", "");
                         field.Close();
                     }
                 }));
             }
-            Assert.Equal(new[] { "本系统仅支持最多50个类目名称，请修改或删除无用的类目名称，然后再设置！", "该类目名称已存在！", "系统类目不可以删除！" }, shown);
+            Assert.Equal(new[] { "本系统仅支持最多50个类目名称，请修改或删除无用的类目名称，然后再设置！", "该类目名称已存在！", "恭喜您，类目名称修改成功！", "系统类目不可以删除！" }, shown);
             Assert.Equal(50L, TestSupport.Query("select count(*) from t_kh_column where datatable='t_kh_cf'").Rows[0][0]);
-            Assert.Equal("性别", TestSupport.Query("select columnName from t_kh_column where mapfield='CF07'").Rows[0][0]);
+            Assert.Equal("称谓", TestSupport.Query("select columnName from t_kh_column where mapfield='CF07'").Rows[0][0]);
         }
 
         // ---- helpers ----

@@ -76,13 +76,13 @@ namespace Com.TELMEBEX.AppCode.SysParam
         {
             SettingList settingList = new SettingList();
             // When the field's IsHide is "0" and Tname's IsHide is "1", ",38^Tname" is appended
-            // and mapfieldNew is replaced by mapfield. Repeated calls append the pair again each
-            // time.
+            // unless the list holds it already, and mapfieldNew is replaced by mapfield.
             if (settingList.list("MapField", mapfield, "IsHide", "RadioColumn1", "tbFrom").Value.ToString() == "0")
             {
                 if (settingList.list("MapField", "Tname", "IsHide", "RadioColumn1", "tbFrom").Value.ToString() == "1")
                 {
-                    ColumnService.mapfieldList += ",38^Tname";
+                    if (("," + ColumnService.mapfieldList + ",").IndexOf(",38^Tname,") < 0)
+                        ColumnService.mapfieldList += ",38^Tname";
                     ColumnService.mapfieldNew = mapfield;
                 }
             }
@@ -295,7 +295,7 @@ CreateMan,CreateTime";
             string vdata = "";
             // Only the two ordering fields are changed.
             vdata = @"ColumnIndex='" + (columnEntity.ColumnIndex ?? "").Replace("'", "''") + "',";
-            vdata = vdata + @"ColIndex='" + (columnEntity.ColIndex ?? "").Replace("'", "''") + "',";
+            vdata = vdata + @"ColIndex='" + (columnEntity.ColIndex ?? "").Replace("'", "''") + "'";
            
 
             return new ColumnDAO().UpdateColumn(vdata, columnEntity.MapField, columnEntity.TableName);
@@ -308,14 +308,14 @@ CreateMan,CreateTime";
         /// </summary>
         public bool DelColumn(string mapfield)
         {
-            // Every comma-separated name is deleted under NewService.Tid. Results are ignored, and
-            // the method always returns true.
+            // Every comma-separated name is deleted under NewService.Tid; false if any delete fails.
             string[] mapFields = mapfield.Split(new char[] { ',' });
+            bool result = true;
             foreach(string value in mapFields)
             {
-                new ColumnDAO().DelColumn(value, NewService.Tid);
+                if (!new ColumnDAO().DelColumn(value, NewService.Tid)) result = false;
             }
-            return true;
+            return result;
         }
         #endregion
 

@@ -368,7 +368,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
         public bool UpdateColumnAll(ColumnEntity columnEntity)
         {
             this.Function = "KH0303";
-            columnEntity.Mapfield = PubShare.Memberid;
+            columnEntity.Memberid = PubShare.Memberid;
             this.JsonData = this.ObjectToJson(columnEntity);
             this.JsonCondition = "{" + string.Format("'memberid':'{0}','tid':'{1}'",
                 PubShare.Memberid, columnEntity.Tid) + "}";
@@ -441,7 +441,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
         {
             if (NewService.dtNewColumn != null)
             {
-                string vlaueTemp = columnname + "='" + columnvalue + "'";
+                string vlaueTemp = columnname + "='" + columnvalue.Replace("'", "''") + "'";
                 DataRow[] dataRow = NewService.dtNewColumn.Select(vlaueTemp);
                 if (dataRow != null)
                 {
@@ -471,7 +471,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
         {
             if (NewService.dtNewColumn != null)
             {
-                string vlaueTemp = columnname + "='" + columnvalue + "'";
+                string vlaueTemp = columnname + "='" + columnvalue.Replace("'", "''") + "'";
 
                 DataRow[] dataRow = NewService.dtNewColumn.Select(vlaueTemp);
                 if (dataRow != null)

@@ -25,14 +25,14 @@ namespace Com.TELMEBEX.AppCode.SysParam
             //删除之前的参数
             string strSql = "delete from t_sys_param where paramname=@paramname and paramgroup=@paramgroup ";
             DbHelper.ExecuteNonQuery(strSql, new SqlParameter[]{
-            new SqlParameter("@paramname",objParam.Paramname ?? ""),
-            new SqlParameter("@paramgroup",objParam.Paramgroup ?? "")
+            new SqlParameter("@paramname",objParam.PARAMNAME ?? ""),
+            new SqlParameter("@paramgroup",objParam.PARAMGROUP ?? "")
             });
             SqlParameter[] p = new SqlParameter[]{
-     		new SqlParameter("@paramgroup",objParam.Paramgroup),
-			new SqlParameter("@paramname",objParam.Paramname),
-			new SqlParameter("@paramvalue",objParam.Paramvalue),
-            new SqlParameter("@remark",objParam.Remark)
+     		new SqlParameter("@paramgroup",objParam.PARAMGROUP),
+			new SqlParameter("@paramname",objParam.PARAMNAME),
+			new SqlParameter("@paramvalue",objParam.PARAMVALUE),
+            new SqlParameter("@remark",objParam.REMARK)
 			};
             return (DbHelper.ExecuteNonQuery("t_sys_param_add", p, CommandType.StoredProcedure) >= 0);
         }
@@ -42,14 +42,14 @@ namespace Com.TELMEBEX.AppCode.SysParam
             //删除之前的参数
             string strSql = "delete from t_sys_param where paramname=@paramname and paramgroup=@paramgroup ";
             DbHelper.ExecuteNonQuery(strSql, new SqlParameter[]{
-            new SqlParameter("@paramname",objParam.Paramname ?? ""),
-            new SqlParameter("@paramgroup",objParam.Paramgroup ?? "")
+            new SqlParameter("@paramname",objParam.PARAMNAME ?? ""),
+            new SqlParameter("@paramgroup",objParam.PARAMGROUP ?? "")
             });
             SqlParameter[] p = new SqlParameter[]{
-     		new SqlParameter("@paramgroup",objParam.Paramgroup),
-			new SqlParameter("@paramname",objParam.Paramname),
-			new SqlParameter("@paramvalue",objParam.Paramvalue),
-            new SqlParameter("@remark",objParam.Remark)
+     		new SqlParameter("@paramgroup",objParam.PARAMGROUP),
+			new SqlParameter("@paramname",objParam.PARAMNAME),
+			new SqlParameter("@paramvalue",objParam.PARAMVALUE),
+            new SqlParameter("@remark",objParam.REMARK)
 			};
             return (DbHelper.ExecuteNonQuery("t_sys_param_saveMenuSet", p, CommandType.StoredProcedure) >= 0);
         }
@@ -64,16 +64,15 @@ namespace Com.TELMEBEX.AppCode.SysParam
         {
             //删除之前的参数
             string strSql = "delete from t_sys_param where tid=@tid ";
-            DbHelper.ExecuteNonQuery(strSql, new SqlParameter[]{
+            return DbHelper.ExecuteNonQuery(strSql, new SqlParameter[]{
             new SqlParameter("@tid",tid ?? "")
-            });
-            return true;
+            }) > 0;
         }
 
         public string GetMemberid()
         {
             string v = "select memberid from t_sys_param where paramgroup='SmsAccount' and paramname='用户登录账号' ";
-            return DbHelper.ExecuteScalar(v).ToString();
+            return Convert.ToString(DbHelper.ExecuteScalar(v));
         }
 
         ///根据分组类型，获取所有参数列表
@@ -129,8 +128,8 @@ namespace Com.TELMEBEX.AppCode.SysParam
             SqlParameter[] p = new SqlParameter[]
             {   
                 new SqlParameter("@paramsaved", objParam.Paramsaved),
-                new SqlParameter("@paramvalue", objParam.Paramvalue),
-                new SqlParameter("@tid", objParam.Tid)
+                new SqlParameter("@paramvalue", objParam.PARAMVALUE),
+                new SqlParameter("@tid", objParam.TID)
             };
             return (DbHelper.ExecuteNonQuery(BusinessSql.FillSql("Update_t_sys_param_By_Tid"), p) > 0);
         }
@@ -143,8 +142,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
         public bool UpdateBaseParamToTrue(string paramname_list)
         {
             string sql = "update  t_sys_param set paramsaved='True' where paramgroup='BaseParamSettingSpecial' and  paramname not in (" + paramname_list + ")";
-            DbHelper.ExecuteNonQuery(sql);
-            return true;
+            return DbHelper.ExecuteNonQuery(sql) > 0;
         }
 
         /// <summary>
@@ -156,8 +154,8 @@ namespace Com.TELMEBEX.AppCode.SysParam
         {
             SqlParameter[] p = new SqlParameter[]
             {   
-                new SqlParameter("@remark", objParam.Remark),
-                new SqlParameter("@tid", objParam.Tid)
+                new SqlParameter("@remark", objParam.REMARK),
+                new SqlParameter("@tid", objParam.TID)
             };
             return (DbHelper.ExecuteNonQuery(BusinessSql.FillSql("Update_t_sys_param_remark_By_Tid"), p) > 0);
         }
@@ -198,8 +196,8 @@ namespace Com.TELMEBEX.AppCode.SysParam
         {
             SqlParameter[] p = new SqlParameter[]
             {   
-                new SqlParameter("@paramvalue", objParam.Paramvalue),
-                new SqlParameter("@tid", objParam.Tid)
+                new SqlParameter("@paramvalue", objParam.PARAMVALUE),
+                new SqlParameter("@tid", objParam.TID)
             };
             return (DbHelper.ExecuteNonQuery(BusinessSql.FillSql("Update_t_sys_param_Base_By_Tid"), p) > 0);
         }
@@ -219,8 +217,8 @@ namespace Com.TELMEBEX.AppCode.SysParam
             new SqlParameter("@paramgroup",paramgroup ?? "")
             });
             SqlParameter[] p = new SqlParameter[]{
-     		new SqlParameter("@paramname",objParam.Paramname),
-			new SqlParameter("@paramvalue",objParam.Paramvalue)
+     		new SqlParameter("@paramname",objParam.PARAMNAME),
+			new SqlParameter("@paramvalue",objParam.PARAMVALUE)
 			};
             return (DbHelper.ExecuteNonQuery("t_sys_param_add_Alert", p, CommandType.StoredProcedure) >= 0);
         }
@@ -234,13 +232,11 @@ namespace Com.TELMEBEX.AppCode.SysParam
         {
             //修改之前的参数
             string strSql = "update  t_sys_param set paramvalue=@paramvalue where paramname=@paramname and paramgroup=@paramgroup ";
-            DbHelper.ExecuteNonQuery(strSql, new SqlParameter[]{
-            new SqlParameter("@paramvalue",objParam.Paramvalue ?? ""),
+            return DbHelper.ExecuteNonQuery(strSql, new SqlParameter[]{
+            new SqlParameter("@paramvalue",objParam.PARAMVALUE ?? ""),
             new SqlParameter("@paramname",paramname ?? ""),
             new SqlParameter("@paramgroup",paramgroup ?? "")
-            });
-
-            return true;
+            }) > 0;
         }
 
         /// <summary>
@@ -261,11 +257,12 @@ namespace Com.TELMEBEX.AppCode.SysParam
             try
             {
                 object obj = DbHelper.ExecuteScalar(" select top 1  case isnull(" + sFieldName + ",'') when '' then '' else   " + sFieldName + "  end as " + sFieldName + "  from  t_sys_param where  rtrim(ltrim(isnull(IsActive,''))) ='1' and 1=1  " + sCondition);
-                return obj.ToString();
+                return Convert.ToString(obj);
             }
             catch (Exception ex)
             {
-                return ex.ToString();
+                ServerLogService.SaveErrLog(ex.Message.ToString(), ex.StackTrace.ToString());
+                return "";
             }
         }
 
@@ -278,7 +275,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
         public string GetNewValue(string paramgroup)
         {
             DataTable dt = GetParamList(paramgroup);
-            if (dt.Rows.Count >= 1)
+            if (dt != null && dt.Rows.Count >= 1)
             {
                 string maxval = dt.Rows[dt.Rows.Count - 1]["paramvalue"].ToString();
                 return maxval;

@@ -33,7 +33,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
             objParam.PARAMVALUE = GetNewValue(objParam.PARAMGROUP);//获取对应的编号值
             this.JsonData = ObjectToJson(objParam);
             this.JsonCondition = "{" + string.Format("'memberid':'{0}','paramgroup':'{1}'",Com.TELMEBEX.AppCode.Common.PubShare.Memberid,objParam.PARAMGROUP) + "}";
-            int nRes = this.ExecuteDatabase();
+            int nRes = objParam.PARAMVALUE.Length > 0 ? this.ExecuteDatabase() : 0;
             if (nRes > 0)
             {
                 MessageBox.Show("恭喜您，设置成功！", "信息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -70,7 +70,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
             int nRes = this.ExecuteDatabase();
             if (nRes <= 0)
             {
-                MessageBox.Show("抱歉，删除失败！", "信息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show("抱歉，删除失败！", "信息", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             return nRes > 0;
         }
@@ -352,7 +352,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
         {
             try
             {
-                string res = GetParamInfo("paramvalue", "tid=(select max(tid) from t_kh_sysparam where paramgroup=" + paramgroup + ")");
+                string res = GetParamInfo("paramvalue", "paramgroup='" + paramgroup + "' and tid=max(tid)");
                 if (!res.Equals("null"))
                 {
                     if (res.Length > 0)

@@ -153,9 +153,6 @@ namespace Com.TELMEBEX.Forms.SysParam
 				}
 				else if (Action == "1")
 				{
-					// Action is cleared before the save, so a second submit from this dialog takes
-					// neither the add nor the edit branch.
-					Action = "";
 					// The current record is excluded by tid so an edit may keep its own title.
 					strWhere = string.Format("datatable='{2}' and ColumnName='{0}' and tid<>{1}", entity.ColumnName.Replace("'", "''"), ColumnEnty.Tid, PubShare.dtable);
 					dt = service.GetColumnList(strWhere);
@@ -170,6 +167,9 @@ namespace Com.TELMEBEX.Forms.SysParam
 						{
 							MessageBox.Show("恭喜您，类目名称修改成功！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 							this.DialogResult = DialogResult.OK;
+							// Action is cleared once saved, so a second submit from this dialog
+							// takes neither the add nor the edit branch.
+							Action = "";
 						}
 						else
 						{
@@ -178,7 +178,7 @@ namespace Com.TELMEBEX.Forms.SysParam
 					}
 				}
 				//含有顿号时，可将该类目名称设置为子菜单
-				if (entity.ColumnValue.IndexOf("、") >= 0)
+				if (this.DialogResult == DialogResult.OK && entity.ColumnValue.IndexOf("、") >= 0)
 				{
 					if (MessageBox.Show("您是否现在就要设置该类目名称作为子菜单？", "友情提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 					{
@@ -205,9 +205,9 @@ namespace Com.TELMEBEX.Forms.SysParam
 			}
 			
 			//更新窗体标题
-			this.Text = "添加模块类目";
-			// The title is reset on every submit, even after validation fails.
-			if (PubShare.dtable.Equals("t_qzn_db"))
+			if (Action == "0") this.Text = "添加模块类目";
+			// The title is reset on every submit in add mode, even after validation fails.
+			if (Action == "0" && PubShare.dtable.Equals("t_qzn_db"))
 			{
 				this.Text = "添加" + FormNewName.newname + "类目";
 			}

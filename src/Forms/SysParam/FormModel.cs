@@ -157,6 +157,7 @@ namespace Com.TELMEBEX.Forms.SysParam
         {
             System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(dataGridView1.RowHeadersDefaultCellStyle.ForeColor);
             e.Graphics.DrawString((e.RowIndex + 1).ToString(System.Globalization.CultureInfo.CurrentUICulture), dataGridView1.DefaultCellStyle.Font, brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
+            brush.Dispose();
         }
         #endregion
 
