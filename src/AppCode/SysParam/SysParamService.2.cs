@@ -142,7 +142,8 @@ namespace Com.TELMEBEX.AppCode.SysParam
         public bool UpdateBaseParamToTrue(string paramname_list)
         {
             string sql = "update  t_sys_param set paramsaved='True' where paramgroup='BaseParamSettingSpecial' and  paramname not in (" + paramname_list + ")";
-            return DbHelper.ExecuteNonQuery(sql) > 0;
+            DbHelper.ExecuteNonQuery(sql);
+            return true;
         }
 
         /// <summary>
