@@ -1373,7 +1373,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 					if (dataTable.Columns[i].ColumnName.Equals(columnName))
 					{
 						text = dataTable.Rows[0][columnName].ToString();
-						text = text.Replace("null", "");
+						text = text == "null" ? "" : text;
 						break;
 					}
 				}
