@@ -37,7 +37,7 @@ namespace Com.TELMEBEX.AppCode.User
                 objUser.UserPass = MD5.HashString(objUser.UserPass);
             }
             this.JsonData = ObjectToJson(objUser);
-            this.JsonCondition = "{" + string.Format("'memberid':'{0}'",Com.TELMEBEX.AppCode.Common.PubShare.Memberid) + "}";
+            this.JsonCondition = "{" + string.Format("'memberid':'{0}'",PubShare.Memberid) + "}";
             int nRes = this.ExecuteDatabase();
             if (nRes > 0)
             {
@@ -57,7 +57,7 @@ namespace Com.TELMEBEX.AppCode.User
         public bool IsRegistUser()
         {
             this.Function = "KH0202";
-            this.JsonCondition = "{" + string.Format("'memberid':'{0}'", Com.TELMEBEX.AppCode.Common.PubShare.Memberid) + "}";
+            this.JsonCondition = "{" + string.Format("'memberid':'{0}'", PubShare.Memberid) + "}";
             DataTable dt = SearchList();
             return dt != null && dt.Rows.Count > 0;
         }
@@ -75,14 +75,14 @@ namespace Com.TELMEBEX.AppCode.User
             {
                 objUser.UserPass = MD5.HashString(objUser.UserPass);
             }
-            this.JsonCondition = "{" + string.Format("'memberid':'{0}','username':'{1}','userpass':'{2}'", Com.TELMEBEX.AppCode.Common.PubShare.Memberid, objUser.UserName, objUser.UserPass) + "}";
+            this.JsonCondition = "{" + string.Format("'memberid':'{0}','username':'{1}','userpass':'{2}'", PubShare.Memberid, objUser.UserName, objUser.UserPass) + "}";
             DataTable dt = SearchList();
             if (dt != null && dt.Rows.Count > 0)
             {
                 objUser.UserPass = Base64.EncodeBase64(userpass);
                 
-                Com.TELMEBEX.AppCode.Common.PubShare.UserName = objUser.UserName;
-                Com.TELMEBEX.AppCode.Common.PubShare.SaveUserXml(objUser);
+                PubShare.UserName = objUser.UserName;
+                PubShare.SaveUserXml(objUser);
 
                 userEntity.UserName = dt.Rows[0]["username"].ToString();
                 userEntity.Email = dt.Rows[0]["email"].ToString();
@@ -108,7 +108,7 @@ namespace Com.TELMEBEX.AppCode.User
         {
             this.Function = "KH0204";
             this.JsonData = ObjectToJson(objUser);
-            this.JsonCondition = "{" + string.Format("'memberid':'{0}','username':'{1}'", Com.TELMEBEX.AppCode.Common.PubShare.Memberid, Com.TELMEBEX.AppCode.Common.PubShare.UserName) + "}";
+            this.JsonCondition = "{" + string.Format("'memberid':'{0}','username':'{1}'", PubShare.Memberid, PubShare.UserName) + "}";
             int nRes = this.ExecuteDatabase();
             if (nRes > 0)
             {
@@ -137,7 +137,7 @@ namespace Com.TELMEBEX.AppCode.User
                 objUser.UserPass = MD5.HashString(objUser.UserPass);
             }
             this.JsonData = ObjectToJson(objUser);
-            this.JsonCondition = "{" + string.Format("'memberid':'{0}','username':'{1}'", Com.TELMEBEX.AppCode.Common.PubShare.Memberid, Com.TELMEBEX.AppCode.Common.PubShare.UserName) + "}";
+            this.JsonCondition = "{" + string.Format("'memberid':'{0}','username':'{1}'", PubShare.Memberid, PubShare.UserName) + "}";
             int nRes = this.ExecuteDatabase();
             if (nRes > 0)
             {
@@ -163,7 +163,7 @@ namespace Com.TELMEBEX.AppCode.User
             //转化一下密码
             objUser.UserPass = MD5.HashString(UserPass);
             this.JsonData = ObjectToJson(objUser);
-            this.JsonCondition = "{" + string.Format("'memberid':'{0}','username':'{1}'", Com.TELMEBEX.AppCode.Common.PubShare.Memberid, UserName) + "}";
+            this.JsonCondition = "{" + string.Format("'memberid':'{0}','username':'{1}'", PubShare.Memberid, UserName) + "}";
             int nRes = this.ExecuteDatabase();
             return nRes > 0;
         }
@@ -176,7 +176,7 @@ namespace Com.TELMEBEX.AppCode.User
         {
             UserEntity userinfo = new UserEntity();
             this.Function = "KH0205";
-            this.JsonCondition = "{" + string.Format("'memberid':'{0}','username':'{1}'", Com.TELMEBEX.AppCode.Common.PubShare.Memberid, Com.TELMEBEX.AppCode.Common.PubShare.UserName) + "}";
+            this.JsonCondition = "{" + string.Format("'memberid':'{0}','username':'{1}'", PubShare.Memberid, PubShare.UserName) + "}";
             DataTable dt = SearchList();
             if (dt != null && dt.Rows.Count > 0)
             {
