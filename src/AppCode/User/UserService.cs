@@ -199,8 +199,7 @@ namespace Com.TELMEBEX.AppCode.User
         /// <returns></returns>
         public string GetNick()
         {
-            string rtnStr = base.GetInfo("nick", "t_kh_user", string.Format("username='{0}'", (PubShare.UserName ?? "").Replace("'", "''")));
-            return rtnStr;
+            return base.GetInfo("nick", "t_kh_user", string.Format("username='{0}'", (PubShare.UserName ?? "").Replace("'", "''")));
         }
 
         /// <summary>
@@ -210,8 +209,7 @@ namespace Com.TELMEBEX.AppCode.User
         /// <returns></returns>
         public string GetUserName(string Email)
         {
-            string rtnStr = base.GetInfo("username", "t_kh_user", string.Format("Email='{0}'", (Email ?? "").Replace("'", "''")));
-            return rtnStr;
+            return base.GetInfo("username", "t_kh_user", string.Format("Email='{0}'", (Email ?? "").Replace("'", "''")));
         } 
 
         #endregion
