@@ -69,7 +69,7 @@ namespace Com.TELMEBEX.AppCode.User
         public bool UserLogin(UserEntity objUser)
         {
             this.Function = "KH0203";
-            string userpass = objUser.UserPass;
+            string plainPass = objUser.UserPass;
             //转化一下密码
             if (objUser.UserPass.Length > 0)
             {
@@ -79,7 +79,7 @@ namespace Com.TELMEBEX.AppCode.User
             DataTable dt = SearchList();
             if (dt != null && dt.Rows.Count > 0)
             {
-                objUser.UserPass = Base64.EncodeBase64(userpass);
+                objUser.UserPass = Base64.EncodeBase64(plainPass);
                 
                 PubShare.UserName = objUser.UserName;
                 PubShare.SaveUserXml(objUser);
