@@ -1,7 +1,6 @@
 using System;
 using System.Data;//添加引用
 using System.Windows.Forms;
-using System.Management;
 
 
 using Com.Server.AppCode.Rule;//添加引用
