@@ -37,29 +37,29 @@ namespace Com.TELMEBEX.AppCode.Common
         /// row object. Selection follows the values. The last row, or a grid with no selection, is
         /// left unchanged.
         /// </summary>
-        private static void DataGridView_ColumnMoveClick_Down(DataGridView dataGridView_0)
+        private static void DataGridView_ColumnMoveClick_Down(DataGridView dgv)
         {
-            if ((dataGridView_0.SelectedRows != null) && (dataGridView_0.SelectedRows.Count > 0))
+            if ((dgv.SelectedRows != null) && (dgv.SelectedRows.Count > 0))
             {
-                int index = dataGridView_0.SelectedRows[0].Index;
-                if (index != (dataGridView_0.Rows.Count - 1))
+                int index = dgv.SelectedRows[0].Index;
+                if (index != (dgv.Rows.Count - 1))
                 {
                     // The selected row's values are copied first, because the swap loop overwrites
                     // that row before its values are written to the neighbour.
                     BindingList<object> list = new BindingList<object>();
-                    for (int j = 0; j < dataGridView_0.Columns.Count; j++)
+                    for (int j = 0; j < dgv.Columns.Count; j++)
                     {
-                        list.Add(dataGridView_0.SelectedRows[0].Cells[j].Value);
+                        list.Add(dgv.SelectedRows[0].Cells[j].Value);
                     }
-                    for (int num3 = 0; num3 < dataGridView_0.Columns.Count; num3++)
+                    for (int j = 0; j < dgv.Columns.Count; j++)
                     {
-                        dataGridView_0.Rows[index].Cells[num3].Value = dataGridView_0.Rows[index + 1].Cells[num3].Value;
-                        dataGridView_0.Rows[index + 1].Cells[num3].Value = list[num3];
+                        dgv.Rows[index].Cells[j].Value = dgv.Rows[index + 1].Cells[j].Value;
+                        dgv.Rows[index + 1].Cells[j].Value = list[j];
                     }
-                    dataGridView_0.Rows[index].Selected = false;
-                    dataGridView_0.Rows[index + 1].Selected = true;
-                    dataGridView_0.Refresh();
-                    dataGridView_0.Focus();
+                    dgv.Rows[index].Selected = false;
+                    dgv.Rows[index + 1].Selected = true;
+                    dgv.Refresh();
+                    dgv.Focus();
                     list.Clear();
                     list = null;
                 }
@@ -70,27 +70,27 @@ namespace Com.TELMEBEX.AppCode.Common
         /// Mirror of the move-down helper. It swaps values with the row above and does nothing for
         /// the first row.
         /// </summary>
-        private static void DataGridView_ColumnMoveClick_Up(DataGridView dataGridView_0)
+        private static void DataGridView_ColumnMoveClick_Up(DataGridView dgv)
         {
-            if ((dataGridView_0.SelectedRows != null) && (dataGridView_0.SelectedRows.Count > 0))
+            if ((dgv.SelectedRows != null) && (dgv.SelectedRows.Count > 0))
             {
-                int index = dataGridView_0.SelectedRows[0].Index;
+                int index = dgv.SelectedRows[0].Index;
                 if (index != 0)
                 {
                     BindingList<object> list = new BindingList<object>();
-                    for (int j = 0; j < dataGridView_0.Columns.Count; j++)
+                    for (int j = 0; j < dgv.Columns.Count; j++)
                     {
-                        list.Add(dataGridView_0.SelectedRows[0].Cells[j].Value);
+                        list.Add(dgv.SelectedRows[0].Cells[j].Value);
                     }
-                    for (int num3 = 0; num3 < dataGridView_0.Columns.Count; num3++)
+                    for (int j = 0; j < dgv.Columns.Count; j++)
                     {
-                        dataGridView_0.Rows[index].Cells[num3].Value = dataGridView_0.Rows[index - 1].Cells[num3].Value;
-                        dataGridView_0.Rows[index - 1].Cells[num3].Value = list[num3];
+                        dgv.Rows[index].Cells[j].Value = dgv.Rows[index - 1].Cells[j].Value;
+                        dgv.Rows[index - 1].Cells[j].Value = list[j];
                     }
-                    dataGridView_0.Rows[index].Selected = false;
-                    dataGridView_0.Rows[index - 1].Selected = true;
-                    dataGridView_0.Refresh();
-                    dataGridView_0.Focus();
+                    dgv.Rows[index].Selected = false;
+                    dgv.Rows[index - 1].Selected = true;
+                    dgv.Refresh();
+                    dgv.Focus();
                     list.Clear();
                     list = null;
                 }
