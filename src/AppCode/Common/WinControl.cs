@@ -17,16 +17,16 @@ namespace Com.TELMEBEX.AppCode.Common
         public static int recordCount = 0;
 
         /// <summary>
-        /// mothod must be exactly "up" or "down", compared case-sensitively. Any other value, a
-        /// null grid or an empty grid does nothing. A null mothod throws.
+        /// method must be exactly "up" or "down", compared case-sensitively. Any other value, a
+        /// null grid or an empty grid does nothing. A null method throws.
         /// </summary>
-        public static void DataGridView_ColumnMoveClick(DataGridView dgvColumn, string mothod)
+        public static void DataGridView_ColumnMoveClick(DataGridView dgvColumn, string method)
         {
-            if (!(!mothod.Equals("up") || ((dgvColumn == null) || (dgvColumn.Rows.Count <= 0))))
+            if (method.Equals("up") && (dgvColumn != null) && (dgvColumn.Rows.Count > 0))
             {
                 DataGridView_ColumnMoveClick_Up(dgvColumn);
             }
-            else if (!(!mothod.Equals("down") || ((dgvColumn == null) || (dgvColumn.Rows.Count <= 0))))
+            else if (method.Equals("down") && (dgvColumn != null) && (dgvColumn.Rows.Count > 0))
             {
                 DataGridView_ColumnMoveClick_Down(dgvColumn);
             }
