@@ -455,14 +455,14 @@ namespace Com.TELMEBEX.AppCode.Common
                 if (InitKeyValue.Length > 0)
                 {
                     string cValue = "";
-                    string[] strArray = InitKeyValue.Split(new char[] { ':' });
-                    if (strArray.Length >= 1)
+                    string[] parts = InitKeyValue.Split(new char[] { ':' });
+                    if (parts.Length >= 1)
                     {
-                        strArray[0].ToString().Replace("'", "");
+                        parts[0].ToString().Replace("'", "");
                     }
-                    if (strArray.Length >= 2)
+                    if (parts.Length >= 2)
                     {
-                        cValue = strArray[1].ToString().Replace("'", "");
+                        cValue = parts[1].ToString().Replace("'", "");
                     }
                     SetComboxIndex(comboBox, cValue);
                 }
@@ -561,7 +561,7 @@ namespace Com.TELMEBEX.AppCode.Common
             // Enumeration commas and full-width commas are turned into ASCII commas so that either
             // separator splits the items. An empty string still yields one empty item.
             comboBoxItems = comboBoxItems.Replace("、", ",").Replace("，", ",");
-            string[] strArray = comboBoxItems.Split(new char[] { ',' });
+            string[] items = comboBoxItems.Split(new char[] { ',' });
             CheckBoxComboBox comboBox = new CheckBoxComboBox();
             try
             {
@@ -572,9 +572,9 @@ namespace Com.TELMEBEX.AppCode.Common
                 comboBox.Location = new System.Drawing.Point(100, 5);
                 comboBox.MaxLength = 200;
                 comboBox.Visible = true;
-                for (int i = 0; i < strArray.Length; i++)
+                for (int i = 0; i < items.Length; i++)
                 {
-                    comboBox.Items.Add(strArray[i].ToString());
+                    comboBox.Items.Add(items[i].ToString());
                 }
                 comboBox.Text = comboBoxText;
                 return comboBox;
@@ -592,7 +592,7 @@ namespace Com.TELMEBEX.AppCode.Common
         public static ComboBox SetControl_ComboBox(string comboBoxName, string comboBoxItems, string comboBoxText)
         {
             comboBoxItems = comboBoxItems.Replace("、", ",").Replace("，", ",");
-            string[] strArray = comboBoxItems.Split(new char[] { ',' });
+            string[] items = comboBoxItems.Split(new char[] { ',' });
             ComboBox comboBox = new ComboBox();
             try
             {
@@ -603,9 +603,9 @@ namespace Com.TELMEBEX.AppCode.Common
                 comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
                 // The first item is blank, so the list can show no choice.
                 comboBox.Items.Add("");
-                for (int i = 0; i < strArray.Length; i++)
+                for (int i = 0; i < items.Length; i++)
                 {
-                    comboBox.Items.Add(strArray[i].ToString());
+                    comboBox.Items.Add(items[i].ToString());
                 }
                 // Under DropDownList, Text only takes effect when it matches an item, so an
                 // unknown text leaves nothing selected.
@@ -652,7 +652,7 @@ namespace Com.TELMEBEX.AppCode.Common
         public static ComboBox SetControl_ComboBox(string comboBoxName, string comboBoxItems, string comboBoxText, int x, int y)
         {
             comboBoxItems = comboBoxItems.Replace("、", ",").Replace("，", ",");
-            string[] strArray = comboBoxItems.Split(new char[] { ',' });
+            string[] items = comboBoxItems.Split(new char[] { ',' });
             ComboBox comboBox = new ComboBox();
             try
             {
@@ -660,9 +660,9 @@ namespace Com.TELMEBEX.AppCode.Common
                 comboBox.Size = new Size(0x79, 0x15);
                 comboBox.Location = new System.Drawing.Point(x, y);
                 comboBox.Visible = true;
-                for (int i = 0; i < strArray.Length; i++)
+                for (int i = 0; i < items.Length; i++)
                 {
-                    comboBox.Items.Add(strArray[i].ToString());
+                    comboBox.Items.Add(items[i].ToString());
                 }
                 comboBox.Text = comboBoxText;
                 return comboBox;
@@ -1106,22 +1106,22 @@ namespace Com.TELMEBEX.AppCode.Common
         public static System.Windows.Forms.CheckedListBox SetControl_CheckedListBox(string checkedListBoxName, string checkedListBoxItems, string checkedListBoxItemsValue, int width, int height, int x, int y)
         {
             checkedListBoxItems = checkedListBoxItems.Replace("、", ",").Replace("，", ",");
-            string[] strArray = checkedListBoxItems.Split(new char[] { ',' });
-            string[] strArray2 = checkedListBoxItemsValue.Split(new char[] { ',' });
+            string[] items = checkedListBoxItems.Split(new char[] { ',' });
+            string[] checkFlags = checkedListBoxItemsValue.Split(new char[] { ',' });
             System.Windows.Forms.CheckedListBox box = new System.Windows.Forms.CheckedListBox();
             try
             {
-                if (strArray2.Length == strArray.Length)
+                if (checkFlags.Length == items.Length)
                 {
                     box.Name = checkedListBoxName;
                     box.BorderStyle = BorderStyle.FixedSingle;
                     box.Size = new Size(width, height);
                     box.Location = new System.Drawing.Point(x, y);
                     box.Visible = true;
-                    for (int i = 0; i < strArray.Length; i++)
+                    for (int i = 0; i < items.Length; i++)
                     {
-                        box.Items.Add(strArray[i].ToString());
-                        box.SetItemChecked(i, strArray2[i].ToString().Equals("1"));
+                        box.Items.Add(items[i].ToString());
+                        box.SetItemChecked(i, checkFlags[i].ToString().Equals("1"));
                     }
                     return box;
                 }
