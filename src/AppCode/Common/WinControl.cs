@@ -458,11 +458,11 @@ namespace Com.TELMEBEX.AppCode.Common
                     string[] parts = InitKeyValue.Split(new char[] { ':' });
                     if (parts.Length >= 1)
                     {
-                        parts[0].ToString().Replace("'", "");
+                        parts[0].Replace("'", "");
                     }
                     if (parts.Length >= 2)
                     {
-                        cValue = parts[1].ToString().Replace("'", "");
+                        cValue = parts[1].Replace("'", "");
                     }
                     SetComboxIndex(comboBox, cValue);
                 }
@@ -574,7 +574,7 @@ namespace Com.TELMEBEX.AppCode.Common
                 comboBox.Visible = true;
                 for (int i = 0; i < items.Length; i++)
                 {
-                    comboBox.Items.Add(items[i].ToString());
+                    comboBox.Items.Add(items[i]);
                 }
                 comboBox.Text = comboBoxText;
                 return comboBox;
@@ -605,7 +605,7 @@ namespace Com.TELMEBEX.AppCode.Common
                 comboBox.Items.Add("");
                 for (int i = 0; i < items.Length; i++)
                 {
-                    comboBox.Items.Add(items[i].ToString());
+                    comboBox.Items.Add(items[i]);
                 }
                 // Under DropDownList, Text only takes effect when it matches an item, so an
                 // unknown text leaves nothing selected.
@@ -662,7 +662,7 @@ namespace Com.TELMEBEX.AppCode.Common
                 comboBox.Visible = true;
                 for (int i = 0; i < items.Length; i++)
                 {
-                    comboBox.Items.Add(items[i].ToString());
+                    comboBox.Items.Add(items[i]);
                 }
                 comboBox.Text = comboBoxText;
                 return comboBox;
@@ -1120,8 +1120,8 @@ namespace Com.TELMEBEX.AppCode.Common
                     box.Visible = true;
                     for (int i = 0; i < items.Length; i++)
                     {
-                        box.Items.Add(items[i].ToString());
-                        box.SetItemChecked(i, checkFlags[i].ToString().Equals("1"));
+                        box.Items.Add(items[i]);
+                        box.SetItemChecked(i, checkFlags[i].Equals("1"));
                     }
                     return box;
                 }
