@@ -873,26 +873,26 @@ namespace Com.TELMEBEX.AppCode.Common
         public static string getPageContent(int dtcount, int pagesize, string menuflag)
         {
             string str = "";
-            double num = 0.0;
+            double pageCount = 0.0;
             if (pagesize != 0)
             {
                 // Integer division plus one when there is a remainder gives the page count. For 25
                 // records at 10 per page this is 25 / 10 = 2, and 25 % 10 = 5 > 0 adds 1, so 3
                 // pages. An exact fit such as 20 / 10 stays at 2.
-                num = (dtcount / pagesize) + (((((double)dtcount) % ((double)pagesize)) > 0.0) ? 1 : 0);
+                pageCount = (dtcount / pagesize) + (((((double)dtcount) % ((double)pagesize)) > 0.0) ? 1 : 0);
             }
             // No records, or a page size of zero, still reports one page, so the text never reads
             // page x of 0.
-            if (num == 0.0)
+            if (pageCount == 0.0)
             {
-                num = 1.0;
+                pageCount = 1.0;
             }
             // The page count is also stored on UCNew.allPages, so paging controls there read the
             // same total that this text shows.
-            Com.TELMEBEX.Forms.NewSys.UCNew.allPages = num;
+            Com.TELMEBEX.Forms.NewSys.UCNew.allPages = pageCount;
             // The current page comes from the static field page, not from an argument, so callers
             // must update WinControl.page before building this text.
-            str = string.Concat(new object[] { "共", dtcount, "条，每页", pagesize, "条，当前第", page, "/", num, "页" });
+            str = string.Concat(new object[] { "共", dtcount, "条，每页", pagesize, "条，当前第", page, "/", pageCount, "页" });
             return str;
         }
 
