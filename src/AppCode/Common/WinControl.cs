@@ -552,8 +552,7 @@ namespace Com.TELMEBEX.AppCode.Common
         /// </summary>
         public static string GetComboxValue(ComboBox comboBox)
         {
-            string str = comboBox.SelectedValue.ToString();
-            return str;
+            return comboBox.SelectedValue.ToString();
         }
 
         public static PresentationControls.CheckBoxComboBox SetControl_CheckBoxComboBox(string comboBoxName, string comboBoxItems, string comboBoxText, int inputlen)
@@ -872,7 +871,6 @@ namespace Com.TELMEBEX.AppCode.Common
         /// </summary>
         public static string getPageContent(int dtcount, int pagesize, string menuflag)
         {
-            string str = "";
             double pageCount = 0.0;
             if (pagesize != 0)
             {
@@ -892,8 +890,7 @@ namespace Com.TELMEBEX.AppCode.Common
             Com.TELMEBEX.Forms.NewSys.UCNew.allPages = pageCount;
             // The current page comes from the static field page, not from an argument, so callers
             // must update WinControl.page before building this text.
-            str = string.Concat(new object[] { "共", dtcount, "条，每页", pagesize, "条，当前第", page, "/", pageCount, "页" });
-            return str;
+            return "共" + dtcount + "条，每页" + pagesize + "条，当前第" + page + "/" + pageCount + "页";
         }
 
         public static System.Windows.Forms.CheckBox SetControl_CheckBox(string checkBoxName, string checkBoxText, bool checkEnable)
