@@ -1184,9 +1184,9 @@ namespace Com.TELMEBEX.AppCode.Common
                     // listed words, and only when the value is longer than one character.
                     if ((url.Length > 1) && (column.HeaderText.ToLower().Contains("url") || column.HeaderText.Contains("链接") || column.HeaderText.Contains("网址")))
                     {
-                        string str3 = url.Replace("：", ":");
-                        str3 = str3.StartsWith("https://", StringComparison.OrdinalIgnoreCase) ? str3 : "http://" + str3.Replace("http://", "");
-                        PubShare.openUrl(str3);
+                        string link = url.Replace("：", ":");
+                        link = link.StartsWith("https://", StringComparison.OrdinalIgnoreCase) ? link : "http://" + link.Replace("http://", "");
+                        PubShare.openUrl(link);
                     }
                 }
             }
