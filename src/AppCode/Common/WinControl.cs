@@ -114,7 +114,7 @@ namespace Com.TELMEBEX.AppCode.Common
 
         /// <summary>
         /// Applies one fixed look to a grid: no user add, delete, drop or column reordering, a
-        /// single full-row selection, alternating Azure rows and a 25-pixel row template (0x19).
+        /// single full-row selection, alternating Azure rows and a 25-pixel row template.
         /// Call it before rows are loaded if the template height should apply to them.
         /// </summary>
         public static void SetDataGridViewStyle(DataGridView dgv)
@@ -126,7 +126,7 @@ namespace Com.TELMEBEX.AppCode.Common
             dgv.AllowUserToResizeRows = true;
             dgv.AutoResizeRows(DataGridViewAutoSizeRowsMode.AllCells);
             dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
-            dgv.RowTemplate.Height = 0x19;
+            dgv.RowTemplate.Height = 25;
             dgv.RowHeadersVisible = true;
             dgv.ColumnHeadersVisible = true;
             dgv.GridColor = SystemColors.GradientActiveCaption;
@@ -565,9 +565,9 @@ namespace Com.TELMEBEX.AppCode.Common
             try
             {
                 comboBox.Name = comboBoxName;
-                // 0x15 is 21 pixels high. Controls built here sit at x = 100, just right of the
+                // The height is 21 pixels. Controls built here sit at x = 100, just right of the
                 // 90-pixel labels placed at x = 4, which end at 94.
-                comboBox.Size = new Size(inputlen, 0x15);
+                comboBox.Size = new Size(inputlen, 21);
                 comboBox.Location = new System.Drawing.Point(100, 5);
                 comboBox.MaxLength = 200;
                 comboBox.Visible = true;
@@ -596,7 +596,7 @@ namespace Com.TELMEBEX.AppCode.Common
             try
             {
                 comboBox.Name = comboBoxName;
-                comboBox.Size = new Size(0x79, 0x15);
+                comboBox.Size = new Size(121, 21);
                 comboBox.Location = new System.Drawing.Point(100, 5);
                 comboBox.Visible = true;
                 comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -631,7 +631,7 @@ namespace Com.TELMEBEX.AppCode.Common
             try
             {
                 comboBox.Name = comboBoxName;
-                comboBox.Size = new Size(widthSize, 0x15);
+                comboBox.Size = new Size(widthSize, 21);
                 comboBox.Location = new System.Drawing.Point(100, 5);
                 comboBox.Visible = true;
                 comboBox.Text = comboBoxText;
@@ -656,7 +656,7 @@ namespace Com.TELMEBEX.AppCode.Common
             try
             {
                 comboBox.Name = comboBoxName;
-                comboBox.Size = new Size(0x79, 0x15);
+                comboBox.Size = new Size(121, 21);
                 comboBox.Location = new System.Drawing.Point(x, y);
                 comboBox.Visible = true;
                 for (int i = 0; i < items.Length; i++)
@@ -901,7 +901,7 @@ namespace Com.TELMEBEX.AppCode.Common
                 box.Name = checkBoxName;
                 box.Text = checkBoxText;
                 box.Checked = checkEnable;
-                box.Size = new Size(0x79, 0x15);
+                box.Size = new Size(121, 21);
                 box.Location = new System.Drawing.Point(100, 5);
                 box.Visible = true;
                 return box;
@@ -922,7 +922,7 @@ namespace Com.TELMEBEX.AppCode.Common
             try
             {
                 picker.Name = dateTimePickerName;
-                picker.Size = new Size(0x79, 0x15);
+                picker.Size = new Size(121, 21);
                 picker.Location = new System.Drawing.Point(100, 5);
                 picker.Visible = true;
                 picker.Format = DateTimePickerFormat.Custom;
@@ -967,21 +967,21 @@ namespace Com.TELMEBEX.AppCode.Common
         }
 
         /// <summary>
-        /// A length of 0 means the default 125 pixels (0x7d). Negative lengths are passed through
+        /// A length of 0 means the default 125 pixels. Negative lengths are passed through
         /// unchanged.
         /// </summary>
         public static System.Windows.Forms.TextBox SetControl_TextBox(string textBoxName, string textBoxText, int textBoxLength)
         {
             if (textBoxLength == 0)
             {
-                textBoxLength = 0x7d;
+                textBoxLength = 125;
             }
             System.Windows.Forms.TextBox box = new System.Windows.Forms.TextBox();
             try
             {
                 box.Name = textBoxName;
                 box.Text = textBoxText;
-                box.Size = new Size(textBoxLength, 0x15);
+                box.Size = new Size(textBoxLength, 21);
                 box.Location = new System.Drawing.Point(100, 5);
                 box.Visible = true;
                 return box;
@@ -1000,7 +1000,7 @@ namespace Com.TELMEBEX.AppCode.Common
         {
             if (textBoxLength == 0)
             {
-                textBoxLength = 0x7d;
+                textBoxLength = 125;
             }
             System.Windows.Forms.TextBox box = new System.Windows.Forms.TextBox();
             try
@@ -1008,7 +1008,7 @@ namespace Com.TELMEBEX.AppCode.Common
                 box.Name = textBoxName;
                 box.Text = textBoxText;
                 box.MouseDown += new MouseEventHandler(eventHandler.Invoke);
-                box.Size = new Size(textBoxLength, 0x15);
+                box.Size = new Size(textBoxLength, 21);
                 box.Location = new System.Drawing.Point(100, 5);
                 box.Visible = true;
                 return box;
@@ -1027,14 +1027,14 @@ namespace Com.TELMEBEX.AppCode.Common
         {
             if (textBoxLength == 0)
             {
-                textBoxLength = 0x7d;
+                textBoxLength = 125;
             }
             System.Windows.Forms.TextBox box = new System.Windows.Forms.TextBox();
             try
             {
                 box.Name = textBoxName;
                 box.Text = textBoxText;
-                box.Size = new Size(textBoxLength, 0x15);
+                box.Size = new Size(textBoxLength, 21);
                 box.Location = new System.Drawing.Point(x, y);
                 box.Visible = true;
                 return box;
@@ -1057,7 +1057,7 @@ namespace Com.TELMEBEX.AppCode.Common
                 button.Name = radioButtonName;
                 button.Text = radioButtonText;
                 button.Checked = checkEnable;
-                button.Size = new Size(0x79, 0x15);
+                button.Size = new Size(121, 21);
                 button.Location = new System.Drawing.Point(x, y);
                 button.Visible = true;
                 return button;
@@ -1080,7 +1080,7 @@ namespace Com.TELMEBEX.AppCode.Common
                 box.Name = checkBoxName;
                 box.Text = checkBoxText;
                 box.Checked = checkEnable;
-                box.Size = new Size(0x79, 0x15);
+                box.Size = new Size(121, 21);
                 box.Location = new System.Drawing.Point(x, y);
                 box.Visible = true;
                 return box;
