@@ -145,7 +145,7 @@ namespace Com.TELMEBEX.AppCode.Common
         public static void SetDataGridViewPostPaint(DataGridView dgv, DataGridViewRowPostPaintEventArgs e)
         {
             SolidBrush brush = new SolidBrush(dgv.RowHeadersDefaultCellStyle.ForeColor);
-            e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, brush, (float)(e.RowBounds.Location.X + 10), (float)(e.RowBounds.Location.Y + 4));
+            e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
             brush.Dispose();
         }
 
