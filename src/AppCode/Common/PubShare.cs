@@ -154,11 +154,10 @@ namespace Com.TELMEBEX.AppCode.Common
         /// 过滤脚本代码
         public static string FilterCode(string input)
         {
-            string result = input.Replace(",", "，")
+            return input.Replace(",", "，")
                 .Replace(";", "；")
                 .Replace("\"", "“")
                 .Replace("'", "‘");
-            return result;
         }
 
         public static string CheckMoney(string txtMoney)
@@ -312,13 +311,11 @@ namespace Com.TELMEBEX.AppCode.Common
 
         public static string GetDateString()
         {
-            string sResult = System.DateTime.Now.ToString("yyyyMMddHHmmssffff");
-            return sResult;
+            return System.DateTime.Now.ToString("yyyyMMddHHmmssffff");
         }
         public static string GetNowDate()
         {
-            string sResult = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            return sResult;
+            return System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
         }
 
 
