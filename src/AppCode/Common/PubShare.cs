@@ -295,12 +295,12 @@ namespace Com.TELMEBEX.AppCode.Common
                 string sResult = "";
                 for (int i = 0; i < sTemp.Length; i++)
                 {
-                    sResult = sTemp[i].ToString();
+                    sResult = sTemp[i];
                     if (sResult.Split(new char[] { ':' })[0].Trim() == key)
                     {
                         string[] s = sResult.Split(new char[] { ':' }, 2);
                         if (s.Length > 1)
-                            return s[1].ToString();
+                            return s[1];
                         else
                             return "";
                     }
