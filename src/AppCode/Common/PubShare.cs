@@ -291,16 +291,16 @@ namespace Com.TELMEBEX.AppCode.Common
         {
             if (sJson.Length > 0)
             {
-                string[] sTemp = sJson.Replace("'", "").Replace("{", "").Replace("}", "").Split(new char[] { ',' });
-                string sResult = "";
-                for (int i = 0; i < sTemp.Length; i++)
+                string[] pairs = sJson.Replace("'", "").Replace("{", "").Replace("}", "").Split(new char[] { ',' });
+                string pair = "";
+                for (int i = 0; i < pairs.Length; i++)
                 {
-                    sResult = sTemp[i];
-                    if (sResult.Split(new char[] { ':' })[0].Trim() == key)
+                    pair = pairs[i];
+                    if (pair.Split(new char[] { ':' })[0].Trim() == key)
                     {
-                        string[] s = sResult.Split(new char[] { ':' }, 2);
-                        if (s.Length > 1)
-                            return s[1];
+                        string[] keyValue = pair.Split(new char[] { ':' }, 2);
+                        if (keyValue.Length > 1)
+                            return keyValue[1];
                         else
                             return "";
                     }
