@@ -46,22 +46,22 @@ namespace Com.TELMEBEX.AppCode.Common
                 {
                     // The selected row's values are copied first, because the swap loop overwrites
                     // that row before its values are written to the neighbour.
-                    BindingList<object> list = new BindingList<object>();
+                    BindingList<object> rowValues = new BindingList<object>();
                     for (int j = 0; j < dgv.Columns.Count; j++)
                     {
-                        list.Add(dgv.SelectedRows[0].Cells[j].Value);
+                        rowValues.Add(dgv.SelectedRows[0].Cells[j].Value);
                     }
                     for (int j = 0; j < dgv.Columns.Count; j++)
                     {
                         dgv.Rows[index].Cells[j].Value = dgv.Rows[index + 1].Cells[j].Value;
-                        dgv.Rows[index + 1].Cells[j].Value = list[j];
+                        dgv.Rows[index + 1].Cells[j].Value = rowValues[j];
                     }
                     dgv.Rows[index].Selected = false;
                     dgv.Rows[index + 1].Selected = true;
                     dgv.Refresh();
                     dgv.Focus();
-                    list.Clear();
-                    list = null;
+                    rowValues.Clear();
+                    rowValues = null;
                 }
             }
         }
@@ -77,22 +77,22 @@ namespace Com.TELMEBEX.AppCode.Common
                 int index = dgv.SelectedRows[0].Index;
                 if (index != 0)
                 {
-                    BindingList<object> list = new BindingList<object>();
+                    BindingList<object> rowValues = new BindingList<object>();
                     for (int j = 0; j < dgv.Columns.Count; j++)
                     {
-                        list.Add(dgv.SelectedRows[0].Cells[j].Value);
+                        rowValues.Add(dgv.SelectedRows[0].Cells[j].Value);
                     }
                     for (int j = 0; j < dgv.Columns.Count; j++)
                     {
                         dgv.Rows[index].Cells[j].Value = dgv.Rows[index - 1].Cells[j].Value;
-                        dgv.Rows[index - 1].Cells[j].Value = list[j];
+                        dgv.Rows[index - 1].Cells[j].Value = rowValues[j];
                     }
                     dgv.Rows[index].Selected = false;
                     dgv.Rows[index - 1].Selected = true;
                     dgv.Refresh();
                     dgv.Focus();
-                    list.Clear();
-                    list = null;
+                    rowValues.Clear();
+                    rowValues = null;
                 }
             }
         }
