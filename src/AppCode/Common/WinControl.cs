@@ -343,16 +343,16 @@ namespace Com.TELMEBEX.AppCode.Common
         }
 
         /// <summary>
-        /// Every button shows LableText, because UseColumnTextForButtonValue ignores the cell
+        /// Every button shows LabelText, because UseColumnTextForButtonValue ignores the cell
         /// values.
         /// </summary>
-        public static void AddButtonColumn(string ColumnName, DataGridView dgv, string DataPropertyName, string HeaderText, string LableText, int Width, bool Visible)
+        public static void AddButtonColumn(string ColumnName, DataGridView dgv, string DataPropertyName, string HeaderText, string LabelText, int Width, bool Visible)
         {
             DataGridViewButtonColumn dataGridViewColumn = new DataGridViewButtonColumn
             {
                 Name = (ColumnName.Length > 0) ? ColumnName : "Button",
                 HeaderText = HeaderText,
-                Text = LableText,
+                Text = LabelText,
                 UseColumnTextForButtonValue = true,
                 AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill,
                 FlatStyle = FlatStyle.Standard,
@@ -797,22 +797,22 @@ namespace Com.TELMEBEX.AppCode.Common
         /// <summary>
         /// A length or height of zero or less falls back to 280 by 30.
         /// </summary>
-        public static Panel SetControl_Panel(string PanelName, Control control, int PanelLength, int PanelHight, int x, int y)
+        public static Panel SetControl_Panel(string PanelName, Control control, int PanelLength, int PanelHeight, int x, int y)
         {
             if (PanelLength <= 0)
             {
                 PanelLength = 280;
             }
-            if (PanelHight <= 0)
+            if (PanelHeight <= 0)
             {
-                PanelHight = 30;
+                PanelHeight = 30;
             }
             Panel panel = new Panel();
             try
             {
                 panel.Name = PanelName;
                 panel.Controls.Add(control);
-                panel.Size = new Size(PanelLength, PanelHight);
+                panel.Size = new Size(PanelLength, PanelHeight);
                 panel.Location = new System.Drawing.Point(x, y);
                 return panel;
             }
@@ -835,15 +835,15 @@ namespace Com.TELMEBEX.AppCode.Common
         /// The label is added before the control, so the control is later in the panel's control
         /// collection.
         /// </summary>
-        public static Panel SetControl_Panel(string PanelName, Label label, Control control, int PanelLength, int PanelHight, int x, int y)
+        public static Panel SetControl_Panel(string PanelName, Label label, Control control, int PanelLength, int PanelHeight, int x, int y)
         {
             if (PanelLength <= 0)
             {
                 PanelLength = 280;
             }
-            if (PanelHight <= 0)
+            if (PanelHeight <= 0)
             {
-                PanelHight = 30;
+                PanelHeight = 30;
             }
             Panel panel = new Panel();
             try
@@ -851,7 +851,7 @@ namespace Com.TELMEBEX.AppCode.Common
                 panel.Name = PanelName;
                 panel.Controls.Add(label);
                 panel.Controls.Add(control);
-                panel.Size = new Size(PanelLength, PanelHight);
+                panel.Size = new Size(PanelLength, PanelHeight);
                 panel.Location = new System.Drawing.Point(x, y);
                 return panel;
             }
