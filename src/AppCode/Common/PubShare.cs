@@ -333,8 +333,8 @@ namespace Com.TELMEBEX.AppCode.Common
 
         public static bool IsNatural_Number(string str)
         {
-            Regex reg1 = new Regex("^[A-Za-z0-9]+$");
-            return reg1.IsMatch(str);
+            Regex regex = new Regex("^[A-Za-z0-9]+$");
+            return regex.IsMatch(str);
         }
 
         public static string CreateRandomCode(int length)
