@@ -154,11 +154,10 @@ namespace Com.TELMEBEX.AppCode.Common
         /// 过滤脚本代码
         public static string FilterCode(string input)
         {
-            string result = input.Replace(",", "，")
+            return input.Replace(",", "，")
                 .Replace(";", "；")
                 .Replace("\"", "“")
                 .Replace("'", "‘");
-            return result;
         }
 
         public static string CheckMoney(string txtMoney)
@@ -292,16 +291,16 @@ namespace Com.TELMEBEX.AppCode.Common
         {
             if (sJson.Length > 0)
             {
-                string[] sTemp = sJson.Replace("'", "").Replace("{", "").Replace("}", "").Split(new char[] { ',' });
-                string sResult = "";
-                for (int i = 0; i < sTemp.Length; i++)
+                string[] pairs = sJson.Replace("'", "").Replace("{", "").Replace("}", "").Split(new char[] { ',' });
+                string pair = "";
+                for (int i = 0; i < pairs.Length; i++)
                 {
-                    sResult = sTemp[i].ToString();
-                    if (sResult.Split(new char[] { ':' })[0].Trim() == key)
+                    pair = pairs[i];
+                    if (pair.Split(new char[] { ':' })[0].Trim() == key)
                     {
-                        string[] s = sResult.Split(new char[] { ':' }, 2);
-                        if (s.Length > 1)
-                            return s[1].ToString();
+                        string[] keyValue = pair.Split(new char[] { ':' }, 2);
+                        if (keyValue.Length > 1)
+                            return keyValue[1];
                         else
                             return "";
                     }
@@ -312,13 +311,11 @@ namespace Com.TELMEBEX.AppCode.Common
 
         public static string GetDateString()
         {
-            string sResult = System.DateTime.Now.ToString("yyyyMMddHHmmssffff");
-            return sResult;
+            return System.DateTime.Now.ToString("yyyyMMddHHmmssffff");
         }
         public static string GetNowDate()
         {
-            string sResult = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            return sResult;
+            return System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
         }
 
 
@@ -336,8 +333,8 @@ namespace Com.TELMEBEX.AppCode.Common
 
         public static bool IsNatural_Number(string str)
         {
-            Regex reg1 = new Regex("^[A-Za-z0-9]+$");
-            return reg1.IsMatch(str);
+            Regex regex = new Regex("^[A-Za-z0-9]+$");
+            return regex.IsMatch(str);
         }
 
         public static string CreateRandomCode(int length)

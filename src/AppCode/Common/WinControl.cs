@@ -17,16 +17,16 @@ namespace Com.TELMEBEX.AppCode.Common
         public static int recordCount = 0;
 
         /// <summary>
-        /// mothod must be exactly "up" or "down", compared case-sensitively. Any other value, a
-        /// null grid or an empty grid does nothing. A null mothod throws.
+        /// method must be exactly "up" or "down", compared case-sensitively. Any other value, a
+        /// null grid or an empty grid does nothing. A null method throws.
         /// </summary>
-        public static void DataGridView_ColumnMoveClick(DataGridView dgvColumn, string mothod)
+        public static void DataGridView_ColumnMoveClick(DataGridView dgvColumn, string method)
         {
-            if (!(!mothod.Equals("up") || ((dgvColumn == null) || (dgvColumn.Rows.Count <= 0))))
+            if (method.Equals("up") && (dgvColumn != null) && (dgvColumn.Rows.Count > 0))
             {
                 DataGridView_ColumnMoveClick_Up(dgvColumn);
             }
-            else if (!(!mothod.Equals("down") || ((dgvColumn == null) || (dgvColumn.Rows.Count <= 0))))
+            else if (method.Equals("down") && (dgvColumn != null) && (dgvColumn.Rows.Count > 0))
             {
                 DataGridView_ColumnMoveClick_Down(dgvColumn);
             }
@@ -37,31 +37,31 @@ namespace Com.TELMEBEX.AppCode.Common
         /// row object. Selection follows the values. The last row, or a grid with no selection, is
         /// left unchanged.
         /// </summary>
-        private static void DataGridView_ColumnMoveClick_Down(DataGridView dataGridView_0)
+        private static void DataGridView_ColumnMoveClick_Down(DataGridView dgv)
         {
-            if ((dataGridView_0.SelectedRows != null) && (dataGridView_0.SelectedRows.Count > 0))
+            if ((dgv.SelectedRows != null) && (dgv.SelectedRows.Count > 0))
             {
-                int index = dataGridView_0.SelectedRows[0].Index;
-                if (index != (dataGridView_0.Rows.Count - 1))
+                int index = dgv.SelectedRows[0].Index;
+                if (index != (dgv.Rows.Count - 1))
                 {
                     // The selected row's values are copied first, because the swap loop overwrites
                     // that row before its values are written to the neighbour.
-                    BindingList<object> list = new BindingList<object>();
-                    for (int j = 0; j < dataGridView_0.Columns.Count; j++)
+                    BindingList<object> rowValues = new BindingList<object>();
+                    for (int j = 0; j < dgv.Columns.Count; j++)
                     {
-                        list.Add(dataGridView_0.SelectedRows[0].Cells[j].Value);
+                        rowValues.Add(dgv.SelectedRows[0].Cells[j].Value);
                     }
-                    for (int num3 = 0; num3 < dataGridView_0.Columns.Count; num3++)
+                    for (int j = 0; j < dgv.Columns.Count; j++)
                     {
-                        dataGridView_0.Rows[index].Cells[num3].Value = dataGridView_0.Rows[index + 1].Cells[num3].Value;
-                        dataGridView_0.Rows[index + 1].Cells[num3].Value = list[num3];
+                        dgv.Rows[index].Cells[j].Value = dgv.Rows[index + 1].Cells[j].Value;
+                        dgv.Rows[index + 1].Cells[j].Value = rowValues[j];
                     }
-                    dataGridView_0.Rows[index].Selected = false;
-                    dataGridView_0.Rows[index + 1].Selected = true;
-                    dataGridView_0.Refresh();
-                    dataGridView_0.Focus();
-                    list.Clear();
-                    list = null;
+                    dgv.Rows[index].Selected = false;
+                    dgv.Rows[index + 1].Selected = true;
+                    dgv.Refresh();
+                    dgv.Focus();
+                    rowValues.Clear();
+                    rowValues = null;
                 }
             }
         }
@@ -70,29 +70,29 @@ namespace Com.TELMEBEX.AppCode.Common
         /// Mirror of the move-down helper. It swaps values with the row above and does nothing for
         /// the first row.
         /// </summary>
-        private static void DataGridView_ColumnMoveClick_Up(DataGridView dataGridView_0)
+        private static void DataGridView_ColumnMoveClick_Up(DataGridView dgv)
         {
-            if ((dataGridView_0.SelectedRows != null) && (dataGridView_0.SelectedRows.Count > 0))
+            if ((dgv.SelectedRows != null) && (dgv.SelectedRows.Count > 0))
             {
-                int index = dataGridView_0.SelectedRows[0].Index;
+                int index = dgv.SelectedRows[0].Index;
                 if (index != 0)
                 {
-                    BindingList<object> list = new BindingList<object>();
-                    for (int j = 0; j < dataGridView_0.Columns.Count; j++)
+                    BindingList<object> rowValues = new BindingList<object>();
+                    for (int j = 0; j < dgv.Columns.Count; j++)
                     {
-                        list.Add(dataGridView_0.SelectedRows[0].Cells[j].Value);
+                        rowValues.Add(dgv.SelectedRows[0].Cells[j].Value);
                     }
-                    for (int num3 = 0; num3 < dataGridView_0.Columns.Count; num3++)
+                    for (int j = 0; j < dgv.Columns.Count; j++)
                     {
-                        dataGridView_0.Rows[index].Cells[num3].Value = dataGridView_0.Rows[index - 1].Cells[num3].Value;
-                        dataGridView_0.Rows[index - 1].Cells[num3].Value = list[num3];
+                        dgv.Rows[index].Cells[j].Value = dgv.Rows[index - 1].Cells[j].Value;
+                        dgv.Rows[index - 1].Cells[j].Value = rowValues[j];
                     }
-                    dataGridView_0.Rows[index].Selected = false;
-                    dataGridView_0.Rows[index - 1].Selected = true;
-                    dataGridView_0.Refresh();
-                    dataGridView_0.Focus();
-                    list.Clear();
-                    list = null;
+                    dgv.Rows[index].Selected = false;
+                    dgv.Rows[index - 1].Selected = true;
+                    dgv.Refresh();
+                    dgv.Focus();
+                    rowValues.Clear();
+                    rowValues = null;
                 }
             }
         }
@@ -114,7 +114,7 @@ namespace Com.TELMEBEX.AppCode.Common
 
         /// <summary>
         /// Applies one fixed look to a grid: no user add, delete, drop or column reordering, a
-        /// single full-row selection, alternating Azure rows and a 25-pixel row template (0x19).
+        /// single full-row selection, alternating Azure rows and a 25-pixel row template.
         /// Call it before rows are loaded if the template height should apply to them.
         /// </summary>
         public static void SetDataGridViewStyle(DataGridView dgv)
@@ -126,7 +126,7 @@ namespace Com.TELMEBEX.AppCode.Common
             dgv.AllowUserToResizeRows = true;
             dgv.AutoResizeRows(DataGridViewAutoSizeRowsMode.AllCells);
             dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
-            dgv.RowTemplate.Height = 0x19;
+            dgv.RowTemplate.Height = 25;
             dgv.RowHeadersVisible = true;
             dgv.ColumnHeadersVisible = true;
             dgv.GridColor = SystemColors.GradientActiveCaption;
@@ -145,7 +145,7 @@ namespace Com.TELMEBEX.AppCode.Common
         public static void SetDataGridViewPostPaint(DataGridView dgv, DataGridViewRowPostPaintEventArgs e)
         {
             SolidBrush brush = new SolidBrush(dgv.RowHeadersDefaultCellStyle.ForeColor);
-            e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, brush, (float)(e.RowBounds.Location.X + 10), (float)(e.RowBounds.Location.Y + 4));
+            e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.CurrentUICulture), dgv.DefaultCellStyle.Font, brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
             brush.Dispose();
         }
 
@@ -343,16 +343,16 @@ namespace Com.TELMEBEX.AppCode.Common
         }
 
         /// <summary>
-        /// Every button shows LableText, because UseColumnTextForButtonValue ignores the cell
+        /// Every button shows LabelText, because UseColumnTextForButtonValue ignores the cell
         /// values.
         /// </summary>
-        public static void AddButtonColumn(string ColumnName, DataGridView dgv, string DataPropertyName, string HeaderText, string LableText, int Width, bool Visible)
+        public static void AddButtonColumn(string ColumnName, DataGridView dgv, string DataPropertyName, string HeaderText, string LabelText, int Width, bool Visible)
         {
             DataGridViewButtonColumn dataGridViewColumn = new DataGridViewButtonColumn
             {
                 Name = (ColumnName.Length > 0) ? ColumnName : "Button",
                 HeaderText = HeaderText,
-                Text = LableText,
+                Text = LabelText,
                 UseColumnTextForButtonValue = true,
                 AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill,
                 FlatStyle = FlatStyle.Standard,
@@ -455,14 +455,14 @@ namespace Com.TELMEBEX.AppCode.Common
                 if (InitKeyValue.Length > 0)
                 {
                     string cValue = "";
-                    string[] strArray = InitKeyValue.Split(new char[] { ':' });
-                    if (strArray.Length >= 1)
+                    string[] parts = InitKeyValue.Split(new char[] { ':' });
+                    if (parts.Length >= 1)
                     {
-                        strArray[0].ToString().Replace("'", "");
+                        parts[0].Replace("'", "");
                     }
-                    if (strArray.Length >= 2)
+                    if (parts.Length >= 2)
                     {
-                        cValue = strArray[1].ToString().Replace("'", "");
+                        cValue = parts[1].Replace("'", "");
                     }
                     SetComboxIndex(comboBox, cValue);
                 }
@@ -552,8 +552,7 @@ namespace Com.TELMEBEX.AppCode.Common
         /// </summary>
         public static string GetComboxValue(ComboBox comboBox)
         {
-            string str = comboBox.SelectedValue.ToString();
-            return str;
+            return comboBox.SelectedValue.ToString();
         }
 
         public static PresentationControls.CheckBoxComboBox SetControl_CheckBoxComboBox(string comboBoxName, string comboBoxItems, string comboBoxText, int inputlen)
@@ -561,20 +560,20 @@ namespace Com.TELMEBEX.AppCode.Common
             // Enumeration commas and full-width commas are turned into ASCII commas so that either
             // separator splits the items. An empty string still yields one empty item.
             comboBoxItems = comboBoxItems.Replace("、", ",").Replace("，", ",");
-            string[] strArray = comboBoxItems.Split(new char[] { ',' });
+            string[] items = comboBoxItems.Split(new char[] { ',' });
             CheckBoxComboBox comboBox = new CheckBoxComboBox();
             try
             {
                 comboBox.Name = comboBoxName;
-                // 0x15 is 21 pixels high. Controls built here sit at x = 100, just right of the
+                // The height is 21 pixels. Controls built here sit at x = 100, just right of the
                 // 90-pixel labels placed at x = 4, which end at 94.
-                comboBox.Size = new Size(inputlen, 0x15);
+                comboBox.Size = new Size(inputlen, 21);
                 comboBox.Location = new System.Drawing.Point(100, 5);
                 comboBox.MaxLength = 200;
                 comboBox.Visible = true;
-                for (int i = 0; i < strArray.Length; i++)
+                for (int i = 0; i < items.Length; i++)
                 {
-                    comboBox.Items.Add(strArray[i].ToString());
+                    comboBox.Items.Add(items[i]);
                 }
                 comboBox.Text = comboBoxText;
                 return comboBox;
@@ -592,20 +591,20 @@ namespace Com.TELMEBEX.AppCode.Common
         public static ComboBox SetControl_ComboBox(string comboBoxName, string comboBoxItems, string comboBoxText)
         {
             comboBoxItems = comboBoxItems.Replace("、", ",").Replace("，", ",");
-            string[] strArray = comboBoxItems.Split(new char[] { ',' });
+            string[] items = comboBoxItems.Split(new char[] { ',' });
             ComboBox comboBox = new ComboBox();
             try
             {
                 comboBox.Name = comboBoxName;
-                comboBox.Size = new Size(0x79, 0x15);
+                comboBox.Size = new Size(121, 21);
                 comboBox.Location = new System.Drawing.Point(100, 5);
                 comboBox.Visible = true;
                 comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
                 // The first item is blank, so the list can show no choice.
                 comboBox.Items.Add("");
-                for (int i = 0; i < strArray.Length; i++)
+                for (int i = 0; i < items.Length; i++)
                 {
-                    comboBox.Items.Add(strArray[i].ToString());
+                    comboBox.Items.Add(items[i]);
                 }
                 // Under DropDownList, Text only takes effect when it matches an item, so an
                 // unknown text leaves nothing selected.
@@ -632,7 +631,7 @@ namespace Com.TELMEBEX.AppCode.Common
             try
             {
                 comboBox.Name = comboBoxName;
-                comboBox.Size = new Size(widthSize, 0x15);
+                comboBox.Size = new Size(widthSize, 21);
                 comboBox.Location = new System.Drawing.Point(100, 5);
                 comboBox.Visible = true;
                 comboBox.Text = comboBoxText;
@@ -652,17 +651,17 @@ namespace Com.TELMEBEX.AppCode.Common
         public static ComboBox SetControl_ComboBox(string comboBoxName, string comboBoxItems, string comboBoxText, int x, int y)
         {
             comboBoxItems = comboBoxItems.Replace("、", ",").Replace("，", ",");
-            string[] strArray = comboBoxItems.Split(new char[] { ',' });
+            string[] items = comboBoxItems.Split(new char[] { ',' });
             ComboBox comboBox = new ComboBox();
             try
             {
                 comboBox.Name = comboBoxName;
-                comboBox.Size = new Size(0x79, 0x15);
+                comboBox.Size = new Size(121, 21);
                 comboBox.Location = new System.Drawing.Point(x, y);
                 comboBox.Visible = true;
-                for (int i = 0; i < strArray.Length; i++)
+                for (int i = 0; i < items.Length; i++)
                 {
-                    comboBox.Items.Add(strArray[i].ToString());
+                    comboBox.Items.Add(items[i]);
                 }
                 comboBox.Text = comboBoxText;
                 return comboBox;
@@ -798,22 +797,22 @@ namespace Com.TELMEBEX.AppCode.Common
         /// <summary>
         /// A length or height of zero or less falls back to 280 by 30.
         /// </summary>
-        public static Panel SetControl_Panel(string PanelName, Control control, int PanelLength, int PanelHight, int x, int y)
+        public static Panel SetControl_Panel(string PanelName, Control control, int PanelLength, int PanelHeight, int x, int y)
         {
             if (PanelLength <= 0)
             {
                 PanelLength = 280;
             }
-            if (PanelHight <= 0)
+            if (PanelHeight <= 0)
             {
-                PanelHight = 30;
+                PanelHeight = 30;
             }
             Panel panel = new Panel();
             try
             {
                 panel.Name = PanelName;
                 panel.Controls.Add(control);
-                panel.Size = new Size(PanelLength, PanelHight);
+                panel.Size = new Size(PanelLength, PanelHeight);
                 panel.Location = new System.Drawing.Point(x, y);
                 return panel;
             }
@@ -836,15 +835,15 @@ namespace Com.TELMEBEX.AppCode.Common
         /// The label is added before the control, so the control is later in the panel's control
         /// collection.
         /// </summary>
-        public static Panel SetControl_Panel(string PanelName, Label label, Control control, int PanelLength, int PanelHight, int x, int y)
+        public static Panel SetControl_Panel(string PanelName, Label label, Control control, int PanelLength, int PanelHeight, int x, int y)
         {
             if (PanelLength <= 0)
             {
                 PanelLength = 280;
             }
-            if (PanelHight <= 0)
+            if (PanelHeight <= 0)
             {
-                PanelHight = 30;
+                PanelHeight = 30;
             }
             Panel panel = new Panel();
             try
@@ -852,7 +851,7 @@ namespace Com.TELMEBEX.AppCode.Common
                 panel.Name = PanelName;
                 panel.Controls.Add(label);
                 panel.Controls.Add(control);
-                panel.Size = new Size(PanelLength, PanelHight);
+                panel.Size = new Size(PanelLength, PanelHeight);
                 panel.Location = new System.Drawing.Point(x, y);
                 return panel;
             }
@@ -872,28 +871,26 @@ namespace Com.TELMEBEX.AppCode.Common
         /// </summary>
         public static string getPageContent(int dtcount, int pagesize, string menuflag)
         {
-            string str = "";
-            double num = 0.0;
+            double pageCount = 0.0;
             if (pagesize != 0)
             {
                 // Integer division plus one when there is a remainder gives the page count. For 25
                 // records at 10 per page this is 25 / 10 = 2, and 25 % 10 = 5 > 0 adds 1, so 3
                 // pages. An exact fit such as 20 / 10 stays at 2.
-                num = (dtcount / pagesize) + (((((double)dtcount) % ((double)pagesize)) > 0.0) ? 1 : 0);
+                pageCount = (dtcount / pagesize) + (((((double)dtcount) % ((double)pagesize)) > 0.0) ? 1 : 0);
             }
             // No records, or a page size of zero, still reports one page, so the text never reads
             // page x of 0.
-            if (num == 0.0)
+            if (pageCount == 0.0)
             {
-                num = 1.0;
+                pageCount = 1.0;
             }
             // The page count is also stored on UCNew.allPages, so paging controls there read the
             // same total that this text shows.
-            Com.TELMEBEX.Forms.NewSys.UCNew.allPages = num;
+            Com.TELMEBEX.Forms.NewSys.UCNew.allPages = pageCount;
             // The current page comes from the static field page, not from an argument, so callers
             // must update WinControl.page before building this text.
-            str = string.Concat(new object[] { "共", dtcount, "条，每页", pagesize, "条，当前第", page, "/", num, "页" });
-            return str;
+            return "共" + dtcount + "条，每页" + pagesize + "条，当前第" + page + "/" + pageCount + "页";
         }
 
         public static System.Windows.Forms.CheckBox SetControl_CheckBox(string checkBoxName, string checkBoxText, bool checkEnable)
@@ -904,7 +901,7 @@ namespace Com.TELMEBEX.AppCode.Common
                 box.Name = checkBoxName;
                 box.Text = checkBoxText;
                 box.Checked = checkEnable;
-                box.Size = new Size(0x79, 0x15);
+                box.Size = new Size(121, 21);
                 box.Location = new System.Drawing.Point(100, 5);
                 box.Visible = true;
                 return box;
@@ -925,7 +922,7 @@ namespace Com.TELMEBEX.AppCode.Common
             try
             {
                 picker.Name = dateTimePickerName;
-                picker.Size = new Size(0x79, 0x15);
+                picker.Size = new Size(121, 21);
                 picker.Location = new System.Drawing.Point(100, 5);
                 picker.Visible = true;
                 picker.Format = DateTimePickerFormat.Custom;
@@ -970,21 +967,21 @@ namespace Com.TELMEBEX.AppCode.Common
         }
 
         /// <summary>
-        /// A length of 0 means the default 125 pixels (0x7d). Negative lengths are passed through
+        /// A length of 0 means the default 125 pixels. Negative lengths are passed through
         /// unchanged.
         /// </summary>
         public static System.Windows.Forms.TextBox SetControl_TextBox(string textBoxName, string textBoxText, int textBoxLength)
         {
             if (textBoxLength == 0)
             {
-                textBoxLength = 0x7d;
+                textBoxLength = 125;
             }
             System.Windows.Forms.TextBox box = new System.Windows.Forms.TextBox();
             try
             {
                 box.Name = textBoxName;
                 box.Text = textBoxText;
-                box.Size = new Size(textBoxLength, 0x15);
+                box.Size = new Size(textBoxLength, 21);
                 box.Location = new System.Drawing.Point(100, 5);
                 box.Visible = true;
                 return box;
@@ -1003,7 +1000,7 @@ namespace Com.TELMEBEX.AppCode.Common
         {
             if (textBoxLength == 0)
             {
-                textBoxLength = 0x7d;
+                textBoxLength = 125;
             }
             System.Windows.Forms.TextBox box = new System.Windows.Forms.TextBox();
             try
@@ -1011,7 +1008,7 @@ namespace Com.TELMEBEX.AppCode.Common
                 box.Name = textBoxName;
                 box.Text = textBoxText;
                 box.MouseDown += new MouseEventHandler(eventHandler.Invoke);
-                box.Size = new Size(textBoxLength, 0x15);
+                box.Size = new Size(textBoxLength, 21);
                 box.Location = new System.Drawing.Point(100, 5);
                 box.Visible = true;
                 return box;
@@ -1030,14 +1027,14 @@ namespace Com.TELMEBEX.AppCode.Common
         {
             if (textBoxLength == 0)
             {
-                textBoxLength = 0x7d;
+                textBoxLength = 125;
             }
             System.Windows.Forms.TextBox box = new System.Windows.Forms.TextBox();
             try
             {
                 box.Name = textBoxName;
                 box.Text = textBoxText;
-                box.Size = new Size(textBoxLength, 0x15);
+                box.Size = new Size(textBoxLength, 21);
                 box.Location = new System.Drawing.Point(x, y);
                 box.Visible = true;
                 return box;
@@ -1060,7 +1057,7 @@ namespace Com.TELMEBEX.AppCode.Common
                 button.Name = radioButtonName;
                 button.Text = radioButtonText;
                 button.Checked = checkEnable;
-                button.Size = new Size(0x79, 0x15);
+                button.Size = new Size(121, 21);
                 button.Location = new System.Drawing.Point(x, y);
                 button.Visible = true;
                 return button;
@@ -1083,7 +1080,7 @@ namespace Com.TELMEBEX.AppCode.Common
                 box.Name = checkBoxName;
                 box.Text = checkBoxText;
                 box.Checked = checkEnable;
-                box.Size = new Size(0x79, 0x15);
+                box.Size = new Size(121, 21);
                 box.Location = new System.Drawing.Point(x, y);
                 box.Visible = true;
                 return box;
@@ -1106,22 +1103,22 @@ namespace Com.TELMEBEX.AppCode.Common
         public static System.Windows.Forms.CheckedListBox SetControl_CheckedListBox(string checkedListBoxName, string checkedListBoxItems, string checkedListBoxItemsValue, int width, int height, int x, int y)
         {
             checkedListBoxItems = checkedListBoxItems.Replace("、", ",").Replace("，", ",");
-            string[] strArray = checkedListBoxItems.Split(new char[] { ',' });
-            string[] strArray2 = checkedListBoxItemsValue.Split(new char[] { ',' });
+            string[] items = checkedListBoxItems.Split(new char[] { ',' });
+            string[] checkFlags = checkedListBoxItemsValue.Split(new char[] { ',' });
             System.Windows.Forms.CheckedListBox box = new System.Windows.Forms.CheckedListBox();
             try
             {
-                if (strArray2.Length == strArray.Length)
+                if (checkFlags.Length == items.Length)
                 {
                     box.Name = checkedListBoxName;
                     box.BorderStyle = BorderStyle.FixedSingle;
                     box.Size = new Size(width, height);
                     box.Location = new System.Drawing.Point(x, y);
                     box.Visible = true;
-                    for (int i = 0; i < strArray.Length; i++)
+                    for (int i = 0; i < items.Length; i++)
                     {
-                        box.Items.Add(strArray[i].ToString());
-                        box.SetItemChecked(i, strArray2[i].ToString().Equals("1"));
+                        box.Items.Add(items[i]);
+                        box.SetItemChecked(i, checkFlags[i].Equals("1"));
                     }
                     return box;
                 }
@@ -1187,9 +1184,9 @@ namespace Com.TELMEBEX.AppCode.Common
                     // listed words, and only when the value is longer than one character.
                     if ((url.Length > 1) && (column.HeaderText.ToLower().Contains("url") || column.HeaderText.Contains("链接") || column.HeaderText.Contains("网址")))
                     {
-                        string str3 = url.Replace("：", ":");
-                        str3 = str3.StartsWith("https://", StringComparison.OrdinalIgnoreCase) ? str3 : "http://" + str3.Replace("http://", "");
-                        PubShare.openUrl(str3);
+                        string link = url.Replace("：", ":");
+                        link = link.StartsWith("https://", StringComparison.OrdinalIgnoreCase) ? link : "http://" + link.Replace("http://", "");
+                        PubShare.openUrl(link);
                     }
                 }
             }
