@@ -27,7 +27,7 @@ namespace Com.TELMEBEX.AppCode.Customer
 
         public bool ExecuteCFEntity(List<ColumnEntity> listCF, string sOther, string act)
         {
-            bool flag = false;
+            bool saved = false;
             if (listCF != null && listCF.Count > 0)
             {
                 CFEntity cfEntity = new CFEntity();
@@ -137,7 +137,7 @@ namespace Com.TELMEBEX.AppCode.Customer
                         case "CF50": cfEntity.Cf50 = listCF[i].ColumnValue; break;
                     }
                 }
-                if (ExecuteCF_XX(cfEntity, act))
+                if (IsRepeatCustomer(cfEntity, act))
                 {
                     SysParamService sps = new SysParamService();
                     string bmessage = sps.GetParamInfo("paramvalue", "paramgroup=105 and paramname='B_Customer'");
@@ -176,18 +176,18 @@ namespace Com.TELMEBEX.AppCode.Customer
 
                 if (act.Equals("add"))
                 {
-                    flag = ExecCF_Add(cfEntity);
+                    saved = ExecCF_Add(cfEntity);
                 }
                 else if (act.Equals("update"))
                 {
-                    flag = ExecCF_Update(cfEntity);
+                    saved = ExecCF_Update(cfEntity);
                 }
                 cfEntity = null;
             }
-            return flag;
+            return saved;
         }
 
-        private bool ExecuteCF_XX(CFEntity cf, string act)
+        private bool IsRepeatCustomer(CFEntity cf, string act)
         {
             return false;
         }
@@ -203,7 +203,7 @@ namespace Com.TELMEBEX.AppCode.Customer
         /// <returns></returns>
         private bool IsRepeatMessage(string sAct, string sCondition, DataTable dt, string tid, string smessage)
         {
-            bool flag = false;
+            bool repeated = false;
             if (sAct.Equals("update"))
             {
                 sCondition = string.Format("tid<>{0} and ({1})", tid, sCondition);
@@ -214,21 +214,21 @@ namespace Com.TELMEBEX.AppCode.Customer
             {
                 //修改时判断条件
                 dt = GetCustomerList_SelectCondition("CF01", sCondition);
-                flag = dt != null && dt.Rows.Count > 0;
+                repeated = dt != null && dt.Rows.Count > 0;
             }
             else
             {
                 //根据条件判断存在
                 dt = GetCustomerList_SelectCondition("CF01", sCondition);
-                flag = dt != null && dt.Rows.Count > 0;
+                repeated = dt != null && dt.Rows.Count > 0;
             }
-            if (flag)
+            if (repeated)
             {
                 //若重复，则不能保存
                 MessageBox.Show("抱歉，" + smessage + "已存在，请重新输入！\r\n\r\n提示：若不需要重复判断，可在“控制面板”中的“基本设置”中配置。", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
-            return flag;
+            return repeated;
         }
 
         /// <summary>
@@ -402,20 +402,20 @@ namespace Com.TELMEBEX.AppCode.Customer
         /// 对象根据属性名找值
         /// </summary>
         /// <param name="dtable"></param>
-        /// <param name="sValue"></param>
+        /// <param name="columnName"></param>
         /// <returns></returns>
-        private string GetPropertyValue(DataTable dtable, string sValue)
+        private string GetPropertyValue(DataTable dtable, string columnName)
         {
             string sOut = "";
-            if (sValue != null && sValue.Length > 0)
+            if (columnName != null && columnName.Length > 0)
             {
                 if (dtable != null && dtable.Rows.Count > 0)
                 {
                     for (int i = 0; i < dtable.Columns.Count; i++)
                     {
-                        if (dtable.Columns[i].ColumnName.Equals(sValue))
+                        if (dtable.Columns[i].ColumnName.Equals(columnName))
                         {
-                            sOut = dtable.Rows[0][sValue].ToString();
+                            sOut = dtable.Rows[0][columnName].ToString();
                             sOut = sOut == "null" ? "" : sOut;
                             break;
                         }
@@ -459,20 +459,20 @@ namespace Com.TELMEBEX.AppCode.Customer
             int iLeft = 30;
             if (dtColumn != null)
             {
-                int m = -1;   //每排控件初始值
-                int nn = 5;   //每行数据个数为5个
+                int row = -1;   //每排控件初始值
+                int perRow = 5;   //每行数据个数为5个
                 for (int i = 0; i < dtColumn.Rows.Count; i++)
                 {
-                    if (i % nn == 0)   //调整控件Y轴
+                    if (i % perRow == 0)   //调整控件Y轴
                     {
-                        m++;
+                        row++;
                         iLeft = 30;
                     }
                     else   //调整控件X轴
                     {
                         iLeft = iLeft + 100;
                     }
-                    iHeight = 15 + m * 30;
+                    iHeight = 15 + row * 30;
 
                     string name = dtColumn.Rows[i]["columnName"].ToString();
                     string mapfield = dtColumn.Rows[i]["mapfield"].ToString();
@@ -554,7 +554,7 @@ namespace Com.TELMEBEX.AppCode.Customer
         /// <returns></returns>
         public int BindControl(GroupBox frmGroupBox, DataTable initData)
         {
-            int nn = 0;   //控件调整系数
+            int row = 0;   //控件调整系数
             int left_gb = 10;   //左边
             int top_gb = 20;    //上边
             ColumnService cs = new ColumnService();
@@ -596,13 +596,13 @@ namespace Com.TELMEBEX.AppCode.Customer
                     if ((itxtlen > 125) && (left_gb == 270) && (icol == 2) || ((itxtlen > 125) && (left_gb == 530) && (icol == 3)))
                     {
                         left_gb = 10;
-                        nn++;
+                        row++;
                     }
                     if (icol == 2)
                     {
                         left_gb = left_gb + 16;
                     }
-                    top_gb = 20 + nn * 30;
+                    top_gb = 20 + row * 30;
 
                     if (columnValue.IndexOf("、") >= 0 || columnValue.IndexOf("，") >= 0)   //下拉框
                     {
@@ -695,14 +695,14 @@ namespace Com.TELMEBEX.AppCode.Customer
                             left_gb = 530;
                         if (itxtlen <= 125 && icol == 2)
                         {
-                            nn++;
+                            row++;
                             left_gb = 10;
                         }
                     }
                     else if (left_gb == 530)
                     {
                         left_gb = 10;
-                        nn++;
+                        row++;
                     }
                     else
                     {
@@ -711,7 +711,7 @@ namespace Com.TELMEBEX.AppCode.Customer
                             left_gb = 10;
                             if (icol == 2)
                             {
-                                nn++;
+                                row++;
                             }
                             if (icol == 3)   //三列
                                 left_gb = 530;
@@ -722,7 +722,7 @@ namespace Com.TELMEBEX.AppCode.Customer
                         }
                     }
                 }
-                int sHeight = nn * 45;   //groupbox高度
+                int sHeight = row * 45;   //groupbox高度
                 if (sHeight > 452)   //GROUPBOX最大高度
                 {
                     frmGroupBox.Height = sHeight;
@@ -733,7 +733,7 @@ namespace Com.TELMEBEX.AppCode.Customer
             {
                 if (left_gb != 530)
                 {
-                    nn++;
+                    row++;
                 }
             }
 
@@ -889,8 +889,8 @@ namespace Com.TELMEBEX.AppCode.Customer
 
                 for (int i = 0; i < iColumns; i++)
                 {
-                    string ss = lstColumnText[i].ToString();    //取得列标题
-                    excelWorksheet.Cells[0, i].Value = ss;
+                    string title = lstColumnText[i].ToString();    //取得列标题
+                    excelWorksheet.Cells[0, i].Value = title;
 
                     //设置字体
                     excelWorksheet.Cells[0, i].Style.Font.Size = 12 * 20;   //设置表头文字大小      
