@@ -27,17 +27,17 @@ namespace Com.TELMEBEX.AppCode.Graph
                 // 如果从数据库取数,那么就需要过滤,下面的判断(t.Equals("合计"))过滤就行了
                 for (int i = 0; i < names.Length; i++)
                 {
-                    String t = dgv.Rows[i].Cells["t"].Value.ToString();
-                    if (t != null && !t.Equals("合计"))
+                    String typeName = dgv.Rows[i].Cells["t"].Value.ToString();
+                    if (typeName != null && !typeName.Equals("合计"))
                     {
-                        names[i] = t;
-                        int j = i % 20;
-                        colors[i] = getColor(j);
+                        names[i] = typeName;
+                        int colorIndex = i % 20;
+                        colors[i] = getColor(colorIndex);
                         bordervalue[i] = 0.2;
-                        String s = dgv.Rows[i].Cells["c"].Value.ToString();
-                        if (s != null && s.Length > 0 && PubShare.IsNumeric(s))
+                        String countText = dgv.Rows[i].Cells["c"].Value.ToString();
+                        if (countText != null && countText.Length > 0 && PubShare.IsNumeric(countText))
                         {
-                            values[i] = int.Parse(s);
+                            values[i] = int.Parse(countText);
                         }
                         else
                         {
@@ -51,28 +51,27 @@ namespace Com.TELMEBEX.AppCode.Graph
                 pane.Fill = new Fill(Color.Cornsilk);
                 pane.Chart.Fill = new Fill(Color.Cornsilk);
                 pane.Legend.Position = LegendPos.Right;
-                PieItem[] piart = new PieItem[values.Length];
                 //通过这些数值画扇形 饼图
-                piart = pane.AddPieSlices(values, names);
+                PieItem[] slices = pane.AddPieSlices(values, names);
                 for (int i = 0; i < values.Length; i++)
                 {
-                    piart[i].LabelType = PieLabelType.Name_Value;
+                    slices[i].LabelType = PieLabelType.Name_Value;
                 }
                 CurveList curveList = pane.CurveList;
-                double count = 0;
+                double total = 0;
                 for (int i = 0; i < curveList.Count; i++)
                 {
-                    count += ((PieItem)curveList[i]).Value;
+                    total += ((PieItem)curveList[i]).Value;
                 }
 
                 //保险添加的
-                TextObj text11 = new TextObj("合计：共 " + count.ToString() + " 条记录", 0.85F, 0.8F, CoordType.PaneFraction);
-                text11.Location.AlignH = AlignH.Center;
-                text11.Location.AlignV = AlignV.Bottom;
-                text11.FontSpec.Border.IsVisible = false;
-                text11.FontSpec.Fill = new Fill(Color.White, Color.PowderBlue, 45F);
-                text11.FontSpec.StringAlignment = StringAlignment.Center;
-                pane.GraphObjList.Add(text11);
+                TextObj totalText = new TextObj("合计：共 " + total.ToString() + " 条记录", 0.85F, 0.8F, CoordType.PaneFraction);
+                totalText.Location.AlignH = AlignH.Center;
+                totalText.Location.AlignV = AlignV.Bottom;
+                totalText.FontSpec.Border.IsVisible = false;
+                totalText.FontSpec.Fill = new Fill(Color.White, Color.PowderBlue, 45F);
+                totalText.FontSpec.StringAlignment = StringAlignment.Center;
+                pane.GraphObjList.Add(totalText);
                 //设置横坐标的颜色
                 BoxObj boxObj = new BoxObj(0, 0, 1, 1, Color.Empty, Color.PeachPuff);
                 boxObj.Location.CoordinateFrame = CoordType.ChartFraction;
