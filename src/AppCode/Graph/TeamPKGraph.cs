@@ -32,23 +32,23 @@ namespace Com.TELMEBEX.AppCode.Graph
                 for (int i = 0; i < dgv.Rows.Count; i++)
                 {
                     String group = dgv.Rows[i].Cells["usergroupname"].Value.ToString();
-                    String names2 = dgv.Rows[i].Cells["nick"].Value.ToString();
-                    if (names2 != null)
+                    String nick = dgv.Rows[i].Cells["nick"].Value.ToString();
+                    if (nick != null)
                     {
-                        names[i] = string.Format("{0}({1})", names2, group);
-                        String s = dgv.Rows[i].Cells["salecount"].Value.ToString();
-                        if (s != null && s.Length > 0 && PubShare.IsNumeric(s))
+                        names[i] = string.Format("{0}({1})", nick, group);
+                        String countText = dgv.Rows[i].Cells["salecount"].Value.ToString();
+                        if (countText != null && countText.Length > 0 && PubShare.IsNumeric(countText))
                         {
-                            values[i] = int.Parse(s);
+                            values[i] = int.Parse(countText);
                         }
                         else
                         {
                             values[i] = 0;
                         }
-                        String s2 = dgv.Rows[i].Cells["saleprice"].Value.ToString();
-                        if (s2 != null && s2.Length > 0 && PubShare.IsNumeric(s2))
+                        String priceText = dgv.Rows[i].Cells["saleprice"].Value.ToString();
+                        if (priceText != null && priceText.Length > 0 && PubShare.IsNumeric(priceText))
                         {
-                            values2[i] = int.Parse(s2);
+                            values2[i] = int.Parse(priceText);
                         }
                         else
                         {
