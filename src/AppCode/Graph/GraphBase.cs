@@ -45,8 +45,7 @@ namespace Com.TELMEBEX.AppCode.Graph
         {
             get
             {
-                PaneBase pane = this.zedGraphControl.GraphPane;
-                return pane;
+                return this.zedGraphControl.GraphPane;
             }
         }
 
@@ -54,8 +53,7 @@ namespace Com.TELMEBEX.AppCode.Graph
         {
             get
             {
-                MasterPane pane = this.zedGraphControl.MasterPane;
-                return pane;
+                return this.zedGraphControl.MasterPane;
             }
         }
 
@@ -63,8 +61,7 @@ namespace Com.TELMEBEX.AppCode.Graph
         {
             get
             {
-                GraphPane pane = this.zedGraphControl.GraphPane;
-                return pane;
+                return this.zedGraphControl.GraphPane;
             }
         }
 
@@ -72,8 +69,7 @@ namespace Com.TELMEBEX.AppCode.Graph
         {
             get
             {
-                string str = this.description;
-                return str;
+                return this.description;
             }
         }
 
@@ -81,8 +77,7 @@ namespace Com.TELMEBEX.AppCode.Graph
         {
             get
             {
-                string str = this.title;
-                return str;
+                return this.title;
             }
         }
 
@@ -90,8 +85,7 @@ namespace Com.TELMEBEX.AppCode.Graph
         {
             get
             {
-                ICollection collection = this.types;
-                return collection;
+                return this.types;
             }
         }
 
@@ -99,8 +93,7 @@ namespace Com.TELMEBEX.AppCode.Graph
         {
             get
             {
-                ZedGraphControl control = this.zedGraphControl;
-                return control;
+                return this.zedGraphControl;
             }
         }
     }
