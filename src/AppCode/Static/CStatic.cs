@@ -30,21 +30,21 @@ namespace Com.TELMEBEX.AppCode.Static
         public void ShowStatic_KHType(DataGridView dgvStatic, String uname, String typefield, string condition,string dbname,string groupsys)
         {
             String sqltxt = "";
-            SysParamService pm=new SysParamService();
-            String ss = string.Format("paramgroup={1} and remark='{0}'", SqlQuote(typefield), groupsys);
-            String sKHTypes = pm.GetParamValue(ss).Replace("、", "，");
-            pm = null;
+            SysParamService paramService=new SysParamService();
+            String paramCondition = string.Format("paramgroup={1} and remark='{0}'", SqlQuote(typefield), groupsys);
+            String sKHTypes = paramService.GetParamValue(paramCondition).Replace("、", "，");
+            paramService = null;
 
-            string[] saps = sKHTypes.Split('，');
-            if (saps != null && saps.Length > 0)
+            string[] khTypes = sKHTypes.Split('，');
+            if (khTypes != null && khTypes.Length > 0)
             {
             string strworkwhere = string.Format("  username='{0}' and {1}", SqlQuote(uname), condition);
             if (uname.Equals(PubShare.Memberid)) strworkwhere = condition;// 对于管理员，不能只查看自己名下的
-                for (int j = 0; j < saps.Length; j++)
+                for (int j = 0; j < khTypes.Length; j++)
                 {
-                    if (saps[j] != null && saps[j].Length > 0)
+                    if (khTypes[j] != null && khTypes[j].Length > 0)
                     {
-                        sqltxt = string.Format("select count(1) as c, '{0}' as t from {3} where {2} and {1}='{0}' ", SqlQuote(saps[j]), typefield, strworkwhere,dbname) + " union all " + sqltxt;
+                        sqltxt = string.Format("select count(1) as c, '{0}' as t from {3} where {2} and {1}='{0}' ", SqlQuote(khTypes[j]), typefield, strworkwhere,dbname) + " union all " + sqltxt;
                     }
                 }
                 sqltxt += "select 0 as c, '合计' as t ";
@@ -61,18 +61,18 @@ namespace Com.TELMEBEX.AppCode.Static
 
             if (dgvStatic != null && dgvStatic.RowCount > 0)
             {
-                int s = 0;
+                int total = 0;
                 for (int i = 0; i < dgvStatic.RowCount; i++)
                 {
                     String sCount = dgvStatic.Rows[i].Cells["c"].Value.ToString().Trim();
                     String sKHType = dgvStatic.Rows[i].Cells["t"].Value.ToString().Trim();
                     if (sCount.Length > 0 && PubShare.IsNumeric(sCount))
                     {
-                        s = s + int.Parse(sCount);
+                        total = total + int.Parse(sCount);
                     }
                     if (sKHType.Equals("合计"))
                     {
-                        dgvStatic.Rows[i].Cells["c"].Value = s;
+                        dgvStatic.Rows[i].Cells["c"].Value = total;
                     }
                 }
             }
