@@ -117,46 +117,46 @@ namespace Com.TELMEBEX.AppCode.Common
         }
         #endregion
 
-        private void CreateExcel(System.Data.DataTable dates, string path, string tableName)
+        private void CreateExcel(System.Data.DataTable data, string path, string tableName)
         {
-            ExcelFile sExcelFile = new ExcelFile();
-            ExcelWorksheet sExcelWorksheet = sExcelFile.Worksheets.Add("Sheet1");
+            ExcelFile excelFile = new ExcelFile();
+            ExcelWorksheet worksheet = excelFile.Worksheets.Add("Sheet1");
 
-            int m_iCols;
-            int m_iRows;
-            int iC;
+            int colCount;
+            int rowCount;
+            int col;
 
-            m_iCols = dates.Columns.Count;
-            m_iRows = dates.Rows.Count;
+            colCount = data.Columns.Count;
+            rowCount = data.Rows.Count;
 
-            string str = null;
+            string columnTitle = null;
             ColumnService columnService = new ColumnService();
-            for (iC = 0; iC < m_iCols; iC++)
+            for (col = 0; col < colCount; col++)
             {
-                str = columnService.GetColumnName(dates.Columns[iC].ColumnName, tableName);
-                sExcelWorksheet.Cells[0, iC].Value = str;
-                Com.Server.AppCode.Common.CFileLog.DebugToLog("-- 导出字段：" + dates.Columns[iC].ColumnName + "   对应字段名称：" + str);
+                columnTitle = columnService.GetColumnName(data.Columns[col].ColumnName, tableName);
+                worksheet.Cells[0, col].Value = columnTitle;
+                Com.Server.AppCode.Common.CFileLog.DebugToLog("-- 导出字段：" + data.Columns[col].ColumnName + "   对应字段名称：" + columnTitle);
             }
             columnService = null;
-            for (int iR = 0; iR < m_iRows; iR++)
+            for (int row = 0; row < rowCount; row++)
             {
-                for (iC = 0; iC < m_iCols; iC++)
+                for (col = 0; col < colCount; col++)
                 {
-                    Com.Server.AppCode.Common.CFileLog.DebugToLog("-- 导出值：" + dates.Rows[iR][iC].ToString().Trim());
-                    if (dates.Rows[iR][iC].ToString().Trim().Length > 0 && (dates.Rows[iR][iC].ToString().Trim() == "True" || dates.Rows[iR][iC].ToString().Trim() == "False"))
+                    Com.Server.AppCode.Common.CFileLog.DebugToLog("-- 导出值：" + data.Rows[row][col].ToString().Trim());
+                    if (data.Rows[row][col].ToString().Trim().Length > 0 && (data.Rows[row][col].ToString().Trim() == "True" || data.Rows[row][col].ToString().Trim() == "False"))
                     {
-                        if (dates.Rows[iR][iC].ToString().Trim() == "True")
-                            sExcelWorksheet.Cells[iR + 1, iC].Value = "是";
+                        if (data.Rows[row][col].ToString().Trim() == "True")
+                            worksheet.Cells[row + 1, col].Value = "是";
                         else
-                            sExcelWorksheet.Cells[iR + 1, iC].Value = "否";
+                            worksheet.Cells[row + 1, col].Value = "否";
                     }
                     else
                     {
-                        sExcelWorksheet.Cells[iR + 1, iC].Value = dates.Rows[iR][iC].ToString().Trim();
+                        worksheet.Cells[row + 1, col].Value = data.Rows[row][col].ToString().Trim();
                     }
                 }
             }
-            sExcelFile.SaveXls(path);
+            excelFile.SaveXls(path);
 
             MessageBox.Show("资料导出完成!", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
