@@ -276,7 +276,7 @@ namespace Com.TELMEBEX.AppCode.Common
                     string mapfield = columnService.GetMapfield_FromDBName("columnname", dtExcel.Columns[i].ColumnName);
 
                     CFileLog.DebugToLog("dtExcel.Columns[" + i.ToString() + "].ColumnName=" + dtExcel.Columns[i].ColumnName);
-                    if (mapfield != null && (mapfield == null || mapfield.Length > 0))
+                    if (mapfield != null && mapfield.Length > 0)
                     {                      
                             importSQL += columnService.GetMapfield_FromDBName("columnname", dtExcel.Columns[i].ColumnName);
                     }
@@ -404,7 +404,7 @@ namespace Com.TELMEBEX.AppCode.Common
             this.JsonData = "{'memberid':'" + PubShare.Memberid + "'}";
             this.JsonCondition = "{'vwhere':\"" + tbname + "\"}";
             int iResult = this.ExecuteDatabase();
-            return iResult > 0 ? true : false;
+            return iResult > 0;
         }
 
         /// <summary>
@@ -427,7 +427,7 @@ namespace Com.TELMEBEX.AppCode.Common
             this.JsonData = "{'memberid':'" + PubShare.Memberid + "'}";
             this.JsonCondition = "{" + string.Format("'memberid':'{0}'", PubShare.Memberid) + "}";
             int iResult = this.ExecuteDatabase();
-            return iResult > 0 ? true : false;
+            return iResult > 0;
         }
 
 
@@ -442,7 +442,7 @@ namespace Com.TELMEBEX.AppCode.Common
             this.JsonData = "{" + string.Format("'memberid':'{0}'", PubShare.Memberid) + "}";
             this.JsonCondition = "{" + string.Format("'memberid':'{0}'", PubShare.Memberid) + "}";
             int iResult = this.ExecuteDatabase();
-            return iResult > 0 ? true : false;
+            return iResult > 0;
         }
 
         #endregion
@@ -457,7 +457,7 @@ namespace Com.TELMEBEX.AppCode.Common
             this.JsonData = "{" + string.Format("'vtable':'{0}'", vtable) + "}";
             this.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", cond) + "}";
             int delState = this.ExecuteDatabase();
-            return delState > 0 ? true : false;
+            return delState > 0;
         }
 
         /// <summary>
@@ -468,8 +468,8 @@ namespace Com.TELMEBEX.AppCode.Common
             this.Function = "KH0705";
             this.JsonData = "{" + string.Format("'vtable':'{0}'", vtable) + "}";
             this.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", cond) + "}";
-            int delState = this.ExecuteDatabase();
-            return delState > 0 ? true : false;
+            int iResult = this.ExecuteDatabase();
+            return iResult > 0;
         }
     }
 }
