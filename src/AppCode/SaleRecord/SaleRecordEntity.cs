@@ -1,8 +1,5 @@
 namespace Com.TELMEBEX.AppCode.SaleRecord
 {
-    /// <summary>
-    /// The class name differs from the file name, so callers refer to SaleRecordEntity.
-    /// </summary>
     public class SaleRecordEntity
     {
         string _custname;
