@@ -3,12 +3,12 @@ namespace Com.TELMEBEX.AppCode.SeeCustomer
     public class SeeCustomerEntity
     {
         string _realname;
+        string _seeid;
+        string _thing;
         /// <summary>
         /// Seedate is text, not DateTime, so this class never parses or checks it; any format,
         /// empty or null value is kept unchanged.
         /// </summary>
-        string _seeid;
-        string _thing;
         string _seedate;
         string _mainkey;
         #region Property
