@@ -79,8 +79,8 @@ namespace Com.TELMEBEX.AppCode.Common
             if (dt == null) { MessageBoxEx.Show("Excel导出没有得到数据"); return; }
 
             string sTmpName = PubConstant.strLocalPath + @"Resources\Import\" + tbname + ".xls";
-            PubFunction publicFuction = new PubFunction();
-            publicFuction.CopyFile(sTmpName, sFileName);
+            PubFunction publicFunction = new PubFunction();
+            publicFunction.CopyFile(sTmpName, sFileName);
 
             //将需要屏蔽(基础库附带(base),权限控制(graned))的字段选出来
             ColumnService clService = new ColumnService();
@@ -181,7 +181,7 @@ namespace Com.TELMEBEX.AppCode.Common
                         lString.Add(field);               
                 }
 
-                bool b = false;            
+                bool removed = false;            
                 string strColumn = "";            
 
                 int vlen = sSelectFieldArr.Length;
@@ -205,12 +205,12 @@ namespace Com.TELMEBEX.AppCode.Common
                         {
                             for (int m = 0; m < sNotShowFileList.Count; m++)
                             {
-                                if (!b)
+                                if (!removed)
                                 {
                                     if (sSelectFieldArr[i] == sNotShowFileList[m] && sNotShowFileList[m] != "UserName" && sNotShowFileList[m] != "Tname")
                                     {
                                         sNotShowFileList.RemoveAt(m);
-                                        b = true;
+                                        removed = true;
                                     }
                                 }
                             }
@@ -226,9 +226,9 @@ namespace Com.TELMEBEX.AppCode.Common
                     myOleDbCommand.Parameters.Insert(0, new OleDbParameter("@c", UserInfo.currCustno));
                 }
                 strColumn = strColumn.Substring(0, strColumn.Length - 1);
-                string xxx = "insert into ImportData values (" + strColumn + ")";
+                string insertSql = "insert into ImportData values (" + strColumn + ")";
 
-                myOleDbCommand.CommandText = xxx;
+                myOleDbCommand.CommandText = insertSql;
                 myOleDbCommand.ExecuteNonQuery();
             }
             finally
