@@ -93,9 +93,9 @@ namespace Com.TELMEBEX.AppCode.Common
                 condition = "1=1";
             if (selectField.Length > 0)
             {
-                NewService wcls = new NewService();
-                System.Data.DataTable dt = wcls.GetList(selectField, condition);
-                wcls = null;
+                NewService newService = new NewService();
+                System.Data.DataTable dt = newService.GetList(selectField, condition);
+                newService = null;
                 try
                 {
                     CreateExcel(dt, sFileName, tbname);
@@ -201,21 +201,21 @@ namespace Com.TELMEBEX.AppCode.Common
         #endregion
 
         #region   Excel导入资料
-        private bool DataTableToDB(string execlPath)
+        private bool DataTableToDB(string excelPath)
         {
             CFileLog.DebugToLog("******************** DataTableToDB() 开始 ********************");
             ColumnService columnService = new ColumnService();
             SysParamService syspara = new SysParamService();
 
 
-            string allPath = execlPath;
+            string allPath = excelPath;
             string fileName = allPath.Substring(allPath.LastIndexOf("\\") + 1);
             string sheetName = fileName.Substring(0, fileName.LastIndexOf("."));
             System.Data.DataTable dtExcel = ExcelToDataTable(allPath, sheetName);
             if (dtExcel == null)
                 return false;
 
-            bool iscontinue = false;
+            bool hasValue = false;
 
             #region    处理空行
             if (dtExcel != null && dtExcel.Rows.Count > 0)
@@ -234,16 +234,16 @@ namespace Com.TELMEBEX.AppCode.Common
 
                 for (int i = 0; i < dtExcel.Rows.Count; i++)
                 {
-                    iscontinue = false;
+                    hasValue = false;
                     for (int j = 0; j < dtExcel.Columns.Count; j++)
                     {
                         if (dtExcel.Rows[i][j].ToString() != null && dtExcel.Rows[i][j].ToString().Trim().Length > 0)
                         {
-                            iscontinue = true;
+                            hasValue = true;
                             break;
                         }
                     }
-                    if (iscontinue == false)
+                    if (hasValue == false)
                     {
                         dtExcel.Rows[i].Delete();
                         dtExcel.AcceptChanges();
@@ -323,7 +323,7 @@ namespace Com.TELMEBEX.AppCode.Common
                                 + filePath + ";Extended Properties='Excel 8.0;HDR=Yes;IMEX=1;'";
             CFileLog.DebugToLog("ExcelToDataTable()  ==> " + connString);
 
-            String directorySQL = "select * from [Sheet1$]";
+            String selectSql = "select * from [Sheet1$]";
             DataSet dataSet = new DataSet();
             using (OleDbConnection conn = new OleDbConnection(connString))
             {
@@ -331,7 +331,7 @@ namespace Com.TELMEBEX.AppCode.Common
                 {
                     CFileLog.DebugToLog("ExcelToDataTable()  ==> conn.Open() ");
                     conn.Open();
-                    OleDbDataAdapter adapter = new OleDbDataAdapter(directorySQL, connString);
+                    OleDbDataAdapter adapter = new OleDbDataAdapter(selectSql, connString);
                     adapter.Fill(dataSet, "Sheet1$");
                 }
                 catch (Exception ex)
@@ -410,12 +410,12 @@ namespace Com.TELMEBEX.AppCode.Common
         /// <summary>
         /// 标识重复
         /// </summary>
-        ///<param name="vdatav">更新数据</param>
+        ///<param name="vdata">更新数据</param>
         ///<param name="isrepeat">1返回重复 0 返回合法</param>
-        private DataTable MarkRepeat(string vdatav, string isrepeat)
+        private DataTable MarkRepeat(string vdata, string isrepeat)
         {
             this.Function = "KH0419";
-            this.JsonData = "{" + string.Format("'vdata':\"{0}\"", vdatav) + "}";
+            this.JsonData = "{" + string.Format("'vdata':\"{0}\"", vdata) + "}";
             this.JsonCondition = "{'isrepeat':'" + isrepeat + "'}";
             DataTable dataTable = this.SearchList();
             return dataTable;
