@@ -829,9 +829,7 @@ namespace Com.TELMEBEX.AppCode.Customer
         /// <returns></returns>
         public string GetCounts(string vwhere)
         {
-            string tablename = "t_kh_cf";
-            string condition = vwhere;
-            string counts = this.GetInfo("count(1) as counts", tablename, condition);
+            string counts = this.GetInfo("count(1) as counts", "t_kh_cf", vwhere);
             if (counts != null && counts.Length > 0)
             {
                 return counts;
