@@ -190,14 +190,14 @@ namespace Com.TELMEBEX.AppCode.SaleRecord
                     // Cell 18 selects the target: "1" receivable, "2" collections, anything else
                     // arrears. Each target holds a single entity, so a later row of the same kind
                     // overwrites an earlier one.
-                    string flag = dRow.Cells[18].Value.ToString();
-                    if (flag == "1")
+                    string kind = dRow.Cells[18].Value.ToString();
+                    if (kind == "1")
                     {
                         receivable.SaleDate = dRow.Cells[1].Value.ToString();
                         receivable.Receivable_ = dRow.Cells[9].Value.ToString();
                         receivable.Projectinfo = dRow.Cells[14].Value.ToString();
                     }
-                    else if (flag == "2")
+                    else if (kind == "2")
                     {
                         collections.SaleDate = dRow.Cells[1].Value.ToString();
                         collections.Collections_ = dRow.Cells[10].Value.ToString();
