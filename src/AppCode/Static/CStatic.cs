@@ -93,12 +93,12 @@ namespace Com.TELMEBEX.AppCode.Static
                 DataTable dt = ((DataTable)dgv.DataSource).Copy();
                 // 过滤 数量小于等于0的行
 
-                DataRow[] dr = dt.Select("c<=0");
-                if (dr.Length > 0)
+                DataRow[] emptyRows = dt.Select("c<=0");
+                if (emptyRows.Length > 0)
                 {
-                    for (int i = 0; i < dr.Length; i++)
+                    for (int i = 0; i < emptyRows.Length; i++)
                     {
-                        dt.Rows.Remove(dr[i]);
+                        dt.Rows.Remove(emptyRows[i]);
                     }
                 }
                 // 去掉最后一行
