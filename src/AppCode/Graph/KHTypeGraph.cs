@@ -8,12 +8,12 @@ namespace Com.TELMEBEX.AppCode.Graph
 {
     public class KHTypeGraph : GraphBase
     {
-        private static String gTitle = "分类统计图";
+        private static String gDescription = "分类统计图";
         private static String List_title = "统计图";
         protected static string gkey = "bargraph";
 
         public KHTypeGraph(DataGridView dgv, string XAxis, string YAxis, string BarItemText)
-            : base(gTitle, gkey, GraphType.Bar)
+            : base(gDescription, gkey, GraphType.Bar)
         {
             GraphPane pane = base.GraphPane;
             pane.Title.Text = BarItemText + List_title;

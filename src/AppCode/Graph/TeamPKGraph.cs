@@ -8,12 +8,12 @@ namespace Com.TELMEBEX.AppCode.Graph
 {
     public class TeamPKGraph : GraphBase
     {
-        private static String gTitle = "团队业绩PK图";
+        private static String gDescription = "团队业绩PK图";
         private static String List_title = "团队业绩PK图";
         protected static string gkey = "bargraph";
 
         public TeamPKGraph(DataGridView dgv,string XAxis, string YAxis, string List_BarItemText)
-            : base(gTitle, gkey, GraphType.Bar)
+            : base(gDescription, gkey, GraphType.Bar)
         {
             GraphPane pane = base.GraphPane;
             //设置绘图表的字体大小
