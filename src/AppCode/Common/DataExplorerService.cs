@@ -93,9 +93,9 @@ namespace Com.TELMEBEX.AppCode.Common
                 condition = "1=1";
             if (selectField.Length > 0)
             {
-                NewService wcls = new NewService();
-                System.Data.DataTable dt = wcls.GetList(selectField, condition);
-                wcls = null;
+                NewService newService = new NewService();
+                System.Data.DataTable dt = newService.GetList(selectField, condition);
+                newService = null;
                 try
                 {
                     CreateExcel(dt, sFileName, tbname);
@@ -117,46 +117,46 @@ namespace Com.TELMEBEX.AppCode.Common
         }
         #endregion
 
-        private void CreateExcel(System.Data.DataTable dates, string path, string tableName)
+        private void CreateExcel(System.Data.DataTable data, string path, string tableName)
         {
-            ExcelFile sExcelFile = new ExcelFile();
-            ExcelWorksheet sExcelWorksheet = sExcelFile.Worksheets.Add("Sheet1");
+            ExcelFile excelFile = new ExcelFile();
+            ExcelWorksheet worksheet = excelFile.Worksheets.Add("Sheet1");
 
-            int m_iCols;
-            int m_iRows;
-            int iC;
+            int colCount;
+            int rowCount;
+            int col;
 
-            m_iCols = dates.Columns.Count;
-            m_iRows = dates.Rows.Count;
+            colCount = data.Columns.Count;
+            rowCount = data.Rows.Count;
 
-            string str = null;
+            string columnTitle = null;
             ColumnService columnService = new ColumnService();
-            for (iC = 0; iC < m_iCols; iC++)
+            for (col = 0; col < colCount; col++)
             {
-                str = columnService.GetColumnName(dates.Columns[iC].ColumnName, tableName);
-                sExcelWorksheet.Cells[0, iC].Value = str;
-                Com.Server.AppCode.Common.CFileLog.DebugToLog("-- 导出字段：" + dates.Columns[iC].ColumnName + "   对应字段名称：" + str);
+                columnTitle = columnService.GetColumnName(data.Columns[col].ColumnName, tableName);
+                worksheet.Cells[0, col].Value = columnTitle;
+                Com.Server.AppCode.Common.CFileLog.DebugToLog("-- 导出字段：" + data.Columns[col].ColumnName + "   对应字段名称：" + columnTitle);
             }
             columnService = null;
-            for (int iR = 0; iR < m_iRows; iR++)
+            for (int row = 0; row < rowCount; row++)
             {
-                for (iC = 0; iC < m_iCols; iC++)
+                for (col = 0; col < colCount; col++)
                 {
-                    Com.Server.AppCode.Common.CFileLog.DebugToLog("-- 导出值：" + dates.Rows[iR][iC].ToString().Trim());
-                    if (dates.Rows[iR][iC].ToString().Trim().Length > 0 && (dates.Rows[iR][iC].ToString().Trim() == "True" || dates.Rows[iR][iC].ToString().Trim() == "False"))
+                    Com.Server.AppCode.Common.CFileLog.DebugToLog("-- 导出值：" + data.Rows[row][col].ToString().Trim());
+                    if (data.Rows[row][col].ToString().Trim().Length > 0 && (data.Rows[row][col].ToString().Trim() == "True" || data.Rows[row][col].ToString().Trim() == "False"))
                     {
-                        if (dates.Rows[iR][iC].ToString().Trim() == "True")
-                            sExcelWorksheet.Cells[iR + 1, iC].Value = "是";
+                        if (data.Rows[row][col].ToString().Trim() == "True")
+                            worksheet.Cells[row + 1, col].Value = "是";
                         else
-                            sExcelWorksheet.Cells[iR + 1, iC].Value = "否";
+                            worksheet.Cells[row + 1, col].Value = "否";
                     }
                     else
                     {
-                        sExcelWorksheet.Cells[iR + 1, iC].Value = dates.Rows[iR][iC].ToString().Trim();
+                        worksheet.Cells[row + 1, col].Value = data.Rows[row][col].ToString().Trim();
                     }
                 }
             }
-            sExcelFile.SaveXls(path);
+            excelFile.SaveXls(path);
 
             MessageBox.Show("资料导出完成!", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
@@ -201,21 +201,21 @@ namespace Com.TELMEBEX.AppCode.Common
         #endregion
 
         #region   Excel导入资料
-        private bool DataTableToDB(string execlPath)
+        private bool DataTableToDB(string excelPath)
         {
             CFileLog.DebugToLog("******************** DataTableToDB() 开始 ********************");
             ColumnService columnService = new ColumnService();
             SysParamService syspara = new SysParamService();
 
 
-            string allPath = execlPath;
+            string allPath = excelPath;
             string fileName = allPath.Substring(allPath.LastIndexOf("\\") + 1);
             string sheetName = fileName.Substring(0, fileName.LastIndexOf("."));
             System.Data.DataTable dtExcel = ExcelToDataTable(allPath, sheetName);
             if (dtExcel == null)
                 return false;
 
-            bool iscontinue = false;
+            bool hasValue = false;
 
             #region    处理空行
             if (dtExcel != null && dtExcel.Rows.Count > 0)
@@ -234,16 +234,16 @@ namespace Com.TELMEBEX.AppCode.Common
 
                 for (int i = 0; i < dtExcel.Rows.Count; i++)
                 {
-                    iscontinue = false;
+                    hasValue = false;
                     for (int j = 0; j < dtExcel.Columns.Count; j++)
                     {
                         if (dtExcel.Rows[i][j].ToString() != null && dtExcel.Rows[i][j].ToString().Trim().Length > 0)
                         {
-                            iscontinue = true;
+                            hasValue = true;
                             break;
                         }
                     }
-                    if (iscontinue == false)
+                    if (hasValue == false)
                     {
                         dtExcel.Rows[i].Delete();
                         dtExcel.AcceptChanges();
@@ -276,7 +276,7 @@ namespace Com.TELMEBEX.AppCode.Common
                     string mapfield = columnService.GetMapfield_FromDBName("columnname", dtExcel.Columns[i].ColumnName);
 
                     CFileLog.DebugToLog("dtExcel.Columns[" + i.ToString() + "].ColumnName=" + dtExcel.Columns[i].ColumnName);
-                    if (mapfield != null && (mapfield == null || mapfield.Length > 0))
+                    if (mapfield != null && mapfield.Length > 0)
                     {                      
                             importSQL += columnService.GetMapfield_FromDBName("columnname", dtExcel.Columns[i].ColumnName);
                     }
@@ -323,7 +323,7 @@ namespace Com.TELMEBEX.AppCode.Common
                                 + filePath + ";Extended Properties='Excel 8.0;HDR=Yes;IMEX=1;'";
             CFileLog.DebugToLog("ExcelToDataTable()  ==> " + connString);
 
-            String directorySQL = "select * from [Sheet1$]";
+            String selectSql = "select * from [Sheet1$]";
             DataSet dataSet = new DataSet();
             using (OleDbConnection conn = new OleDbConnection(connString))
             {
@@ -331,7 +331,7 @@ namespace Com.TELMEBEX.AppCode.Common
                 {
                     CFileLog.DebugToLog("ExcelToDataTable()  ==> conn.Open() ");
                     conn.Open();
-                    OleDbDataAdapter adapter = new OleDbDataAdapter(directorySQL, connString);
+                    OleDbDataAdapter adapter = new OleDbDataAdapter(selectSql, connString);
                     adapter.Fill(dataSet, "Sheet1$");
                 }
                 catch (Exception ex)
@@ -404,18 +404,18 @@ namespace Com.TELMEBEX.AppCode.Common
             this.JsonData = "{'memberid':'" + PubShare.Memberid + "'}";
             this.JsonCondition = "{'vwhere':\"" + tbname + "\"}";
             int iResult = this.ExecuteDatabase();
-            return iResult > 0 ? true : false;
+            return iResult > 0;
         }
 
         /// <summary>
         /// 标识重复
         /// </summary>
-        ///<param name="vdatav">更新数据</param>
+        ///<param name="vdata">更新数据</param>
         ///<param name="isrepeat">1返回重复 0 返回合法</param>
-        private DataTable MarkRepeat(string vdatav, string isrepeat)
+        private DataTable MarkRepeat(string vdata, string isrepeat)
         {
             this.Function = "KH0419";
-            this.JsonData = "{" + string.Format("'vdata':\"{0}\"", vdatav) + "}";
+            this.JsonData = "{" + string.Format("'vdata':\"{0}\"", vdata) + "}";
             this.JsonCondition = "{'isrepeat':'" + isrepeat + "'}";
             DataTable dataTable = this.SearchList();
             return dataTable;
@@ -427,7 +427,7 @@ namespace Com.TELMEBEX.AppCode.Common
             this.JsonData = "{'memberid':'" + PubShare.Memberid + "'}";
             this.JsonCondition = "{" + string.Format("'memberid':'{0}'", PubShare.Memberid) + "}";
             int iResult = this.ExecuteDatabase();
-            return iResult > 0 ? true : false;
+            return iResult > 0;
         }
 
 
@@ -442,7 +442,7 @@ namespace Com.TELMEBEX.AppCode.Common
             this.JsonData = "{" + string.Format("'memberid':'{0}'", PubShare.Memberid) + "}";
             this.JsonCondition = "{" + string.Format("'memberid':'{0}'", PubShare.Memberid) + "}";
             int iResult = this.ExecuteDatabase();
-            return iResult > 0 ? true : false;
+            return iResult > 0;
         }
 
         #endregion
@@ -457,7 +457,7 @@ namespace Com.TELMEBEX.AppCode.Common
             this.JsonData = "{" + string.Format("'vtable':'{0}'", vtable) + "}";
             this.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", cond) + "}";
             int delState = this.ExecuteDatabase();
-            return delState > 0 ? true : false;
+            return delState > 0;
         }
 
         /// <summary>
@@ -468,8 +468,8 @@ namespace Com.TELMEBEX.AppCode.Common
             this.Function = "KH0705";
             this.JsonData = "{" + string.Format("'vtable':'{0}'", vtable) + "}";
             this.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", cond) + "}";
-            int delState = this.ExecuteDatabase();
-            return delState > 0 ? true : false;
+            int iResult = this.ExecuteDatabase();
+            return iResult > 0;
         }
     }
 }
