@@ -14,21 +14,17 @@ namespace Com.TELMEBEX.AppCode.Email
         /// </summary>
         private ArrayList mailTo = new ArrayList();
         private string memberid;
-        /// <summary>
-        /// The My... fields back SendObject, CCObject, EmailTitle and EmailContent; the field names
-        /// do not match the property names.
-        /// </summary>
-        private string MySendObject;
-        private string MyCCObject;
-        private string MyTitle;
+        private string sendObject;
+        private string ccObject;
+        private string emailTitle;
         private string username;
         private string accessory;
-        private string My_Mail_Content;
+        private string emailContent;
         /// <summary>
-        /// sendTime backs SendDate. Both dates stay DateTime.MinValue until set, since DateTime
+        /// Both dates stay DateTime.MinValue until set, since DateTime
         /// cannot be null.
         /// </summary>
-        private DateTime sendTime;
+        private DateTime sendDate;
         private string sendFlag;
         private DateTime gdate;
 
@@ -44,18 +40,18 @@ namespace Com.TELMEBEX.AppCode.Email
         }
         public string SendObject
         {
-            get { return MySendObject; }
-            set { MySendObject = value; }
+            get { return sendObject; }
+            set { sendObject = value; }
         }
         public string EmailTitle
         {
-            get { return MyTitle; }
-            set { MyTitle = value; }
+            get { return emailTitle; }
+            set { emailTitle = value; }
         }
         public string CCObject
         {
-            get { return MyCCObject; }
-            set { MyCCObject = value; }
+            get { return ccObject; }
+            set { ccObject = value; }
         }
         public string Username
         {
@@ -64,13 +60,13 @@ namespace Com.TELMEBEX.AppCode.Email
         }
         public string EmailContent
         {
-            get { return My_Mail_Content; }
-            set { My_Mail_Content = value; }
+            get { return emailContent; }
+            set { emailContent = value; }
         }
         public DateTime SendDate
         {
-            get { return sendTime; }
-            set { sendTime = value; }
+            get { return sendDate; }
+            set { sendDate = value; }
         }
         public string SendFlag
         {
