@@ -121,7 +121,7 @@ namespace Com.TELMEBEX.AppCode.Email
         public static string SendMail(EmailSendEntity sendEmailEntity, EmailEntity emailEntity)
         {
             //发送邮件
-            string result = "";
+            string address = "";
             System.Net.Mail.SmtpClient smtpClient = new System.Net.Mail.SmtpClient();//邮件发送对象
             smtpClient.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;//邮件发送方式
             smtpClient.Host = emailEntity.EmailSmtp;//邮件SMTP服务器
@@ -131,10 +131,10 @@ namespace Com.TELMEBEX.AppCode.Email
             emailEntity.EmailUser = PubShare.ToDBC(emailEntity.EmailUser);
             emailEntity.EmailPwd = PubShare.ToDBC(emailEntity.EmailPwd);
             //电子邮件用户名
-            string EmailUser = emailEntity.EmailUser.Substring(0, emailEntity.EmailUser.IndexOf("@"));
+            string userName = emailEntity.EmailUser.Substring(0, emailEntity.EmailUser.IndexOf("@"));
             //构造邮件服务器信用证信息
-            smtpClient.Credentials = new System.Net.NetworkCredential(EmailUser, emailEntity.EmailPwd);
-            CFileLog.DebugToLog("eUser:" + EmailUser);
+            smtpClient.Credentials = new System.Net.NetworkCredential(userName, emailEntity.EmailPwd);
+            CFileLog.DebugToLog("eUser:" + userName);
             CFileLog.DebugToLog("EmailPwd:******");
 
             System.Net.Mail.MailMessage mailMessage = new System.Net.Mail.MailMessage();//邮件对象
@@ -145,9 +145,9 @@ namespace Com.TELMEBEX.AppCode.Email
             {
                 if (obj != null && obj.ToString().Trim().Length > 0)
                 {
-                    result = obj.ToString();
-                    mailMessage.To.Add(result);
-                    CFileLog.DebugToLog("收件人:" + result);
+                    address = obj.ToString();
+                    mailMessage.To.Add(address);
+                    CFileLog.DebugToLog("收件人:" + address);
                 }
             }
             //抄送人地址（秘密抄送人）
@@ -229,17 +229,17 @@ namespace Com.TELMEBEX.AppCode.Email
         private static void SendEMail(string from, string to, string smtpServer, string password, string subject, string body, string attachFilename, bool isEnableSsl)
         {
 
-            int Port = 25;
+            int port = 25;
 
             if (isEnableSsl == true)
             {
-                Port = 587;
+                port = 587;
             }
             else
             {
-                Port = 25;
+                port = 25;
             }
-            SendEMail(from, to, smtpServer, Port, password, subject, body, attachFilename, isEnableSsl);
+            SendEMail(from, to, smtpServer, port, password, subject, body, attachFilename, isEnableSsl);
         }
 
         /// <summary>
