@@ -231,7 +231,7 @@ namespace Com.TELMEBEX.AppCode.Email
 
             int port = 25;
 
-            if (isEnableSsl == true)
+            if (isEnableSsl)
             {
                 port = 587;
             }
@@ -261,8 +261,8 @@ namespace Com.TELMEBEX.AppCode.Email
             string[] addsFrom = from.Split('@');
             System.Net.Mail.SmtpClient mailClient = new System.Net.Mail.SmtpClient();
             mailClient.Host = smtpServer;
-            mailClient.Port = Convert.ToInt32(port);
-            mailClient.Credentials = new System.Net.NetworkCredential(addsFrom[0].ToString(), password);
+            mailClient.Port = port;
+            mailClient.Credentials = new System.Net.NetworkCredential(addsFrom[0], password);
             mailClient.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
             mailClient.EnableSsl = isEnableSsl;
             System.Net.Mail.MailMessage mail = new System.Net.Mail.MailMessage();
