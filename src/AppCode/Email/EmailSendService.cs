@@ -23,8 +23,7 @@ namespace Com.TELMEBEX.AppCode.Email
                 this.PageSize = pagesize;
                 this.Page = WinControl.page;
             }
-            DataTable dt;
-            dt = SearchList();
+            DataTable dt = SearchList();
             WinControl.recordCount = RecordCount;
             return dt;
         }
@@ -33,8 +32,7 @@ namespace Com.TELMEBEX.AppCode.Email
         {
             Function = "KH1004";
             this.JsonCondition = "{" + string.Format("'memberid':'{0}','tid':'{1}'", PubShare.Memberid, tid) + "}";
-            DataTable dt;
-            dt = SearchList();
+            DataTable dt = SearchList();
             return dt;
         }
 
@@ -71,8 +69,7 @@ namespace Com.TELMEBEX.AppCode.Email
                 this.PageSize = pagesize;
                 this.Page = WinControl.page;
             }
-            DataTable dt;
-            dt = SearchList();
+            DataTable dt = SearchList();
             return dt;
         }
 
