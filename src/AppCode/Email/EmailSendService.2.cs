@@ -103,21 +103,21 @@ namespace Com.TELMEBEX.AppCode.Email
         /// </summary>
         public static void SendMail(ArrayList arrMailTo, string mailContent, string EmailTitle)
         {
-            EmailEntity emailEntiry = new EmailService().SearchEmail();
-            string mailFrom = emailEntiry.CfgEmail;
+            EmailEntity emailEntity = new EmailService().SearchEmail();
+            string mailFrom = emailEntity.CfgEmail;
             string mailTo = arrMailTo[0].ToString();
-            string smtpHost = emailEntiry.SmtpServerSDress;
+            string smtpHost = emailEntity.SmtpServerSDress;
             // PortNo must convert to an int, or the call throws before any connection is made.
-            int smtpPort = Convert.ToInt32(emailEntiry.PortNo);
-            string password = emailEntiry.EmailPassword;
+            int smtpPort = Convert.ToInt32(emailEntity.PortNo);
+            string password = emailEntity.EmailPassword;
             string subject = EmailTitle;
             string body = mailContent;
             string attachFiles = "";
 
             // EnableSsl must convert to a bool.
-            bool bEnableSsl = Convert.ToBoolean(emailEntiry.EnableSsl);
+            bool bEnableSsl = Convert.ToBoolean(emailEntity.EnableSsl);
             // A MailContentFormat of "0" turns SSL off whatever EnableSsl holds.
-            if (emailEntiry.MailContentFormat == "0")
+            if (emailEntity.MailContentFormat == "0")
                 bEnableSsl = false;
 
             SendEMail(mailFrom, mailTo, smtpHost, smtpPort, password, subject, body, attachFiles, bEnableSsl);
@@ -131,16 +131,16 @@ namespace Com.TELMEBEX.AppCode.Email
         /// </summary>
         public static string SendMail_Special(string EmailTitle, string mailtoaddr, string emailContent)
         {
-            EmailEntity emailEntiry = new EmailService().SearchEmail();
-            string mailFrom = emailEntiry.CfgEmail;
+            EmailEntity emailEntity = new EmailService().SearchEmail();
+            string mailFrom = emailEntity.CfgEmail;
             string mailTo = mailtoaddr;
-            string smtpHost = emailEntiry.SmtpServerSDress;
+            string smtpHost = emailEntity.SmtpServerSDress;
             int smtpPort = 25;
-            string password = emailEntiry.EmailPassword;
+            string password = emailEntity.EmailPassword;
             string subject = "Contoso客户管理 " + EmailTitle;
             string body = emailContent;
             string attachFiles = "";
-            bool bEnableSsl = Convert.ToBoolean(emailEntiry.EnableSsl);
+            bool bEnableSsl = Convert.ToBoolean(emailEntity.EnableSsl);
 
             SendEMail(mailFrom, mailTo, smtpHost, smtpPort, password, subject, body, attachFiles, bEnableSsl);
             return "1";
