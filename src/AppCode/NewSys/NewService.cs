@@ -607,9 +607,9 @@ namespace Com.TELMEBEX.AppCode.NewSys
 
 		public int BindControl(GroupBox frmGroupBox, DataTable initData, int colnum, EventHandler eventHandler)
 		{
-			int num = 0;
-			int num2 = 10;
-			int num3 = 20;
+			int row = 0;
+			int left = 10;
+			int top = 20;
 			ColumnService columnService = new ColumnService();
 			if (NewService.dtNewColumn != null)
 			{
@@ -620,201 +620,201 @@ namespace Com.TELMEBEX.AppCode.NewSys
 				}
 				for (int i = 0; i < NewService.dtNewColumn.Rows.Count; i++)
 				{
-					string text = NewService.dtNewColumn.Rows[i]["columnName"].ToString();
-					string text2 = NewService.dtNewColumn.Rows[i]["columnValue"].ToString();
-					string text3 = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
-					string text4 = NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
-					string s = NewService.dtNewColumn.Rows[i]["inputlength"].ToString();
-					string text5 = "";
-					string text6 = "";
-					if (text2.Contains("【自动编号】"))
+					string caption = NewService.dtNewColumn.Rows[i]["columnName"].ToString();
+					string columnValue = NewService.dtNewColumn.Rows[i]["columnValue"].ToString();
+					string mapField = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
+					string inputEnable = NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
+					string inputLength = NewService.dtNewColumn.Rows[i]["inputlength"].ToString();
+					string requiredMark = "";
+					string initialValue = "";
+					if (columnValue.Contains("【自动编号】"))
 					{
-						text6 = text2.Replace("【自动编号】", DateTime.Now.ToString("yyMMddHHmmss"));
+						initialValue = columnValue.Replace("【自动编号】", DateTime.Now.ToString("yyMMddHHmmss"));
 					}
-					if (text2.Contains("【当前登录用户】"))
+					if (columnValue.Contains("【当前登录用户】"))
 					{
-						text6 = text2.Replace("【当前登录用户】", SystemEnum.UserName);
+						initialValue = columnValue.Replace("【当前登录用户】", SystemEnum.UserName);
 					}
-					if (text2.Contains("【今日日期】"))
+					if (columnValue.Contains("【今日日期】"))
 					{
-						text6 = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+						initialValue = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 					}
 					if (initData != null && initData.Rows.Count > 0)
 					{
-						text6 = this.GetColumnValue(initData, text3);
+						initialValue = this.GetColumnValue(initData, mapField);
 					}
-					int num4 = 125;
-					if (s.Length > 0)
+					int width = 125;
+					if (inputLength.Length > 0)
 					{
-						num4 = int.Parse(s);
+						width = int.Parse(inputLength);
 					}
-					if (num4 > 125 && ((num2 == 270 && NewService.icol == 2) || (num2 == 530 && NewService.icol == 3)))
+					if (width > 125 && ((left == 270 && NewService.icol == 2) || (left == 530 && NewService.icol == 3)))
 					{
-						num2 = 10;
-						num++;
+						left = 10;
+						row++;
 					}
 					if (NewService.icol == 2)
 					{
-						num2 += 16;
+						left += 16;
 					}
-					num3 = 20 + num * 30;
-					bool flag = false;
-					if (num4 >= 800)
+					top = 20 + row * 30;
+					bool fullRow = false;
+					if (width >= 800)
 					{
-						flag = true;
-						num += 3;
-						num2 = 10;
-						num4 = 650;
-						int r = 90;
+						fullRow = true;
+						row += 3;
+						left = 10;
+						width = 650;
+						int panelHeight = 90;
 						Color color = Color.Black;
-						string text7 = "";
-						if (text4.Equals("1"))
+						string fullRowMark = "";
+						if (inputEnable.Equals("1"))
 						{
-							text7 = "(必填)";
+							fullRowMark = "(必填)";
 							color = Color.DarkRed;
 						}
-						if (text6.Length > 0)
+						if (initialValue.Length > 0)
 						{
-							text2 = text6;
+							columnValue = initialValue;
 						}
-						WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text7 + ": ", color), WinControl.SetControl_TextBox(text3 ?? "", text2, num4, 75), num4 + 100, r, num2, num3));
+						WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + fullRowMark + ": ", color), WinControl.SetControl_TextBox(mapField ?? "", columnValue, width, 75), width + 100, panelHeight, left, top));
 					}
 					else
 					{
-						if (text2.Contains("系统中"))
+						if (columnValue.Contains("系统中"))
 						{
-							Color color2 = Color.Black;
-							if (text4.Equals("1"))
+							Color color = Color.Black;
+							if (inputEnable.Equals("1"))
 							{
-								text5 = "(必选)";
-								color2 = Color.DarkRed;
+								requiredMark = "(必选)";
+								color = Color.DarkRed;
 							}
-							WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", color2), WinControl.SetControl_ComboBox(text3, "", text6, eventHandler, num4), num4 + 100, 0, num2, num3));
+							WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", color), WinControl.SetControl_ComboBox(mapField, "", initialValue, eventHandler, width), width + 100, 0, left, top));
 						}
 						else
 						{
-							if (text2.IndexOf("、") >= 0 || text2.IndexOf("，") >= 0)
+							if (columnValue.IndexOf("、") >= 0 || columnValue.IndexOf("，") >= 0)
 							{
-								Color color3 = Color.Black;
-								if (text4.Equals("1"))
+								Color color = Color.Black;
+								if (inputEnable.Equals("1"))
 								{
-									text5 = "(必选)";
-									color3 = Color.DarkRed;
+									requiredMark = "(必选)";
+									color = Color.DarkRed;
 								}
-								WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", color3), WinControl.SetControl_ComboBox(text3 ?? "", text2, text6), 220, 0, num2, num3));
+								WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", color), WinControl.SetControl_ComboBox(mapField ?? "", columnValue, initialValue), 220, 0, left, top));
 							}
 							else
 							{
-								if (text.IndexOf("日期") >= 0 && text4.Equals("1"))
+								if (caption.IndexOf("日期") >= 0 && inputEnable.Equals("1"))
 								{
 									try
 									{
-										if (text6.Length > 0)
+										if (initialValue.Length > 0)
 										{
-											text6 = DateTime.Parse(text6).ToString("yyyy-MM-dd");
+											initialValue = DateTime.Parse(initialValue).ToString("yyyy-MM-dd");
 										}
 										else
 										{
-											text6 = DateTime.Now.ToString("yyyy-MM-dd");
+											initialValue = DateTime.Now.ToString("yyyy-MM-dd");
 										}
-										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", Color.Black), WinControl.SetControl_DateTimePicker(text3 ?? "", "yyyy-MM-dd", text6), 220, 0, num2, num3));
+										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", Color.Black), WinControl.SetControl_DateTimePicker(mapField ?? "", "yyyy-MM-dd", initialValue), 220, 0, left, top));
 									}
 									catch (Exception ex)
 									{
 										MessageBox.Show(string.Concat(new string[]
 										{
 											"当前数据中的类目“",
-											text,
+											caption,
 											"”的类目值非日期格式，请更正！\r\n\r\n详细错误：",
 											ex.Message
 										}), "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", Color.Black), WinControl.SetControl_TextBox(text3 ?? "", text6, num4), 220, 0, num2, num3));
+										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", Color.Black), WinControl.SetControl_TextBox(mapField ?? "", initialValue, width), 220, 0, left, top));
 									}
 								}
 								else
 								{
-									Color color4 = Color.Black;
-									if (text4.Equals("1"))
+									Color color = Color.Black;
+									if (inputEnable.Equals("1"))
 									{
-										text5 = "(必填)";
-										color4 = Color.DarkRed;
+										requiredMark = "(必填)";
+										color = Color.DarkRed;
 									}
-									if (text6.Length > 0)
+									if (initialValue.Length > 0)
 									{
-										text2 = text6;
+										columnValue = initialValue;
 									}
-									WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", color4), WinControl.SetControl_TextBox(text3 ?? "", text2, num4), num4 + 100, 0, num2, num3));
+									WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", color), WinControl.SetControl_TextBox(mapField ?? "", columnValue, width), width + 100, 0, left, top));
 								}
 							}
 						}
 					}
-					if (!flag)
+					if (!fullRow)
 					{
 						if (NewService.icol == 2)
 						{
-							num2 -= 16;
+							left -= 16;
 						}
-						if (num2 == 270)
+						if (left == 270)
 						{
 							if (NewService.icol == 3)
 							{
-								num2 = 530;
+								left = 530;
 							}
-							if (num4 <= 125 && NewService.icol == 2)
+							if (width <= 125 && NewService.icol == 2)
 							{
-								num++;
-								num2 = 10;
+								row++;
+								left = 10;
 							}
 						}
 						else
 						{
-							if (num2 == 10)
+							if (left == 10)
 							{
-								num2 = 270;
-								if (num4 > 125)
+								left = 270;
+								if (width > 125)
 								{
-									num2 = 10;
+									left = 10;
 									if (NewService.icol == 2)
 									{
-										num++;
+										row++;
 									}
 									if (NewService.icol == 3)
 									{
-										num2 = 530;
+										left = 530;
 									}
 								}
 							}
 							else
 							{
-								num2 = 10;
-								num++;
+								left = 10;
+								row++;
 							}
 						}
 					}
 					else
 					{
-						num2 = 10;
+						left = 10;
 					}
 				}
-				int num5 = num * 45;
-				if (num5 > 452)
+				int height = row * 45;
+				if (height > 452)
 				{
-					frmGroupBox.Height = num5;
+					frmGroupBox.Height = height;
 				}
 			}
-			if (NewService.icol == 3 && num2 != 530)
+			if (NewService.icol == 3 && left != 530)
 			{
-				num++;
+				row++;
 			}
-			int result = num3;
+			int result = top;
 			return result;
 		}
 
 		public int BindControl(GroupBox frmGroupBox, DataTable initData, EventHandler titleEventHandler, EventHandler eventHandler)
 		{
-			int num = 0;
-			int num2 = 10;
-			int num3 = 20;
+			int row = 0;
+			int left = 10;
+			int top = 20;
 			ColumnService columnService = new ColumnService();
 			if (NewService.dtNewColumn != null)
 			{
@@ -829,219 +829,219 @@ namespace Com.TELMEBEX.AppCode.NewSys
 				}
 				for (int i = 0; i < NewService.dtNewColumn.Rows.Count; i++)
 				{
-					string text = NewService.dtNewColumn.Rows[i]["columnName"].ToString();
-					string text2 = NewService.dtNewColumn.Rows[i]["columnValue"].ToString();
-					string text3 = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
-					string text4 = NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
+					string caption = NewService.dtNewColumn.Rows[i]["columnName"].ToString();
+					string columnValue = NewService.dtNewColumn.Rows[i]["columnValue"].ToString();
+					string mapField = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
+					string inputEnable = NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
 					NewService.dtNewColumn.Rows[i]["inputlength"].ToString();
-					string b = NewService.dtNewColumn.Rows[i]["styleid"].ToString().ToLower().Trim();
-					string text5 = "";
-					string text6 = "";
-					string text7 = NewService.dtNewColumn.Rows[i]["status"].ToString();
-					if (text7.ToLower().Equals("true") || text7.ToLower().Equals("1"))
+					string styleId = NewService.dtNewColumn.Rows[i]["styleid"].ToString().ToLower().Trim();
+					string requiredMark = "";
+					string initialValue = "";
+					string status = NewService.dtNewColumn.Rows[i]["status"].ToString();
+					if (status.ToLower().Equals("true") || status.ToLower().Equals("1"))
 					{
 						if (initData != null && initData.Rows.Count > 0)
 						{
-							text6 = this.GetColumnValue(initData, text3);
+							initialValue = this.GetColumnValue(initData, mapField);
 						}
 						else
 						{
-							if (text2.Contains("【当前用户】"))
+							if (columnValue.Contains("【当前用户】"))
 							{
-								text6 = text2.Replace("【当前用户】", UserService.userEntity.Nick);
+								initialValue = columnValue.Replace("【当前用户】", UserService.userEntity.Nick);
 							}
-							if (text2.Contains("【今日日期】"))
+							if (columnValue.Contains("【今日日期】"))
 							{
-								text6 = DateTime.Now.ToString("yyyy-MM-dd");
+								initialValue = DateTime.Now.ToString("yyyy-MM-dd");
 							}
-							if (text2.Contains("【现在时间】"))
+							if (columnValue.Contains("【现在时间】"))
 							{
-								text6 = DateTime.Now.ToString("HH:mm:ss");
+								initialValue = DateTime.Now.ToString("HH:mm:ss");
 							}
-							if (text2.Contains("【当前日期时间】"))
+							if (columnValue.Contains("【当前日期时间】"))
 							{
-								text6 = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+								initialValue = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 							}
 						}
-						int num4 = 125;
-						if (b.Equals("longtext") || b.Equals("longmutilselect"))
+						int width = 125;
+						if (styleId.Equals("longtext") || styleId.Equals("longmutilselect"))
 						{
-							num4 = 355;
+							width = 355;
 						}
-						if (b.Equals("mutiltext"))
+						if (styleId.Equals("mutiltext"))
 						{
-							num4 = 800;
+							width = 800;
 						}
-						if (num4 > 125 && ((num2 == 240 && NewService.icol == 2) || (num2 == 470 && NewService.icol == 3)))
+						if (width > 125 && ((left == 240 && NewService.icol == 2) || (left == 470 && NewService.icol == 3)))
 						{
-							num2 = 10;
-							num++;
+							left = 10;
+							row++;
 						}
 						if (NewService.icol == 2)
 						{
-							num2 += 16;
+							left += 16;
 						}
-						num3 = 20 + num * 30;
-						bool flag = false;
-						if (num4 >= 800)
+						top = 20 + row * 30;
+						bool fullRow = false;
+						if (width >= 800)
 						{
-							flag = true;
-							num += 3;
-							num2 = 25;
-							num4 = 355;
+							fullRow = true;
+							row += 3;
+							left = 25;
+							width = 355;
 							if (NewService.icol == 3)
 							{
-								num4 = 585;
-								num2 = 10;
+								width = 585;
+								left = 10;
 							}
-							int r = 90;
+							int panelHeight = 90;
 							Color color = Color.Black;
-							string text8 = "";
-							if (text4.Equals("1"))
+							string fullRowMark = "";
+							if (inputEnable.Equals("1"))
 							{
-								text8 = "(*)";
+								fullRowMark = "(*)";
 								color = Color.DarkRed;
 							}
-							if (text6.Length > 0)
+							if (initialValue.Length > 0)
 							{
-								text2 = text6;
+								columnValue = initialValue;
 							}
-							WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text8 + ": ", color, titleEventHandler), WinControl.SetControl_TextBox(text3 ?? "", text2, num4, 75), num4 + 100, r, num2, num3));
+							WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + fullRowMark + ": ", color, titleEventHandler), WinControl.SetControl_TextBox(mapField ?? "", columnValue, width, 75), width + 100, panelHeight, left, top));
 						}
 						else
 						{
-							if (text2.Contains("系统中"))
+							if (columnValue.Contains("系统中"))
 							{
-								Color color2 = Color.Black;
-								if (text4.Equals("1"))
+								Color color = Color.Black;
+								if (inputEnable.Equals("1"))
 								{
-									text5 = "(*)";
-									color2 = Color.DarkRed;
+									requiredMark = "(*)";
+									color = Color.DarkRed;
 								}
-								WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", color2), WinControl.SetControl_ComboBox(text3, "", text6, eventHandler, num4), num4 + 100, 0, num2, num3));
+								WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", color), WinControl.SetControl_ComboBox(mapField, "", initialValue, eventHandler, width), width + 100, 0, left, top));
 							}
 							else
 							{
-								if (text2.IndexOf("、") >= 0 || text2.IndexOf("，") >= 0)
+								if (columnValue.IndexOf("、") >= 0 || columnValue.IndexOf("，") >= 0)
 								{
-									if (text4.Equals("1"))
+									if (inputEnable.Equals("1"))
 									{
-										text5 = "(*)";
+										requiredMark = "(*)";
 									}
-									if (b.Equals("mutilselect") || b.Equals("longmutilselect"))
+									if (styleId.Equals("mutilselect") || styleId.Equals("longmutilselect"))
 									{
-										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_CheckBoxComboBox(text3 ?? "", text2, text6, num4), num4 + 100, 0, num2, num3));
+										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", titleEventHandler), WinControl.SetControl_CheckBoxComboBox(mapField ?? "", columnValue, initialValue, width), width + 100, 0, left, top));
 									}
 									else
 									{
-										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_ComboBox(text3 ?? "", text2, text6), 230, 0, num2, num3));
+										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", titleEventHandler), WinControl.SetControl_ComboBox(mapField ?? "", columnValue, initialValue), 230, 0, left, top));
 									}
 								}
 								else
 								{
-									if (text.IndexOf("日期") >= 0 && text4.Equals("1"))
+									if (caption.IndexOf("日期") >= 0 && inputEnable.Equals("1"))
 									{
-										if (text6.Length > 0)
+										if (initialValue.Length > 0)
 										{
 											DateTime dateTime = DateTime.Now;
-											if (DateTime.TryParse(text6, out dateTime))
+											if (DateTime.TryParse(initialValue, out dateTime))
 											{
-												text6 = dateTime.ToString("yyyy-MM-dd");
+												initialValue = dateTime.ToString("yyyy-MM-dd");
 											}
 											else
 											{
-												text6 = DateTime.Now.ToString("yyyy-MM-dd");
+												initialValue = DateTime.Now.ToString("yyyy-MM-dd");
 											}
 										}
 										else
 										{
-											text6 = DateTime.Now.ToString("yyyy-MM-dd");
+											initialValue = DateTime.Now.ToString("yyyy-MM-dd");
 										}
-										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_DateTimePicker(text3 ?? "", "yyyy-MM-dd", text6), 220, 0, num2, num3));
+										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", titleEventHandler), WinControl.SetControl_DateTimePicker(mapField ?? "", "yyyy-MM-dd", initialValue), 220, 0, left, top));
 									}
 									else
 									{
-										if (text4.Equals("1"))
+										if (inputEnable.Equals("1"))
 										{
-											text5 = "(*)";
+											requiredMark = "(*)";
 										}
-										if (text6.Length > 0)
+										if (initialValue.Length > 0)
 										{
-											text2 = text6;
+											columnValue = initialValue;
 										}
-										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_TextBox(text3 ?? "", text2, num4), num4 + 100, 0, num2, num3));
+										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", titleEventHandler), WinControl.SetControl_TextBox(mapField ?? "", columnValue, width), width + 100, 0, left, top));
 									}
 								}
 							}
 						}
-						if (!flag)
+						if (!fullRow)
 						{
 							if (NewService.icol == 2)
 							{
-								num2 -= 16;
+								left -= 16;
 							}
-							if (num2 == 240)
+							if (left == 240)
 							{
 								if (NewService.icol == 3)
 								{
-									num2 = 470;
+									left = 470;
 								}
-								if (num4 <= 125 && NewService.icol == 2)
+								if (width <= 125 && NewService.icol == 2)
 								{
-									num++;
-									num2 = 10;
+									row++;
+									left = 10;
 								}
 							}
 							else
 							{
-								if (num2 == 10)
+								if (left == 10)
 								{
-									num2 = 240;
-									if (num4 > 125)
+									left = 240;
+									if (width > 125)
 									{
-										num2 = 10;
+										left = 10;
 										if (NewService.icol == 2)
 										{
-											num++;
+											row++;
 										}
 										if (NewService.icol == 3)
 										{
-											num2 = 470;
+											left = 470;
 										}
 									}
 								}
 								else
 								{
-									num2 = 10;
-									num++;
+									left = 10;
+									row++;
 								}
 							}
 						}
 						else
 						{
-							num2 = 10;
+							left = 10;
 						}
 					}
 				}
-				int num5 = num * 45;
-				if (num5 > 452)
+				int height = row * 45;
+				if (height > 452)
 				{
-					frmGroupBox.Height = num5;
+					frmGroupBox.Height = height;
 				}
 			}
-			if (NewService.icol == 3 && num2 != 470)
+			if (NewService.icol == 3 && left != 470)
 			{
-				num++;
+				row++;
 			}
-			int result = num3;
+			int result = top;
 			return result;
 		}
 
 		public int BindControl(GroupBox frmGroupBox, DataTable initData, EventHandler titleEventHandler, EventHandler eventHandler, MouseEventHandler eventMouse)
 		{
-			int num = 0;
-			int num2 = 10;
-			int num3 = 20;
+			int row = 0;
+			int left = 10;
+			int top = 20;
 			ColumnService columnService = new ColumnService();
 			if (NewService.dtNewColumn != null)
 			{
@@ -1056,227 +1056,227 @@ namespace Com.TELMEBEX.AppCode.NewSys
 				}
 				for (int i = 0; i < NewService.dtNewColumn.Rows.Count; i++)
 				{
-					string text = NewService.dtNewColumn.Rows[i]["columnName"].ToString();
-					string text2 = NewService.dtNewColumn.Rows[i]["columnValue"].ToString();
-					string text3 = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
-					string text4 = NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
+					string caption = NewService.dtNewColumn.Rows[i]["columnName"].ToString();
+					string columnValue = NewService.dtNewColumn.Rows[i]["columnValue"].ToString();
+					string mapField = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
+					string inputEnable = NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
 					NewService.dtNewColumn.Rows[i]["inputlength"].ToString();
-					string b = NewService.dtNewColumn.Rows[i]["styleid"].ToString().ToLower().Trim();
-					string text5 = "";
-					string text6 = "";
-					string text7 = NewService.dtNewColumn.Rows[i]["status"].ToString();
-					if (text7.ToLower().Equals("true") || text7.ToLower().Equals("1"))
+					string styleId = NewService.dtNewColumn.Rows[i]["styleid"].ToString().ToLower().Trim();
+					string requiredMark = "";
+					string initialValue = "";
+					string status = NewService.dtNewColumn.Rows[i]["status"].ToString();
+					if (status.ToLower().Equals("true") || status.ToLower().Equals("1"))
 					{
 						if (initData != null && initData.Rows.Count > 0)
 						{
-							text6 = this.GetColumnValue(initData, text3);
+							initialValue = this.GetColumnValue(initData, mapField);
 						}
 						else
 						{
-							if (text2.Contains("【当前用户】"))
+							if (columnValue.Contains("【当前用户】"))
 							{
-								text6 = text2.Replace("【当前用户】", UserService.userEntity.Nick);
+								initialValue = columnValue.Replace("【当前用户】", UserService.userEntity.Nick);
 							}
-							if (text2.Contains("【当前日期】"))
+							if (columnValue.Contains("【当前日期】"))
 							{
-								text6 = DateTime.Now.ToString("yyyy-MM-dd");
+								initialValue = DateTime.Now.ToString("yyyy-MM-dd");
 							}
-							if (text2.Contains("【当前时间】"))
+							if (columnValue.Contains("【当前时间】"))
 							{
-								text6 = DateTime.Now.ToString("HH:mm:ss");
+								initialValue = DateTime.Now.ToString("HH:mm:ss");
 							}
-							if (text2.Contains("【日期时间】"))
+							if (columnValue.Contains("【日期时间】"))
 							{
-								text6 = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+								initialValue = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 							}
 						}
-						int num4 = 125;
-						if (b.Equals("longtext") || b.Equals("longmutilselect"))
+						int width = 125;
+						if (styleId.Equals("longtext") || styleId.Equals("longmutilselect"))
 						{
-							num4 = 355;
+							width = 355;
 						}
-						if (b.Equals("mutiltext"))
+						if (styleId.Equals("mutiltext"))
 						{
-							num4 = 800;
+							width = 800;
 						}
-						if (num4 > 125 && ((num2 == 240 && NewService.icol == 2) || (num2 == 470 && NewService.icol == 3)))
+						if (width > 125 && ((left == 240 && NewService.icol == 2) || (left == 470 && NewService.icol == 3)))
 						{
-							num2 = 10;
-							num++;
+							left = 10;
+							row++;
 						}
 						if (NewService.icol == 2)
 						{
-							num2 += 16;
+							left += 16;
 						}
-						num3 = 20 + num * 30;
-						bool flag = false;
-						if (num4 >= 800)
+						top = 20 + row * 30;
+						bool fullRow = false;
+						if (width >= 800)
 						{
-							flag = true;
-							num += 3;
-							num2 = 25;
-							num4 = 355;
+							fullRow = true;
+							row += 3;
+							left = 25;
+							width = 355;
 							if (NewService.icol == 3)
 							{
-								num4 = 585;
-								num2 = 10;
+								width = 585;
+								left = 10;
 							}
-							int r = 90;
+							int panelHeight = 90;
 							Color color = Color.Black;
-							string text8 = "";
-							if (text4.Equals("1"))
+							string fullRowMark = "";
+							if (inputEnable.Equals("1"))
 							{
-								text8 = "(*)";
+								fullRowMark = "(*)";
 								color = Color.DarkRed;
 							}
-							if (text6.Length > 0)
+							if (initialValue.Length > 0)
 							{
-								text2 = text6;
+								columnValue = initialValue;
 							}
-							WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text8 + ": ", color, titleEventHandler), WinControl.SetControl_TextBox(text3 ?? "", text2, num4, 75), num4 + 100, r, num2, num3));
+							WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + fullRowMark + ": ", color, titleEventHandler), WinControl.SetControl_TextBox(mapField ?? "", columnValue, width, 75), width + 100, panelHeight, left, top));
 						}
 						else
 						{
-							if (text2.Contains("系统中"))
+							if (columnValue.Contains("系统中"))
 							{
-								Color color2 = Color.Black;
-								if (text4.Equals("1"))
+								Color color = Color.Black;
+								if (inputEnable.Equals("1"))
 								{
-									text5 = "(*)";
-									color2 = Color.DarkRed;
+									requiredMark = "(*)";
+									color = Color.DarkRed;
 								}
-								WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", color2), WinControl.SetControl_ComboBox(text3, "", text6, eventHandler, num4), num4 + 100, 0, num2, num3));
+								WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", color), WinControl.SetControl_ComboBox(mapField, "", initialValue, eventHandler, width), width + 100, 0, left, top));
 							}
 							else
 							{
-								if (text2.Contains("公式："))
+								if (columnValue.Contains("公式："))
 								{
-									if (text4.Equals("1"))
+									if (inputEnable.Equals("1"))
 									{
-										text5 = "(*)";
+										requiredMark = "(*)";
 									}
-									text2 = "";
-									if (text6.Length > 0)
+									columnValue = "";
+									if (initialValue.Length > 0)
 									{
-										text2 = text6;
+										columnValue = initialValue;
 									}
-									WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_TextBox(text3 ?? "", text2, num4, eventMouse), num4 + 100, 0, num2, num3));
+									WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", titleEventHandler), WinControl.SetControl_TextBox(mapField ?? "", columnValue, width, eventMouse), width + 100, 0, left, top));
 								}
 								else
 								{
-									if (text2.IndexOf("、") >= 0 || text2.IndexOf("，") >= 0)
+									if (columnValue.IndexOf("、") >= 0 || columnValue.IndexOf("，") >= 0)
 									{
-										if (text4.Equals("1"))
+										if (inputEnable.Equals("1"))
 										{
-											text5 = "(*)";
+											requiredMark = "(*)";
 										}
-										if (b.Equals("mutilselect") || b.Equals("longmutilselect"))
+										if (styleId.Equals("mutilselect") || styleId.Equals("longmutilselect"))
 										{
-											WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_CheckBoxComboBox(text3 ?? "", text2, text6, num4), num4 + 100, 0, num2, num3));
+											WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", titleEventHandler), WinControl.SetControl_CheckBoxComboBox(mapField ?? "", columnValue, initialValue, width), width + 100, 0, left, top));
 										}
 										else
 										{
-											WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_ComboBox(text3 ?? "", text2, text6), 230, 0, num2, num3));
+											WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", titleEventHandler), WinControl.SetControl_ComboBox(mapField ?? "", columnValue, initialValue), 230, 0, left, top));
 										}
 									}
 									else
 									{
-										if (text.IndexOf("日期") >= 0 && text4.Equals("1"))
+										if (caption.IndexOf("日期") >= 0 && inputEnable.Equals("1"))
 										{
-											if (text6.Length > 0)
+											if (initialValue.Length > 0)
 											{
 												DateTime dateTime = DateTime.Now;
-												if (DateTime.TryParse(text6, out dateTime))
+												if (DateTime.TryParse(initialValue, out dateTime))
 												{
-													text6 = dateTime.ToString("yyyy-MM-dd");
+													initialValue = dateTime.ToString("yyyy-MM-dd");
 												}
 												else
 												{
-													text6 = DateTime.Now.ToString("yyyy-MM-dd");
+													initialValue = DateTime.Now.ToString("yyyy-MM-dd");
 												}
 											}
 											else
 											{
-												text6 = DateTime.Now.ToString("yyyy-MM-dd");
+												initialValue = DateTime.Now.ToString("yyyy-MM-dd");
 											}
-											WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_DateTimePicker(text3 ?? "", "yyyy-MM-dd", text6), 220, 0, num2, num3));
+											WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", titleEventHandler), WinControl.SetControl_DateTimePicker(mapField ?? "", "yyyy-MM-dd", initialValue), 220, 0, left, top));
 										}
 										else
 										{
-											if (text4.Equals("1"))
+											if (inputEnable.Equals("1"))
 											{
-												text5 = "(*)";
+												requiredMark = "(*)";
 											}
-											if (text6.Length > 0)
+											if (initialValue.Length > 0)
 											{
-												text2 = text6;
+												columnValue = initialValue;
 											}
-											WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_TextBox(text3 ?? "", text2, num4), num4 + 100, 0, num2, num3));
+											WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", titleEventHandler), WinControl.SetControl_TextBox(mapField ?? "", columnValue, width), width + 100, 0, left, top));
 										}
 									}
 								}
 							}
 						}
-						if (!flag)
+						if (!fullRow)
 						{
 							if (NewService.icol == 2)
 							{
-								num2 -= 16;
+								left -= 16;
 							}
-							if (num2 == 240)
+							if (left == 240)
 							{
 								if (NewService.icol == 3)
 								{
-									num2 = 470;
+									left = 470;
 								}
-								if (num4 <= 125 && NewService.icol == 2)
+								if (width <= 125 && NewService.icol == 2)
 								{
-									num++;
-									num2 = 10;
+									row++;
+									left = 10;
 								}
 							}
 							else
 							{
-								if (num2 == 10)
+								if (left == 10)
 								{
-									num2 = 240;
-									if (num4 > 125)
+									left = 240;
+									if (width > 125)
 									{
-										num2 = 10;
+										left = 10;
 										if (NewService.icol == 2)
 										{
-											num++;
+											row++;
 										}
 										if (NewService.icol == 3)
 										{
-											num2 = 470;
+											left = 470;
 										}
 									}
 								}
 								else
 								{
-									num2 = 10;
-									num++;
+									left = 10;
+									row++;
 								}
 							}
 						}
 						else
 						{
-							num2 = 10;
+							left = 10;
 						}
 					}
 				}
-				int num5 = num * 45;
-				if (num5 > 452)
+				int height = row * 45;
+				if (height > 452)
 				{
-					frmGroupBox.Height = num5;
+					frmGroupBox.Height = height;
 				}
 			}
-			if (NewService.icol == 3 && num2 != 470)
+			if (NewService.icol == 3 && left != 470)
 			{
-				num++;
+				row++;
 			}
-			int result = num3;
+			int result = top;
 			return result;
 		}
 
