@@ -542,39 +542,39 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		public int ShowExplorerControl(Panel frmPanel)
 		{
 			frmPanel.Controls.Clear();
-			int x = 15;
-			int num = 30;
+			int top = 15;
+			int left = 30;
 			if (NewService.dtNewColumn != null)
 			{
-				int num2 = -1;
-				int num3 = 5;
+				int row = -1;
+				int perRow = 5;
 				for (int i = 0; i < NewService.dtNewColumn.Rows.Count; i++)
 				{
-					if (i % num3 == 0)
+					if (i % perRow == 0)
 					{
-						num2++;
-						num = 30;
+						row++;
+						left = 30;
 					}
 					else
 					{
-						num += 100;
+						left += 100;
 					}
-					x = 15 + num2 * 30;
-					string text = NewService.dtNewColumn.Rows[i]["columnName"].ToString();
-					string text2 = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
-					string b = NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
-					bool check = b.ToLower().Equals("1");
-					WinControl.SetControl_Panel(frmPanel, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_CheckBox(text2, text, check, 4, 9), 100, 0, num, x));
+					top = 15 + row * 30;
+					string caption = NewService.dtNewColumn.Rows[i]["columnName"].ToString();
+					string mapField = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
+					string inputEnable = NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
+					bool check = inputEnable.ToLower().Equals("1");
+					WinControl.SetControl_Panel(frmPanel, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_CheckBox(mapField, caption, check, 4, 9), 100, 0, left, top));
 				}
 			}
-			int result = x + 45;
+			int result = top + 45;
 			return result;
 		}
 
 		public int ShowNewDetail(Panel panelTitle, Panel panelValue, DataTable initData, bool titleEnable, ToolTip toolTip)
 		{
 			int x = 3;
-			int num = 5;
+			int y = 5;
 			panelValue.Controls.Clear();
 			panelTitle.Controls.Clear();
 			ColumnService columnService = new ColumnService();
@@ -586,22 +586,22 @@ namespace Com.TELMEBEX.AppCode.NewSys
 					string viewMapField = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
 					NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
 					NewService.dtNewColumn.Rows[i]["inputlength"].ToString();
-					string text = "";
+					string value = "";
 					if (initData != null && initData.Rows.Count > 0)
 					{
-						text = this.GetColumnValue(initData, viewMapField);
-						text = text.ToLower().Equals("true") ? "是" : (text.ToLower().Equals("false") ? "否" : text);
+						value = this.GetColumnValue(initData, viewMapField);
+						value = value.ToLower().Equals("true") ? "是" : (value.ToLower().Equals("false") ? "否" : value);
 					}
-					num = 5 + i * 22;
+					y = 5 + i * 22;
 					if (titleEnable)
 					{
-						panelTitle.Controls.Add(WinControl.SetControl_Label("titlename" + i.ToString(), columnDescription + "：", toolTip, ContentAlignment.MiddleRight, Color.SteelBlue, 70, 22, x, num));
+						panelTitle.Controls.Add(WinControl.SetControl_Label("titlename" + i.ToString(), columnDescription + "：", toolTip, ContentAlignment.MiddleRight, Color.SteelBlue, 70, 22, x, y));
 					}
-					panelValue.Controls.Add(WinControl.SetControl_Label("labelname" + i.ToString(), text, toolTip, ContentAlignment.MiddleLeft, Color.Black, 145, 22, x, num));
+					panelValue.Controls.Add(WinControl.SetControl_Label("labelname" + i.ToString(), value, toolTip, ContentAlignment.MiddleLeft, Color.Black, 145, 22, x, y));
 				}
 			}
-			num += 27;
-			int result = num;
+			y += 27;
+			int result = y;
 			return result;
 		}
 
@@ -1283,40 +1283,40 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		public int BindSearchControl(Panel frmPanel)
 		{
 			int x = 5;
-			int num = 15;
+			int y = 15;
 			ColumnService columnService = new ColumnService();
 			if (NewService.dtNewColumn != null && NewService.dtNewColumn.Rows.Count > 0)
 			{
-				DataRow[] array = NewService.dtNewColumn.Select("searchEnable=1");
-				if (array != null)
+				DataRow[] searchRows = NewService.dtNewColumn.Select("searchEnable=1");
+				if (searchRows != null)
 				{
-					for (int i = 0; i < array.Length; i++)
+					for (int i = 0; i < searchRows.Length; i++)
 					{
-						string text = array[i]["columnName"].ToString();
-						string text3 = array[i]["columnValue"].ToString();
-						string text2 = array[i]["mapfield"].ToString();
-						string s = array[i]["inputlength"].ToString();
-						array[i]["searchEnable"].ToString();
+						string caption = searchRows[i]["columnName"].ToString();
+						string columnValue = searchRows[i]["columnValue"].ToString();
+						string mapField = searchRows[i]["mapfield"].ToString();
+						string inputLength = searchRows[i]["inputlength"].ToString();
+						searchRows[i]["searchEnable"].ToString();
 						NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
-						int num2 = 300;
-						if (s.Length > 0)
+						int width = 300;
+						if (inputLength.Length > 0)
 						{
-							num2 = int.Parse(s);
+							width = int.Parse(inputLength);
 						}
-						num = 15 + i * 30;
-						if (text3.IndexOf("、") >= 0 || text3.IndexOf("，") >= 0)
+						y = 15 + i * 30;
+						if (columnValue.IndexOf("、") >= 0 || columnValue.IndexOf("，") >= 0)
 						{
-							WinControl.SetControl_Panel(frmPanel, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + "：", Color.Black), WinControl.SetControl_ComboBox(text2 ?? "", text3, ""), num2 + 100, 0, x, num));
+							WinControl.SetControl_Panel(frmPanel, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + "：", Color.Black), WinControl.SetControl_ComboBox(mapField ?? "", columnValue, ""), width + 100, 0, x, y));
 						}
 						else
 						{
-							WinControl.SetControl_Panel(frmPanel, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + "：", Color.Black), WinControl.SetControl_TextBox(text2 ?? "", "", num2), num2 + 100, 0, x, num));
+							WinControl.SetControl_Panel(frmPanel, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + "：", Color.Black), WinControl.SetControl_TextBox(mapField ?? "", "", width), width + 100, 0, x, y));
 						}
 					}
 				}
 			}
-			num += 45;
-			int result = num;
+			y += 45;
+			int result = y;
 			return result;
 		}
 
@@ -1383,42 +1383,42 @@ namespace Com.TELMEBEX.AppCode.NewSys
 
 		public string ShowStaticInfo(DataGridView dgv, string strStaticList, string strStaticTitles)
 		{
-			string text = "";
+			string result = "";
 			if (dgv != null && dgv.Rows.Count > 0)
 			{
-				string[] array = strStaticList.Split(new char[]
+				string[] fields = strStaticList.Split(new char[]
 				{
 					','
 				});
-				string[] array2 = strStaticTitles.Split(new char[]
+				string[] titles = strStaticTitles.Split(new char[]
 				{
 					','
 				});
-				double[] array3 = new double[array.Length];
-				for (int i = 0; i < array.Length; i++)
+				double[] sums = new double[fields.Length];
+				for (int i = 0; i < fields.Length; i++)
 				{
-					array3[i] = 0.0;
+					sums[i] = 0.0;
 				}
 				for (int j = 0; j < dgv.Rows.Count; j++)
 				{
-					for (int k = 0; k < array.Length; k++)
+					for (int k = 0; k < fields.Length; k++)
 					{
-						string mapField = array[k].Trim();
-						string text2 = Convert.ToString(dgv.Rows[j].Cells[mapField].Value);
-						if (text2 != null && text2.Length > 0 && PubShare.IsNumeric(text2.Replace(".", "")))
+						string mapField = fields[k].Trim();
+						string cellText = Convert.ToString(dgv.Rows[j].Cells[mapField].Value);
+						if (cellText != null && cellText.Length > 0 && PubShare.IsNumeric(cellText.Replace(".", "")))
 						{
-							array3[k] += double.Parse(text2);
+							sums[k] += double.Parse(cellText);
 						}
 					}
 				}
-				string text3 = "";
-				for (int l = 0; l < array.Length; l++)
+				string summary = "";
+				for (int l = 0; l < fields.Length; l++)
 				{
-					text3 = string.Format("{0}:{1}  ", array2[l].ToString(), array3[l].ToString()) + text3;
+					summary = string.Format("{0}:{1}  ", titles[l].ToString(), sums[l].ToString()) + summary;
 				}
-				text = "合计：" + text3;
+				result = "合计：" + summary;
 			}
-			return text;
+			return result;
 		}
 
 		public DataTable SearchList(string vdata)
