@@ -490,8 +490,8 @@ namespace Com.TELMEBEX.AppCode.NewSys
 
 		private bool Update(NewEntity newEntity)
 		{
-			string columnValue = string.Format("tid={0}", newEntity.Tid);
-			return this.UpdateInfo_Condition(newEntity, columnValue);
+			string cond = string.Format("tid={0}", newEntity.Tid);
+			return this.UpdateInfo_Condition(newEntity, cond);
 		}
 
 		private bool UpdateInfo_Condition(NewEntity newEntity)
@@ -500,32 +500,32 @@ namespace Com.TELMEBEX.AppCode.NewSys
 			newEntity.Memberid = PubShare.Memberid;
 			newEntity.Username = PubShare.UserName;
 			newEntity.Datasys = NewService.DataSys;
-			string columnValue = string.Format("mainkey='{0}'", NewService.mainkey);
+			string cond = string.Format("mainkey='{0}'", NewService.mainkey);
 			base.JsonData = base.ObjectToJson(newEntity);
-			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", columnValue) + "}";
+			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", cond) + "}";
 			int num = base.ExecuteDatabase();
 			return num > 0;
 		}
 
-		private bool UpdateInfo_Condition(NewEntity newEntity, string columnValue)
+		private bool UpdateInfo_Condition(NewEntity newEntity, string cond)
 		{
 			base.Function = "KH0703";
 			newEntity.Memberid = PubShare.Memberid;
 			newEntity.Username = PubShare.UserName;
 			newEntity.Datasys = NewService.DataSys;
-			if (columnValue.Length > 0 && columnValue.ToLower().IndexOf("tid") < 0)
+			if (cond.Length > 0 && cond.ToLower().IndexOf("tid") < 0)
 			{
-				if (columnValue.Length > 0 && columnValue.ToLower().IndexOf("username") < 0)
+				if (cond.Length > 0 && cond.ToLower().IndexOf("username") < 0)
 				{
-					columnValue = string.Format("username='{0}' and {1}", PubShare.UserName, columnValue);
+					cond = string.Format("username='{0}' and {1}", PubShare.UserName, cond);
 				}
-				if (columnValue.Length > 0 && columnValue.ToLower().IndexOf("datasys") < 0)
+				if (cond.Length > 0 && cond.ToLower().IndexOf("datasys") < 0)
 				{
-					columnValue = string.Format("datasys='{0}' and {1}", NewService.DataSys, columnValue);
+					cond = string.Format("datasys='{0}' and {1}", NewService.DataSys, cond);
 				}
 			}
 			base.JsonData = base.ObjectToJson(newEntity);
-			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", columnValue) + "}";
+			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", cond) + "}";
 			int num = base.ExecuteDatabase();
 			return num > 0;
 		}
