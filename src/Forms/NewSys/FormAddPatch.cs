@@ -138,10 +138,10 @@ namespace Com.TELMEBEX.Forms.NewSys
 		{
 			List<ColumnEntity> prop = new List<ColumnEntity>();
 			prop.Clear();
-			bool selected = false;
+			bool error = false;
 			foreach (Control control in groupBox1.Controls) {
 				if (control is Panel) {
-					if (selected) {
+					if (error) {
 						break;
 					}
 					Panel panel = (Panel)control;
@@ -164,7 +164,7 @@ namespace Com.TELMEBEX.Forms.NewSys
 					}
 				}
 			}
-			if (!selected) {
+			if (!error) {
 				NewService newService = new NewService();
                 string datatype = "";
                 string operatetype = act + "con";
@@ -180,10 +180,10 @@ namespace Com.TELMEBEX.Forms.NewSys
         {
 			List<ColumnEntity> prop = new List<ColumnEntity>();
 			prop.Clear();
-			bool selected = false;
+			bool error = false;
 			foreach (Control control in groupBox1.Controls) {
 				if (control is Panel) {
-					if (selected) {
+					if (error) {
 						break;
 					}
 					Panel panel = (Panel)control;
@@ -222,14 +222,14 @@ namespace Com.TELMEBEX.Forms.NewSys
 									if (c.Text.Length > 200) {
 										MessageBox.Show(strName + "字数超过限制！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 										entity.ColumnValue = "";
-										// selected stops the loop at the next panel. Controls
+										// error stops the loop at the next panel. Controls
 										// later in the same panel are still checked and can show
 										// their own warnings.
-										selected = true;
+										error = true;
 										c.Focus();
 									}else if (strTitle.IndexOf("必填") >= 0 && c.Text.Length <= 0) {
 										MessageBox.Show("请输入" + strName + "！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-										selected = true;
+										error = true;
 										c.Focus();
 									}else{
 										prop.Add(entity);
@@ -247,7 +247,7 @@ namespace Com.TELMEBEX.Forms.NewSys
 									// label carries "必选", not "必填".
 									if (strTitle.IndexOf("必选") >= 0 && c.Text.Length <= 0) {
 										MessageBox.Show("请选择" + strName + "！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-										selected = true;
+										error = true;
 										c.Focus();
 									}else{
 										prop.Add(entity);
@@ -260,7 +260,7 @@ namespace Com.TELMEBEX.Forms.NewSys
 									entity.ColumnValue = c.Text;
 									if (strTitle.IndexOf("必选") >= 0 && c.Text.Length <= 0) {
 										MessageBox.Show("请选择" + strName + "！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-										selected = true;
+										error = true;
 										c.Focus();
 									}else{
 										prop.Add(entity);
@@ -286,7 +286,7 @@ namespace Com.TELMEBEX.Forms.NewSys
 				}
 			}
 			// Nothing is saved if any field failed a check.
-			if (!selected) {
+			if (!error) {
 				NewService newService = new NewService();
                 string datatype = "";
                 string operatetype = "add";
