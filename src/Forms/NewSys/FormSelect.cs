@@ -41,7 +41,7 @@ namespace Com.TELMEBEX.Forms.NewSys
 		/// <summary>
 		/// With no table name set, the load does nothing and the grid stays empty.
 		/// </summary>
-		protected void FormSameCustomersLoad(object sender, EventArgs e)
+		protected void FormSelectLoad(object sender, EventArgs e)
 		{
 			if (fromdb.Length > 0)
 			{
@@ -120,7 +120,7 @@ namespace Com.TELMEBEX.Forms.NewSys
 		/// <summary>
 		/// Close窗口
 		/// </summary>		
-		protected void FormSameCustomersFormClosed(object sender, FormClosedEventArgs e)
+		protected void FormSelectFormClosed(object sender, FormClosedEventArgs e)
 		{
 			// mainkey and selectName are kept on purpose so the caller can read them after
 			// closing.
@@ -298,8 +298,8 @@ namespace Com.TELMEBEX.Forms.NewSys
 			this.ShowIcon = false;
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "选择信息(可双击选中)";
-			this.Load += new EventHandler(this.FormSameCustomersLoad);
-			this.FormClosed += new FormClosedEventHandler(this.FormSameCustomersFormClosed);
+			this.Load += new EventHandler(this.FormSelectLoad);
+			this.FormClosed += new FormClosedEventHandler(this.FormSelectFormClosed);
 			this.panel1.ResumeLayout(false);
 			this.panel2.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)this.dgvSelect).EndInit();
