@@ -323,17 +323,17 @@ namespace Com.TELMEBEX.Forms.NewSys
                         break;
                     }
                     var panel = (Panel)control;
-                    string s1 = "";
-                    string s2 = "";
+                    string title = "";
+                    string caption = "";
                     foreach (Control control1 in panel.Controls)
                     {
                         var cf = new ColumnEntity();
                         switch (control1.GetType().Name)
                         {
                             case "Label":
-                                s1 = control1.Text;
-                                s2 = s1.Replace("(*)", "").Replace("：", "").Replace(":", "");
-                                cf.ColumnName = (s2);
+                                title = control1.Text;
+                                caption = title.Replace("(*)", "").Replace("：", "").Replace(":", "");
+                                cf.ColumnName = (caption);
                                 break;
 
                             case "TextBox":
@@ -350,16 +350,16 @@ namespace Com.TELMEBEX.Forms.NewSys
                                 // value is blanked and not added to the list.
                                 if (control1.Text.Length >= 200)
                                 {
-                                    MessageBox.Show(s2 + "字数超过限制！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    MessageBox.Show(caption + "字数超过限制！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     cf.ColumnValue = ("");
                                     error = true;
                                     control1.Focus();
                                 }
                                 else
                                 {
-                                    if ((s1.IndexOf("(*)") >= 0) && (control1.Text.Length <= 0))
+                                    if ((title.IndexOf("(*)") >= 0) && (control1.Text.Length <= 0))
                                     {
-                                        MessageBox.Show("请输入" + s2 + "！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                        MessageBox.Show("请输入" + caption + "！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                         error = true;
                                         control1.Focus();
                                     }
@@ -380,9 +380,9 @@ namespace Com.TELMEBEX.Forms.NewSys
                                 }
                                 cf.ColumnValue = (control1.Text);
 
-                                if ((s1.IndexOf("(*)") >= 0) && (control1.Text.Length <= 0))
+                                if ((title.IndexOf("(*)") >= 0) && (control1.Text.Length <= 0))
                                 {
-                                    MessageBox.Show("请选择" + s2 + "！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    MessageBox.Show("请选择" + caption + "！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     error = true;
                                     control1.Focus();
                                 }
@@ -401,9 +401,9 @@ namespace Com.TELMEBEX.Forms.NewSys
                                 }
                                 cf.ColumnValue = (control1.Text);
 
-                                if ((s1.IndexOf("(*)") >= 0) && (control1.Text.Length <= 0))
+                                if ((title.IndexOf("(*)") >= 0) && (control1.Text.Length <= 0))
                                 {
-                                    MessageBox.Show("请选择" + s2 + "！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    MessageBox.Show("请选择" + caption + "！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     error = true;
                                     control1.Focus();
                                 }
@@ -420,9 +420,9 @@ namespace Com.TELMEBEX.Forms.NewSys
                                 // filtering.
                                 cf.ColumnValue = control1.Text;
 
-                                if ((s1.IndexOf("(*)") >= 0) && (control1.Text.Length <= 0))
+                                if ((title.IndexOf("(*)") >= 0) && (control1.Text.Length <= 0))
                                 {
-                                    MessageBox.Show("请选择" + s2 + "！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    MessageBox.Show("请选择" + caption + "！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     error = true;
                                     control1.Focus();
                                 }
@@ -453,10 +453,10 @@ namespace Com.TELMEBEX.Forms.NewSys
             if (!error)
             {
                 var service = new NewService();
-                string s3 = PubShare.FilterCode(PubShare.ToDBC(txtRemark.Text)).Replace("\r\n", "<br>");
+                string remark = PubShare.FilterCode(PubShare.ToDBC(txtRemark.Text)).Replace("\r\n", "<br>");
                 // Combo values are written only after the main record saves, and the dialog closes
                 // with OK only then. On failure the dialog stays open.
-                if (service.SaveData_NewEntity(clist, PubShare.dtable, s3, act))
+                if (service.SaveData_NewEntity(clist, PubShare.dtable, remark, act))
                 {
                     SaveComboValues();
                     MessageBox.Show("编辑资料成功!", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
