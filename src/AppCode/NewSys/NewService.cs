@@ -39,13 +39,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			string result = "";
 			SysParamService sysParamService = new SysParamService();
-			string[] array = new string[5];
-			array[0] = "paramgroup=";
-			array[1] = SystemEnum.Param_DefineList;
-			array[2] = " and PARAMNAME='";
-			array[3] = (dtable ?? "").Replace("'", "''");
-			array[4] = "'";
-			string cond = string.Concat(array);
+			string cond = "paramgroup=" + SystemEnum.Param_DefineList + " and PARAMNAME='" + (dtable ?? "").Replace("'", "''") + "'";
 			DataTable sysList = sysParamService.GetSysList(cond);
 			if (sysList != null && sysList.Rows.Count > 0)
 			{
