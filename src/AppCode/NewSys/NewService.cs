@@ -368,15 +368,15 @@ namespace Com.TELMEBEX.AppCode.NewSys
 			ColumnService columnService = new ColumnService();
 			string columnWhere = string.Format("datatable='{0}'", PubShare.dtable);
 			NewService.dtNewColumn = columnService.GetColumnList(columnWhere);
-			string text = "tid,memberid,username,mainkey,seeid,remark,regdate,datasys";
+			string fields = "tid,memberid,username,mainkey,seeid,remark,regdate,datasys";
 			if (NewService.dtNewColumn != null && NewService.dtNewColumn.Rows.Count > 0)
 			{
 				for (int i = 0; i < NewService.dtNewColumn.Rows.Count; i++)
 				{
-					text = text + "," + NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
+					fields = fields + "," + NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
 				}
 			}
-			return text;
+			return fields;
 		}
 
 		public string GetAllFields_Model()
@@ -384,16 +384,15 @@ namespace Com.TELMEBEX.AppCode.NewSys
 			ColumnService columnService = new ColumnService();
 			string columnWhere = string.Format("datatable='{0}'", PubShare.dtable);
 			NewService.dtNewColumn = columnService.GetColumnList(columnWhere);
-			string text = "|";
+			string fields = "|";
 			if (NewService.dtNewColumn != null && NewService.dtNewColumn.Rows.Count > 0)
 			{
 				for (int i = 0; i < NewService.dtNewColumn.Rows.Count; i++)
 				{
-					text = text + "," + NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
+					fields = fields + "," + NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
 				}
 			}
-			string result = text.Replace("|,", "");
-			return result;
+			return fields.Replace("|,", "");
 		}
 
 		public string GetAllFields(string cond, out DataTable dtColumn)
@@ -405,15 +404,15 @@ namespace Com.TELMEBEX.AppCode.NewSys
 				ColumnService columnService = new ColumnService();
 				string columnWhere = cond;
 				dtColumn = columnService.GetColumnList(columnWhere);
-				string text = "tid,memberid,username,mainkey,seeid,remark,regdate,datasys";
+				string fields = "tid,memberid,username,mainkey,seeid,remark,regdate,datasys";
 				if (dtColumn != null && dtColumn.Rows.Count > 0)
 				{
 					for (int i = 0; i < dtColumn.Rows.Count; i++)
 					{
-						text = text + "," + dtColumn.Rows[i]["mapfield"].ToString();
+						fields = fields + "," + dtColumn.Rows[i]["mapfield"].ToString();
 					}
 				}
-				result = text;
+				result = fields;
 			}
 			else
 			{
