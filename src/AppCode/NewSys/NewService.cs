@@ -463,8 +463,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 			newEntity.Regdate = PubShare.GetNowDate();
 			base.JsonData = base.ObjectToJson(newEntity);
 			base.JsonCondition = "{" + string.Format("'tid':'{0}'", newEntity.Tid) + "}";
-			int num = base.ExecuteDatabase();
-			return num > 0;
+			return base.ExecuteDatabase() > 0;
 		}
 
 		private bool AddInfoEntity_Condition(NewEntity newEntity)
@@ -477,8 +476,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 			newEntity.Regdate = PubShare.GetNowDate();
 			base.JsonData = base.ObjectToJson(newEntity);
 			base.JsonCondition = "{" + string.Format("'tid':'{0}'", newEntity.Tid) + "}";
-			int num = base.ExecuteDatabase();
-			return num > 0;
+			return base.ExecuteDatabase() > 0;
 		}
 
 		private bool Update(NewEntity newEntity)
@@ -496,8 +494,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 			string cond = string.Format("mainkey='{0}'", NewService.mainkey);
 			base.JsonData = base.ObjectToJson(newEntity);
 			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", cond) + "}";
-			int num = base.ExecuteDatabase();
-			return num > 0;
+			return base.ExecuteDatabase() > 0;
 		}
 
 		private bool UpdateInfo_Condition(NewEntity newEntity, string cond)
@@ -519,8 +516,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 			}
 			base.JsonData = base.ObjectToJson(newEntity);
 			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", cond) + "}";
-			int num = base.ExecuteDatabase();
-			return num > 0;
+			return base.ExecuteDatabase() > 0;
 		}
 
 		public bool DeleteInfo(string cond, string dtable)
@@ -528,8 +524,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 			base.Function = "KH0704";
 			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", cond) + "}";
 			base.JsonData = "{" + string.Format("'vtable':'{0}'", dtable) + "}";
-			int num = base.ExecuteDatabase();
-			return num > 0;
+			return base.ExecuteDatabase() > 0;
 		}
 
 		public int ShowExplorerControl(Panel frmPanel)
@@ -560,8 +555,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 					WinControl.SetControl_Panel(frmPanel, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_CheckBox(mapField, caption, check, 4, 9), 100, 0, left, top));
 				}
 			}
-			int result = top + 45;
-			return result;
+			return top + 45;
 		}
 
 		public int ShowNewDetail(Panel panelTitle, Panel panelValue, DataTable initData, bool titleEnable, ToolTip toolTip)
@@ -594,8 +588,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 				}
 			}
 			y += 27;
-			int result = y;
-			return result;
+			return y;
 		}
 
 		public int BindControl(GroupBox frmGroupBox, DataTable initData, int colnum, EventHandler eventHandler)
@@ -799,8 +792,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 			{
 				row++;
 			}
-			int result = top;
-			return result;
+			return top;
 		}
 
 		public int BindControl(GroupBox frmGroupBox, DataTable initData, EventHandler titleEventHandler, EventHandler eventHandler)
@@ -1026,8 +1018,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 			{
 				row++;
 			}
-			int result = top;
-			return result;
+			return top;
 		}
 
 		public int BindControl(GroupBox frmGroupBox, DataTable initData, EventHandler titleEventHandler, EventHandler eventHandler, MouseEventHandler eventMouse)
@@ -1269,8 +1260,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 			{
 				row++;
 			}
-			int result = top;
-			return result;
+			return top;
 		}
 
 		public int BindSearchControl(Panel frmPanel)
@@ -1309,8 +1299,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 				}
 			}
 			y += 45;
-			int result = y;
-			return result;
+			return y;
 		}
 
 		public void ComboBoxClick(ComboBox cmb)
@@ -1419,8 +1408,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 			base.Function = "KH0707";
 			base.JsonData = "{" + string.Format("'vdata':\"{0}\"", vdata) + "}";
 			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", "1=1") + "}";
-			DataTable result = base.SearchList();
-			return result;
+			return base.SearchList();
 		}
 
 		public DataTable GetData(string vtable, string vdata, string cond)
@@ -1432,16 +1420,14 @@ namespace Com.TELMEBEX.AppCode.NewSys
 			base.Function = "KH0706";
 			base.JsonData = "{" + string.Format("'vtable':'{0}','vdata':\"{1}\"", vtable, vdata) + "}";
 			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", cond) + "}";
-			DataTable result = base.SearchList();
-			return result;
+			return base.SearchList();
 		}
 
 		public DataTable StaticKHTypeList(string vdata)
 		{
 			base.Function = "KH0707";
 			base.JsonCondition = (base.JsonData = "{" + string.Format("'vdata':\"{0}\"", vdata) + "}");
-			DataTable result = base.SearchList();
-			return result;
+			return base.SearchList();
 		}
 	}
 }
