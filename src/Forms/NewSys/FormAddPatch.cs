@@ -22,9 +22,9 @@ namespace Com.TELMEBEX.Forms.NewSys
 		private Button btnCancle;
 		private GroupBox groupBox1;
 		private Panel panel1;
-        private string params_value = "";
+        private string openedAt = "";
 		public string act = "";
-        private string condition1 = "";
+        private string callerCondition = "";
 
 
 		public FormAddPatch()
@@ -36,11 +36,11 @@ namespace Com.TELMEBEX.Forms.NewSys
 		{
             // Keep the caller's shared list condition so FormClosed can restore it after saving
             // has overwritten it.
-            condition1 = NewService.condition;
+            callerCondition = NewService.condition;
             
             // The moment the form opened is the lower bound of the grid filter, so the list shows
             // only records added since then.
-            params_value = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            openedAt = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
 			DataTable dtGroup = null;
 			NewService newService = new NewService();
@@ -302,7 +302,7 @@ namespace Com.TELMEBEX.Forms.NewSys
                     // The filter covers records from when the form opened up to tomorrow's date
                     // with no time, so anything saved later today still falls inside. Single
                     // quotes in the user name are doubled to keep the literal intact.
-                    NewService.condition = string.Format(temp_str, params_value, DateTime.Now.AddDays(1).ToString("yyyy-MM-dd"), (PubShare.UserName ?? "").Replace("'", "''"));
+                    NewService.condition = string.Format(temp_str, openedAt, DateTime.Now.AddDays(1).ToString("yyyy-MM-dd"), (PubShare.UserName ?? "").Replace("'", "''"));
 					
 					// The grid is refreshed before the input controls are rebuilt empty for the
 					// next record (cf01 again locked to the source record when opened from a tab).
@@ -450,7 +450,7 @@ namespace Com.TELMEBEX.Forms.NewSys
 		protected void FormAddPatchFormClosed(object sender, FormClosedEventArgs e)
 		{
             // Restoring the caller's condition stops its list from staying filtered to this batch.
-            NewService.condition = condition1;
+            NewService.condition = callerCondition;
             // The result is OK whenever the form closes, including through Cancel.
             DialogResult = DialogResult.OK;
 		}
