@@ -39,13 +39,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			string result = "";
 			SysParamService sysParamService = new SysParamService();
-			string[] array = new string[5];
-			array[0] = "paramgroup=";
-			array[1] = SystemEnum.Param_DefineList;
-			array[2] = " and PARAMNAME='";
-			array[3] = (dtable ?? "").Replace("'", "''");
-			array[4] = "'";
-			string cond = string.Concat(array);
+			string cond = "paramgroup=" + SystemEnum.Param_DefineList + " and PARAMNAME='" + (dtable ?? "").Replace("'", "''") + "'";
 			DataTable sysList = sysParamService.GetSysList(cond);
 			if (sysList != null && sysList.Rows.Count > 0)
 			{
@@ -374,15 +368,15 @@ namespace Com.TELMEBEX.AppCode.NewSys
 			ColumnService columnService = new ColumnService();
 			string columnWhere = string.Format("datatable='{0}'", PubShare.dtable);
 			NewService.dtNewColumn = columnService.GetColumnList(columnWhere);
-			string text = "tid,memberid,username,mainkey,seeid,remark,regdate,datasys";
+			string fields = "tid,memberid,username,mainkey,seeid,remark,regdate,datasys";
 			if (NewService.dtNewColumn != null && NewService.dtNewColumn.Rows.Count > 0)
 			{
 				for (int i = 0; i < NewService.dtNewColumn.Rows.Count; i++)
 				{
-					text = text + "," + NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
+					fields = fields + "," + NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
 				}
 			}
-			return text;
+			return fields;
 		}
 
 		public string GetAllFields_Model()
@@ -390,16 +384,15 @@ namespace Com.TELMEBEX.AppCode.NewSys
 			ColumnService columnService = new ColumnService();
 			string columnWhere = string.Format("datatable='{0}'", PubShare.dtable);
 			NewService.dtNewColumn = columnService.GetColumnList(columnWhere);
-			string text = "|";
+			string fields = "|";
 			if (NewService.dtNewColumn != null && NewService.dtNewColumn.Rows.Count > 0)
 			{
 				for (int i = 0; i < NewService.dtNewColumn.Rows.Count; i++)
 				{
-					text = text + "," + NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
+					fields = fields + "," + NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
 				}
 			}
-			string result = text.Replace("|,", "");
-			return result;
+			return fields.Replace("|,", "");
 		}
 
 		public string GetAllFields(string cond, out DataTable dtColumn)
@@ -411,15 +404,15 @@ namespace Com.TELMEBEX.AppCode.NewSys
 				ColumnService columnService = new ColumnService();
 				string columnWhere = cond;
 				dtColumn = columnService.GetColumnList(columnWhere);
-				string text = "tid,memberid,username,mainkey,seeid,remark,regdate,datasys";
+				string fields = "tid,memberid,username,mainkey,seeid,remark,regdate,datasys";
 				if (dtColumn != null && dtColumn.Rows.Count > 0)
 				{
 					for (int i = 0; i < dtColumn.Rows.Count; i++)
 					{
-						text = text + "," + dtColumn.Rows[i]["mapfield"].ToString();
+						fields = fields + "," + dtColumn.Rows[i]["mapfield"].ToString();
 					}
 				}
-				result = text;
+				result = fields;
 			}
 			else
 			{
@@ -470,8 +463,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 			newEntity.Regdate = PubShare.GetNowDate();
 			base.JsonData = base.ObjectToJson(newEntity);
 			base.JsonCondition = "{" + string.Format("'tid':'{0}'", newEntity.Tid) + "}";
-			int num = base.ExecuteDatabase();
-			return num > 0;
+			return base.ExecuteDatabase() > 0;
 		}
 
 		private bool AddInfoEntity_Condition(NewEntity newEntity)
@@ -484,14 +476,13 @@ namespace Com.TELMEBEX.AppCode.NewSys
 			newEntity.Regdate = PubShare.GetNowDate();
 			base.JsonData = base.ObjectToJson(newEntity);
 			base.JsonCondition = "{" + string.Format("'tid':'{0}'", newEntity.Tid) + "}";
-			int num = base.ExecuteDatabase();
-			return num > 0;
+			return base.ExecuteDatabase() > 0;
 		}
 
 		private bool Update(NewEntity newEntity)
 		{
-			string columnValue = string.Format("tid={0}", newEntity.Tid);
-			return this.UpdateInfo_Condition(newEntity, columnValue);
+			string cond = string.Format("tid={0}", newEntity.Tid);
+			return this.UpdateInfo_Condition(newEntity, cond);
 		}
 
 		private bool UpdateInfo_Condition(NewEntity newEntity)
@@ -500,34 +491,32 @@ namespace Com.TELMEBEX.AppCode.NewSys
 			newEntity.Memberid = PubShare.Memberid;
 			newEntity.Username = PubShare.UserName;
 			newEntity.Datasys = NewService.DataSys;
-			string columnValue = string.Format("mainkey='{0}'", NewService.mainkey);
+			string cond = string.Format("mainkey='{0}'", NewService.mainkey);
 			base.JsonData = base.ObjectToJson(newEntity);
-			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", columnValue) + "}";
-			int num = base.ExecuteDatabase();
-			return num > 0;
+			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", cond) + "}";
+			return base.ExecuteDatabase() > 0;
 		}
 
-		private bool UpdateInfo_Condition(NewEntity newEntity, string columnValue)
+		private bool UpdateInfo_Condition(NewEntity newEntity, string cond)
 		{
 			base.Function = "KH0703";
 			newEntity.Memberid = PubShare.Memberid;
 			newEntity.Username = PubShare.UserName;
 			newEntity.Datasys = NewService.DataSys;
-			if (columnValue.Length > 0 && columnValue.ToLower().IndexOf("tid") < 0)
+			if (cond.Length > 0 && cond.ToLower().IndexOf("tid") < 0)
 			{
-				if (columnValue.Length > 0 && columnValue.ToLower().IndexOf("username") < 0)
+				if (cond.Length > 0 && cond.ToLower().IndexOf("username") < 0)
 				{
-					columnValue = string.Format("username='{0}' and {1}", PubShare.UserName, columnValue);
+					cond = string.Format("username='{0}' and {1}", PubShare.UserName, cond);
 				}
-				if (columnValue.Length > 0 && columnValue.ToLower().IndexOf("datasys") < 0)
+				if (cond.Length > 0 && cond.ToLower().IndexOf("datasys") < 0)
 				{
-					columnValue = string.Format("datasys='{0}' and {1}", NewService.DataSys, columnValue);
+					cond = string.Format("datasys='{0}' and {1}", NewService.DataSys, cond);
 				}
 			}
 			base.JsonData = base.ObjectToJson(newEntity);
-			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", columnValue) + "}";
-			int num = base.ExecuteDatabase();
-			return num > 0;
+			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", cond) + "}";
+			return base.ExecuteDatabase() > 0;
 		}
 
 		public bool DeleteInfo(string cond, string dtable)
@@ -535,46 +524,44 @@ namespace Com.TELMEBEX.AppCode.NewSys
 			base.Function = "KH0704";
 			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", cond) + "}";
 			base.JsonData = "{" + string.Format("'vtable':'{0}'", dtable) + "}";
-			int num = base.ExecuteDatabase();
-			return num > 0;
+			return base.ExecuteDatabase() > 0;
 		}
 
 		public int ShowExplorerControl(Panel frmPanel)
 		{
 			frmPanel.Controls.Clear();
-			int x = 15;
-			int num = 30;
+			int top = 15;
+			int left = 30;
 			if (NewService.dtNewColumn != null)
 			{
-				int num2 = -1;
-				int num3 = 5;
+				int row = -1;
+				int perRow = 5;
 				for (int i = 0; i < NewService.dtNewColumn.Rows.Count; i++)
 				{
-					if (i % num3 == 0)
+					if (i % perRow == 0)
 					{
-						num2++;
-						num = 30;
+						row++;
+						left = 30;
 					}
 					else
 					{
-						num += 100;
+						left += 100;
 					}
-					x = 15 + num2 * 30;
-					string text = NewService.dtNewColumn.Rows[i]["columnName"].ToString();
-					string text2 = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
-					string b = NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
-					bool check = b.ToLower().Equals("1");
-					WinControl.SetControl_Panel(frmPanel, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_CheckBox(text2, text, check, 4, 9), 100, 0, num, x));
+					top = 15 + row * 30;
+					string caption = NewService.dtNewColumn.Rows[i]["columnName"].ToString();
+					string mapField = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
+					string inputEnable = NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
+					bool check = inputEnable.ToLower().Equals("1");
+					WinControl.SetControl_Panel(frmPanel, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_CheckBox(mapField, caption, check, 4, 9), 100, 0, left, top));
 				}
 			}
-			int result = x + 45;
-			return result;
+			return top + 45;
 		}
 
 		public int ShowNewDetail(Panel panelTitle, Panel panelValue, DataTable initData, bool titleEnable, ToolTip toolTip)
 		{
 			int x = 3;
-			int num = 5;
+			int y = 5;
 			panelValue.Controls.Clear();
 			panelTitle.Controls.Clear();
 			ColumnService columnService = new ColumnService();
@@ -586,30 +573,29 @@ namespace Com.TELMEBEX.AppCode.NewSys
 					string viewMapField = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
 					NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
 					NewService.dtNewColumn.Rows[i]["inputlength"].ToString();
-					string text = "";
+					string value = "";
 					if (initData != null && initData.Rows.Count > 0)
 					{
-						text = this.GetColumnValue(initData, viewMapField);
-						text = text.ToLower().Equals("true") ? "是" : (text.ToLower().Equals("false") ? "否" : text);
+						value = this.GetColumnValue(initData, viewMapField);
+						value = value.ToLower().Equals("true") ? "是" : (value.ToLower().Equals("false") ? "否" : value);
 					}
-					num = 5 + i * 22;
+					y = 5 + i * 22;
 					if (titleEnable)
 					{
-						panelTitle.Controls.Add(WinControl.SetControl_Label("titlename" + i.ToString(), columnDescription + "：", toolTip, ContentAlignment.MiddleRight, Color.SteelBlue, 70, 22, x, num));
+						panelTitle.Controls.Add(WinControl.SetControl_Label("titlename" + i.ToString(), columnDescription + "：", toolTip, ContentAlignment.MiddleRight, Color.SteelBlue, 70, 22, x, y));
 					}
-					panelValue.Controls.Add(WinControl.SetControl_Label("labelname" + i.ToString(), text, toolTip, ContentAlignment.MiddleLeft, Color.Black, 145, 22, x, num));
+					panelValue.Controls.Add(WinControl.SetControl_Label("labelname" + i.ToString(), value, toolTip, ContentAlignment.MiddleLeft, Color.Black, 145, 22, x, y));
 				}
 			}
-			num += 27;
-			int result = num;
-			return result;
+			y += 27;
+			return y;
 		}
 
 		public int BindControl(GroupBox frmGroupBox, DataTable initData, int colnum, EventHandler eventHandler)
 		{
-			int num = 0;
-			int num2 = 10;
-			int num3 = 20;
+			int row = 0;
+			int left = 10;
+			int top = 20;
 			ColumnService columnService = new ColumnService();
 			if (NewService.dtNewColumn != null)
 			{
@@ -620,201 +606,200 @@ namespace Com.TELMEBEX.AppCode.NewSys
 				}
 				for (int i = 0; i < NewService.dtNewColumn.Rows.Count; i++)
 				{
-					string text = NewService.dtNewColumn.Rows[i]["columnName"].ToString();
-					string text2 = NewService.dtNewColumn.Rows[i]["columnValue"].ToString();
-					string text3 = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
-					string text4 = NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
-					string s = NewService.dtNewColumn.Rows[i]["inputlength"].ToString();
-					string text5 = "";
-					string text6 = "";
-					if (text2.Contains("【自动编号】"))
+					string caption = NewService.dtNewColumn.Rows[i]["columnName"].ToString();
+					string columnValue = NewService.dtNewColumn.Rows[i]["columnValue"].ToString();
+					string mapField = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
+					string inputEnable = NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
+					string inputLength = NewService.dtNewColumn.Rows[i]["inputlength"].ToString();
+					string requiredMark = "";
+					string initialValue = "";
+					if (columnValue.Contains("【自动编号】"))
 					{
-						text6 = text2.Replace("【自动编号】", DateTime.Now.ToString("yyMMddHHmmss"));
+						initialValue = columnValue.Replace("【自动编号】", DateTime.Now.ToString("yyMMddHHmmss"));
 					}
-					if (text2.Contains("【当前登录用户】"))
+					if (columnValue.Contains("【当前登录用户】"))
 					{
-						text6 = text2.Replace("【当前登录用户】", SystemEnum.UserName);
+						initialValue = columnValue.Replace("【当前登录用户】", SystemEnum.UserName);
 					}
-					if (text2.Contains("【今日日期】"))
+					if (columnValue.Contains("【今日日期】"))
 					{
-						text6 = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+						initialValue = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 					}
 					if (initData != null && initData.Rows.Count > 0)
 					{
-						text6 = this.GetColumnValue(initData, text3);
+						initialValue = this.GetColumnValue(initData, mapField);
 					}
-					int num4 = 125;
-					if (s.Length > 0)
+					int width = 125;
+					if (inputLength.Length > 0)
 					{
-						num4 = int.Parse(s);
+						width = int.Parse(inputLength);
 					}
-					if (num4 > 125 && ((num2 == 270 && NewService.icol == 2) || (num2 == 530 && NewService.icol == 3)))
+					if (width > 125 && ((left == 270 && NewService.icol == 2) || (left == 530 && NewService.icol == 3)))
 					{
-						num2 = 10;
-						num++;
+						left = 10;
+						row++;
 					}
 					if (NewService.icol == 2)
 					{
-						num2 += 16;
+						left += 16;
 					}
-					num3 = 20 + num * 30;
-					bool flag = false;
-					if (num4 >= 800)
+					top = 20 + row * 30;
+					bool fullRow = false;
+					if (width >= 800)
 					{
-						flag = true;
-						num += 3;
-						num2 = 10;
-						num4 = 650;
-						int r = 90;
+						fullRow = true;
+						row += 3;
+						left = 10;
+						width = 650;
+						int panelHeight = 90;
 						Color color = Color.Black;
-						string text7 = "";
-						if (text4.Equals("1"))
+						string fullRowMark = "";
+						if (inputEnable.Equals("1"))
 						{
-							text7 = "(必填)";
+							fullRowMark = "(必填)";
 							color = Color.DarkRed;
 						}
-						if (text6.Length > 0)
+						if (initialValue.Length > 0)
 						{
-							text2 = text6;
+							columnValue = initialValue;
 						}
-						WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text7 + ": ", color), WinControl.SetControl_TextBox(text3 ?? "", text2, num4, 75), num4 + 100, r, num2, num3));
+						WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + fullRowMark + ": ", color), WinControl.SetControl_TextBox(mapField ?? "", columnValue, width, 75), width + 100, panelHeight, left, top));
 					}
 					else
 					{
-						if (text2.Contains("系统中"))
+						if (columnValue.Contains("系统中"))
 						{
-							Color color2 = Color.Black;
-							if (text4.Equals("1"))
+							Color color = Color.Black;
+							if (inputEnable.Equals("1"))
 							{
-								text5 = "(必选)";
-								color2 = Color.DarkRed;
+								requiredMark = "(必选)";
+								color = Color.DarkRed;
 							}
-							WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", color2), WinControl.SetControl_ComboBox(text3, "", text6, eventHandler, num4), num4 + 100, 0, num2, num3));
+							WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", color), WinControl.SetControl_ComboBox(mapField, "", initialValue, eventHandler, width), width + 100, 0, left, top));
 						}
 						else
 						{
-							if (text2.IndexOf("、") >= 0 || text2.IndexOf("，") >= 0)
+							if (columnValue.IndexOf("、") >= 0 || columnValue.IndexOf("，") >= 0)
 							{
-								Color color3 = Color.Black;
-								if (text4.Equals("1"))
+								Color color = Color.Black;
+								if (inputEnable.Equals("1"))
 								{
-									text5 = "(必选)";
-									color3 = Color.DarkRed;
+									requiredMark = "(必选)";
+									color = Color.DarkRed;
 								}
-								WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", color3), WinControl.SetControl_ComboBox(text3 ?? "", text2, text6), 220, 0, num2, num3));
+								WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", color), WinControl.SetControl_ComboBox(mapField ?? "", columnValue, initialValue), 220, 0, left, top));
 							}
 							else
 							{
-								if (text.IndexOf("日期") >= 0 && text4.Equals("1"))
+								if (caption.IndexOf("日期") >= 0 && inputEnable.Equals("1"))
 								{
 									try
 									{
-										if (text6.Length > 0)
+										if (initialValue.Length > 0)
 										{
-											text6 = DateTime.Parse(text6).ToString("yyyy-MM-dd");
+											initialValue = DateTime.Parse(initialValue).ToString("yyyy-MM-dd");
 										}
 										else
 										{
-											text6 = DateTime.Now.ToString("yyyy-MM-dd");
+											initialValue = DateTime.Now.ToString("yyyy-MM-dd");
 										}
-										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", Color.Black), WinControl.SetControl_DateTimePicker(text3 ?? "", "yyyy-MM-dd", text6), 220, 0, num2, num3));
+										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", Color.Black), WinControl.SetControl_DateTimePicker(mapField ?? "", "yyyy-MM-dd", initialValue), 220, 0, left, top));
 									}
 									catch (Exception ex)
 									{
 										MessageBox.Show(string.Concat(new string[]
 										{
 											"当前数据中的类目“",
-											text,
+											caption,
 											"”的类目值非日期格式，请更正！\r\n\r\n详细错误：",
 											ex.Message
 										}), "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", Color.Black), WinControl.SetControl_TextBox(text3 ?? "", text6, num4), 220, 0, num2, num3));
+										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", Color.Black), WinControl.SetControl_TextBox(mapField ?? "", initialValue, width), 220, 0, left, top));
 									}
 								}
 								else
 								{
-									Color color4 = Color.Black;
-									if (text4.Equals("1"))
+									Color color = Color.Black;
+									if (inputEnable.Equals("1"))
 									{
-										text5 = "(必填)";
-										color4 = Color.DarkRed;
+										requiredMark = "(必填)";
+										color = Color.DarkRed;
 									}
-									if (text6.Length > 0)
+									if (initialValue.Length > 0)
 									{
-										text2 = text6;
+										columnValue = initialValue;
 									}
-									WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", color4), WinControl.SetControl_TextBox(text3 ?? "", text2, num4), num4 + 100, 0, num2, num3));
+									WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", color), WinControl.SetControl_TextBox(mapField ?? "", columnValue, width), width + 100, 0, left, top));
 								}
 							}
 						}
 					}
-					if (!flag)
+					if (!fullRow)
 					{
 						if (NewService.icol == 2)
 						{
-							num2 -= 16;
+							left -= 16;
 						}
-						if (num2 == 270)
+						if (left == 270)
 						{
 							if (NewService.icol == 3)
 							{
-								num2 = 530;
+								left = 530;
 							}
-							if (num4 <= 125 && NewService.icol == 2)
+							if (width <= 125 && NewService.icol == 2)
 							{
-								num++;
-								num2 = 10;
+								row++;
+								left = 10;
 							}
 						}
 						else
 						{
-							if (num2 == 10)
+							if (left == 10)
 							{
-								num2 = 270;
-								if (num4 > 125)
+								left = 270;
+								if (width > 125)
 								{
-									num2 = 10;
+									left = 10;
 									if (NewService.icol == 2)
 									{
-										num++;
+										row++;
 									}
 									if (NewService.icol == 3)
 									{
-										num2 = 530;
+										left = 530;
 									}
 								}
 							}
 							else
 							{
-								num2 = 10;
-								num++;
+								left = 10;
+								row++;
 							}
 						}
 					}
 					else
 					{
-						num2 = 10;
+						left = 10;
 					}
 				}
-				int num5 = num * 45;
-				if (num5 > 452)
+				int height = row * 45;
+				if (height > 452)
 				{
-					frmGroupBox.Height = num5;
+					frmGroupBox.Height = height;
 				}
 			}
-			if (NewService.icol == 3 && num2 != 530)
+			if (NewService.icol == 3 && left != 530)
 			{
-				num++;
+				row++;
 			}
-			int result = num3;
-			return result;
+			return top;
 		}
 
 		public int BindControl(GroupBox frmGroupBox, DataTable initData, EventHandler titleEventHandler, EventHandler eventHandler)
 		{
-			int num = 0;
-			int num2 = 10;
-			int num3 = 20;
+			int row = 0;
+			int left = 10;
+			int top = 20;
 			ColumnService columnService = new ColumnService();
 			if (NewService.dtNewColumn != null)
 			{
@@ -829,219 +814,218 @@ namespace Com.TELMEBEX.AppCode.NewSys
 				}
 				for (int i = 0; i < NewService.dtNewColumn.Rows.Count; i++)
 				{
-					string text = NewService.dtNewColumn.Rows[i]["columnName"].ToString();
-					string text2 = NewService.dtNewColumn.Rows[i]["columnValue"].ToString();
-					string text3 = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
-					string text4 = NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
+					string caption = NewService.dtNewColumn.Rows[i]["columnName"].ToString();
+					string columnValue = NewService.dtNewColumn.Rows[i]["columnValue"].ToString();
+					string mapField = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
+					string inputEnable = NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
 					NewService.dtNewColumn.Rows[i]["inputlength"].ToString();
-					string b = NewService.dtNewColumn.Rows[i]["styleid"].ToString().ToLower().Trim();
-					string text5 = "";
-					string text6 = "";
-					string text7 = NewService.dtNewColumn.Rows[i]["status"].ToString();
-					if (text7.ToLower().Equals("true") || text7.ToLower().Equals("1"))
+					string styleId = NewService.dtNewColumn.Rows[i]["styleid"].ToString().ToLower().Trim();
+					string requiredMark = "";
+					string initialValue = "";
+					string status = NewService.dtNewColumn.Rows[i]["status"].ToString();
+					if (status.ToLower().Equals("true") || status.ToLower().Equals("1"))
 					{
 						if (initData != null && initData.Rows.Count > 0)
 						{
-							text6 = this.GetColumnValue(initData, text3);
+							initialValue = this.GetColumnValue(initData, mapField);
 						}
 						else
 						{
-							if (text2.Contains("【当前用户】"))
+							if (columnValue.Contains("【当前用户】"))
 							{
-								text6 = text2.Replace("【当前用户】", UserService.userEntity.Nick);
+								initialValue = columnValue.Replace("【当前用户】", UserService.userEntity.Nick);
 							}
-							if (text2.Contains("【今日日期】"))
+							if (columnValue.Contains("【今日日期】"))
 							{
-								text6 = DateTime.Now.ToString("yyyy-MM-dd");
+								initialValue = DateTime.Now.ToString("yyyy-MM-dd");
 							}
-							if (text2.Contains("【现在时间】"))
+							if (columnValue.Contains("【现在时间】"))
 							{
-								text6 = DateTime.Now.ToString("HH:mm:ss");
+								initialValue = DateTime.Now.ToString("HH:mm:ss");
 							}
-							if (text2.Contains("【当前日期时间】"))
+							if (columnValue.Contains("【当前日期时间】"))
 							{
-								text6 = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+								initialValue = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 							}
 						}
-						int num4 = 125;
-						if (b.Equals("longtext") || b.Equals("longmutilselect"))
+						int width = 125;
+						if (styleId.Equals("longtext") || styleId.Equals("longmutilselect"))
 						{
-							num4 = 355;
+							width = 355;
 						}
-						if (b.Equals("mutiltext"))
+						if (styleId.Equals("mutiltext"))
 						{
-							num4 = 800;
+							width = 800;
 						}
-						if (num4 > 125 && ((num2 == 240 && NewService.icol == 2) || (num2 == 470 && NewService.icol == 3)))
+						if (width > 125 && ((left == 240 && NewService.icol == 2) || (left == 470 && NewService.icol == 3)))
 						{
-							num2 = 10;
-							num++;
+							left = 10;
+							row++;
 						}
 						if (NewService.icol == 2)
 						{
-							num2 += 16;
+							left += 16;
 						}
-						num3 = 20 + num * 30;
-						bool flag = false;
-						if (num4 >= 800)
+						top = 20 + row * 30;
+						bool fullRow = false;
+						if (width >= 800)
 						{
-							flag = true;
-							num += 3;
-							num2 = 25;
-							num4 = 355;
+							fullRow = true;
+							row += 3;
+							left = 25;
+							width = 355;
 							if (NewService.icol == 3)
 							{
-								num4 = 585;
-								num2 = 10;
+								width = 585;
+								left = 10;
 							}
-							int r = 90;
+							int panelHeight = 90;
 							Color color = Color.Black;
-							string text8 = "";
-							if (text4.Equals("1"))
+							string fullRowMark = "";
+							if (inputEnable.Equals("1"))
 							{
-								text8 = "(*)";
+								fullRowMark = "(*)";
 								color = Color.DarkRed;
 							}
-							if (text6.Length > 0)
+							if (initialValue.Length > 0)
 							{
-								text2 = text6;
+								columnValue = initialValue;
 							}
-							WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text8 + ": ", color, titleEventHandler), WinControl.SetControl_TextBox(text3 ?? "", text2, num4, 75), num4 + 100, r, num2, num3));
+							WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + fullRowMark + ": ", color, titleEventHandler), WinControl.SetControl_TextBox(mapField ?? "", columnValue, width, 75), width + 100, panelHeight, left, top));
 						}
 						else
 						{
-							if (text2.Contains("系统中"))
+							if (columnValue.Contains("系统中"))
 							{
-								Color color2 = Color.Black;
-								if (text4.Equals("1"))
+								Color color = Color.Black;
+								if (inputEnable.Equals("1"))
 								{
-									text5 = "(*)";
-									color2 = Color.DarkRed;
+									requiredMark = "(*)";
+									color = Color.DarkRed;
 								}
-								WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", color2), WinControl.SetControl_ComboBox(text3, "", text6, eventHandler, num4), num4 + 100, 0, num2, num3));
+								WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", color), WinControl.SetControl_ComboBox(mapField, "", initialValue, eventHandler, width), width + 100, 0, left, top));
 							}
 							else
 							{
-								if (text2.IndexOf("、") >= 0 || text2.IndexOf("，") >= 0)
+								if (columnValue.IndexOf("、") >= 0 || columnValue.IndexOf("，") >= 0)
 								{
-									if (text4.Equals("1"))
+									if (inputEnable.Equals("1"))
 									{
-										text5 = "(*)";
+										requiredMark = "(*)";
 									}
-									if (b.Equals("mutilselect") || b.Equals("longmutilselect"))
+									if (styleId.Equals("mutilselect") || styleId.Equals("longmutilselect"))
 									{
-										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_CheckBoxComboBox(text3 ?? "", text2, text6, num4), num4 + 100, 0, num2, num3));
+										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", titleEventHandler), WinControl.SetControl_CheckBoxComboBox(mapField ?? "", columnValue, initialValue, width), width + 100, 0, left, top));
 									}
 									else
 									{
-										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_ComboBox(text3 ?? "", text2, text6), 230, 0, num2, num3));
+										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", titleEventHandler), WinControl.SetControl_ComboBox(mapField ?? "", columnValue, initialValue), 230, 0, left, top));
 									}
 								}
 								else
 								{
-									if (text.IndexOf("日期") >= 0 && text4.Equals("1"))
+									if (caption.IndexOf("日期") >= 0 && inputEnable.Equals("1"))
 									{
-										if (text6.Length > 0)
+										if (initialValue.Length > 0)
 										{
 											DateTime dateTime = DateTime.Now;
-											if (DateTime.TryParse(text6, out dateTime))
+											if (DateTime.TryParse(initialValue, out dateTime))
 											{
-												text6 = dateTime.ToString("yyyy-MM-dd");
+												initialValue = dateTime.ToString("yyyy-MM-dd");
 											}
 											else
 											{
-												text6 = DateTime.Now.ToString("yyyy-MM-dd");
+												initialValue = DateTime.Now.ToString("yyyy-MM-dd");
 											}
 										}
 										else
 										{
-											text6 = DateTime.Now.ToString("yyyy-MM-dd");
+											initialValue = DateTime.Now.ToString("yyyy-MM-dd");
 										}
-										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_DateTimePicker(text3 ?? "", "yyyy-MM-dd", text6), 220, 0, num2, num3));
+										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", titleEventHandler), WinControl.SetControl_DateTimePicker(mapField ?? "", "yyyy-MM-dd", initialValue), 220, 0, left, top));
 									}
 									else
 									{
-										if (text4.Equals("1"))
+										if (inputEnable.Equals("1"))
 										{
-											text5 = "(*)";
+											requiredMark = "(*)";
 										}
-										if (text6.Length > 0)
+										if (initialValue.Length > 0)
 										{
-											text2 = text6;
+											columnValue = initialValue;
 										}
-										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_TextBox(text3 ?? "", text2, num4), num4 + 100, 0, num2, num3));
+										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", titleEventHandler), WinControl.SetControl_TextBox(mapField ?? "", columnValue, width), width + 100, 0, left, top));
 									}
 								}
 							}
 						}
-						if (!flag)
+						if (!fullRow)
 						{
 							if (NewService.icol == 2)
 							{
-								num2 -= 16;
+								left -= 16;
 							}
-							if (num2 == 240)
+							if (left == 240)
 							{
 								if (NewService.icol == 3)
 								{
-									num2 = 470;
+									left = 470;
 								}
-								if (num4 <= 125 && NewService.icol == 2)
+								if (width <= 125 && NewService.icol == 2)
 								{
-									num++;
-									num2 = 10;
+									row++;
+									left = 10;
 								}
 							}
 							else
 							{
-								if (num2 == 10)
+								if (left == 10)
 								{
-									num2 = 240;
-									if (num4 > 125)
+									left = 240;
+									if (width > 125)
 									{
-										num2 = 10;
+										left = 10;
 										if (NewService.icol == 2)
 										{
-											num++;
+											row++;
 										}
 										if (NewService.icol == 3)
 										{
-											num2 = 470;
+											left = 470;
 										}
 									}
 								}
 								else
 								{
-									num2 = 10;
-									num++;
+									left = 10;
+									row++;
 								}
 							}
 						}
 						else
 						{
-							num2 = 10;
+							left = 10;
 						}
 					}
 				}
-				int num5 = num * 45;
-				if (num5 > 452)
+				int height = row * 45;
+				if (height > 452)
 				{
-					frmGroupBox.Height = num5;
+					frmGroupBox.Height = height;
 				}
 			}
-			if (NewService.icol == 3 && num2 != 470)
+			if (NewService.icol == 3 && left != 470)
 			{
-				num++;
+				row++;
 			}
-			int result = num3;
-			return result;
+			return top;
 		}
 
 		public int BindControl(GroupBox frmGroupBox, DataTable initData, EventHandler titleEventHandler, EventHandler eventHandler, MouseEventHandler eventMouse)
 		{
-			int num = 0;
-			int num2 = 10;
-			int num3 = 20;
+			int row = 0;
+			int left = 10;
+			int top = 20;
 			ColumnService columnService = new ColumnService();
 			if (NewService.dtNewColumn != null)
 			{
@@ -1056,268 +1040,266 @@ namespace Com.TELMEBEX.AppCode.NewSys
 				}
 				for (int i = 0; i < NewService.dtNewColumn.Rows.Count; i++)
 				{
-					string text = NewService.dtNewColumn.Rows[i]["columnName"].ToString();
-					string text2 = NewService.dtNewColumn.Rows[i]["columnValue"].ToString();
-					string text3 = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
-					string text4 = NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
+					string caption = NewService.dtNewColumn.Rows[i]["columnName"].ToString();
+					string columnValue = NewService.dtNewColumn.Rows[i]["columnValue"].ToString();
+					string mapField = NewService.dtNewColumn.Rows[i]["mapfield"].ToString();
+					string inputEnable = NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
 					NewService.dtNewColumn.Rows[i]["inputlength"].ToString();
-					string b = NewService.dtNewColumn.Rows[i]["styleid"].ToString().ToLower().Trim();
-					string text5 = "";
-					string text6 = "";
-					string text7 = NewService.dtNewColumn.Rows[i]["status"].ToString();
-					if (text7.ToLower().Equals("true") || text7.ToLower().Equals("1"))
+					string styleId = NewService.dtNewColumn.Rows[i]["styleid"].ToString().ToLower().Trim();
+					string requiredMark = "";
+					string initialValue = "";
+					string status = NewService.dtNewColumn.Rows[i]["status"].ToString();
+					if (status.ToLower().Equals("true") || status.ToLower().Equals("1"))
 					{
 						if (initData != null && initData.Rows.Count > 0)
 						{
-							text6 = this.GetColumnValue(initData, text3);
+							initialValue = this.GetColumnValue(initData, mapField);
 						}
 						else
 						{
-							if (text2.Contains("【当前用户】"))
+							if (columnValue.Contains("【当前用户】"))
 							{
-								text6 = text2.Replace("【当前用户】", UserService.userEntity.Nick);
+								initialValue = columnValue.Replace("【当前用户】", UserService.userEntity.Nick);
 							}
-							if (text2.Contains("【当前日期】"))
+							if (columnValue.Contains("【当前日期】"))
 							{
-								text6 = DateTime.Now.ToString("yyyy-MM-dd");
+								initialValue = DateTime.Now.ToString("yyyy-MM-dd");
 							}
-							if (text2.Contains("【当前时间】"))
+							if (columnValue.Contains("【当前时间】"))
 							{
-								text6 = DateTime.Now.ToString("HH:mm:ss");
+								initialValue = DateTime.Now.ToString("HH:mm:ss");
 							}
-							if (text2.Contains("【日期时间】"))
+							if (columnValue.Contains("【日期时间】"))
 							{
-								text6 = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+								initialValue = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 							}
 						}
-						int num4 = 125;
-						if (b.Equals("longtext") || b.Equals("longmutilselect"))
+						int width = 125;
+						if (styleId.Equals("longtext") || styleId.Equals("longmutilselect"))
 						{
-							num4 = 355;
+							width = 355;
 						}
-						if (b.Equals("mutiltext"))
+						if (styleId.Equals("mutiltext"))
 						{
-							num4 = 800;
+							width = 800;
 						}
-						if (num4 > 125 && ((num2 == 240 && NewService.icol == 2) || (num2 == 470 && NewService.icol == 3)))
+						if (width > 125 && ((left == 240 && NewService.icol == 2) || (left == 470 && NewService.icol == 3)))
 						{
-							num2 = 10;
-							num++;
+							left = 10;
+							row++;
 						}
 						if (NewService.icol == 2)
 						{
-							num2 += 16;
+							left += 16;
 						}
-						num3 = 20 + num * 30;
-						bool flag = false;
-						if (num4 >= 800)
+						top = 20 + row * 30;
+						bool fullRow = false;
+						if (width >= 800)
 						{
-							flag = true;
-							num += 3;
-							num2 = 25;
-							num4 = 355;
+							fullRow = true;
+							row += 3;
+							left = 25;
+							width = 355;
 							if (NewService.icol == 3)
 							{
-								num4 = 585;
-								num2 = 10;
+								width = 585;
+								left = 10;
 							}
-							int r = 90;
+							int panelHeight = 90;
 							Color color = Color.Black;
-							string text8 = "";
-							if (text4.Equals("1"))
+							string fullRowMark = "";
+							if (inputEnable.Equals("1"))
 							{
-								text8 = "(*)";
+								fullRowMark = "(*)";
 								color = Color.DarkRed;
 							}
-							if (text6.Length > 0)
+							if (initialValue.Length > 0)
 							{
-								text2 = text6;
+								columnValue = initialValue;
 							}
-							WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text8 + ": ", color, titleEventHandler), WinControl.SetControl_TextBox(text3 ?? "", text2, num4, 75), num4 + 100, r, num2, num3));
+							WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + fullRowMark + ": ", color, titleEventHandler), WinControl.SetControl_TextBox(mapField ?? "", columnValue, width, 75), width + 100, panelHeight, left, top));
 						}
 						else
 						{
-							if (text2.Contains("系统中"))
+							if (columnValue.Contains("系统中"))
 							{
-								Color color2 = Color.Black;
-								if (text4.Equals("1"))
+								Color color = Color.Black;
+								if (inputEnable.Equals("1"))
 								{
-									text5 = "(*)";
-									color2 = Color.DarkRed;
+									requiredMark = "(*)";
+									color = Color.DarkRed;
 								}
-								WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", color2), WinControl.SetControl_ComboBox(text3, "", text6, eventHandler, num4), num4 + 100, 0, num2, num3));
+								WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", color), WinControl.SetControl_ComboBox(mapField, "", initialValue, eventHandler, width), width + 100, 0, left, top));
 							}
 							else
 							{
-								if (text2.Contains("公式："))
+								if (columnValue.Contains("公式："))
 								{
-									if (text4.Equals("1"))
+									if (inputEnable.Equals("1"))
 									{
-										text5 = "(*)";
+										requiredMark = "(*)";
 									}
-									text2 = "";
-									if (text6.Length > 0)
+									columnValue = "";
+									if (initialValue.Length > 0)
 									{
-										text2 = text6;
+										columnValue = initialValue;
 									}
-									WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_TextBox(text3 ?? "", text2, num4, eventMouse), num4 + 100, 0, num2, num3));
+									WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", titleEventHandler), WinControl.SetControl_TextBox(mapField ?? "", columnValue, width, eventMouse), width + 100, 0, left, top));
 								}
 								else
 								{
-									if (text2.IndexOf("、") >= 0 || text2.IndexOf("，") >= 0)
+									if (columnValue.IndexOf("、") >= 0 || columnValue.IndexOf("，") >= 0)
 									{
-										if (text4.Equals("1"))
+										if (inputEnable.Equals("1"))
 										{
-											text5 = "(*)";
+											requiredMark = "(*)";
 										}
-										if (b.Equals("mutilselect") || b.Equals("longmutilselect"))
+										if (styleId.Equals("mutilselect") || styleId.Equals("longmutilselect"))
 										{
-											WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_CheckBoxComboBox(text3 ?? "", text2, text6, num4), num4 + 100, 0, num2, num3));
+											WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", titleEventHandler), WinControl.SetControl_CheckBoxComboBox(mapField ?? "", columnValue, initialValue, width), width + 100, 0, left, top));
 										}
 										else
 										{
-											WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_ComboBox(text3 ?? "", text2, text6), 230, 0, num2, num3));
+											WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", titleEventHandler), WinControl.SetControl_ComboBox(mapField ?? "", columnValue, initialValue), 230, 0, left, top));
 										}
 									}
 									else
 									{
-										if (text.IndexOf("日期") >= 0 && text4.Equals("1"))
+										if (caption.IndexOf("日期") >= 0 && inputEnable.Equals("1"))
 										{
-											if (text6.Length > 0)
+											if (initialValue.Length > 0)
 											{
 												DateTime dateTime = DateTime.Now;
-												if (DateTime.TryParse(text6, out dateTime))
+												if (DateTime.TryParse(initialValue, out dateTime))
 												{
-													text6 = dateTime.ToString("yyyy-MM-dd");
+													initialValue = dateTime.ToString("yyyy-MM-dd");
 												}
 												else
 												{
-													text6 = DateTime.Now.ToString("yyyy-MM-dd");
+													initialValue = DateTime.Now.ToString("yyyy-MM-dd");
 												}
 											}
 											else
 											{
-												text6 = DateTime.Now.ToString("yyyy-MM-dd");
+												initialValue = DateTime.Now.ToString("yyyy-MM-dd");
 											}
-											WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_DateTimePicker(text3 ?? "", "yyyy-MM-dd", text6), 220, 0, num2, num3));
+											WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", titleEventHandler), WinControl.SetControl_DateTimePicker(mapField ?? "", "yyyy-MM-dd", initialValue), 220, 0, left, top));
 										}
 										else
 										{
-											if (text4.Equals("1"))
+											if (inputEnable.Equals("1"))
 											{
-												text5 = "(*)";
+												requiredMark = "(*)";
 											}
-											if (text6.Length > 0)
+											if (initialValue.Length > 0)
 											{
-												text2 = text6;
+												columnValue = initialValue;
 											}
-											WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + text5 + ": ", titleEventHandler), WinControl.SetControl_TextBox(text3 ?? "", text2, num4), num4 + 100, 0, num2, num3));
+											WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", titleEventHandler), WinControl.SetControl_TextBox(mapField ?? "", columnValue, width), width + 100, 0, left, top));
 										}
 									}
 								}
 							}
 						}
-						if (!flag)
+						if (!fullRow)
 						{
 							if (NewService.icol == 2)
 							{
-								num2 -= 16;
+								left -= 16;
 							}
-							if (num2 == 240)
+							if (left == 240)
 							{
 								if (NewService.icol == 3)
 								{
-									num2 = 470;
+									left = 470;
 								}
-								if (num4 <= 125 && NewService.icol == 2)
+								if (width <= 125 && NewService.icol == 2)
 								{
-									num++;
-									num2 = 10;
+									row++;
+									left = 10;
 								}
 							}
 							else
 							{
-								if (num2 == 10)
+								if (left == 10)
 								{
-									num2 = 240;
-									if (num4 > 125)
+									left = 240;
+									if (width > 125)
 									{
-										num2 = 10;
+										left = 10;
 										if (NewService.icol == 2)
 										{
-											num++;
+											row++;
 										}
 										if (NewService.icol == 3)
 										{
-											num2 = 470;
+											left = 470;
 										}
 									}
 								}
 								else
 								{
-									num2 = 10;
-									num++;
+									left = 10;
+									row++;
 								}
 							}
 						}
 						else
 						{
-							num2 = 10;
+							left = 10;
 						}
 					}
 				}
-				int num5 = num * 45;
-				if (num5 > 452)
+				int height = row * 45;
+				if (height > 452)
 				{
-					frmGroupBox.Height = num5;
+					frmGroupBox.Height = height;
 				}
 			}
-			if (NewService.icol == 3 && num2 != 470)
+			if (NewService.icol == 3 && left != 470)
 			{
-				num++;
+				row++;
 			}
-			int result = num3;
-			return result;
+			return top;
 		}
 
 		public int BindSearchControl(Panel frmPanel)
 		{
 			int x = 5;
-			int num = 15;
+			int y = 15;
 			ColumnService columnService = new ColumnService();
 			if (NewService.dtNewColumn != null && NewService.dtNewColumn.Rows.Count > 0)
 			{
-				DataRow[] array = NewService.dtNewColumn.Select("searchEnable=1");
-				if (array != null)
+				DataRow[] searchRows = NewService.dtNewColumn.Select("searchEnable=1");
+				if (searchRows != null)
 				{
-					for (int i = 0; i < array.Length; i++)
+					for (int i = 0; i < searchRows.Length; i++)
 					{
-						string text = array[i]["columnName"].ToString();
-						string text3 = array[i]["columnValue"].ToString();
-						string text2 = array[i]["mapfield"].ToString();
-						string s = array[i]["inputlength"].ToString();
-						array[i]["searchEnable"].ToString();
+						string caption = searchRows[i]["columnName"].ToString();
+						string columnValue = searchRows[i]["columnValue"].ToString();
+						string mapField = searchRows[i]["mapfield"].ToString();
+						string inputLength = searchRows[i]["inputlength"].ToString();
+						searchRows[i]["searchEnable"].ToString();
 						NewService.dtNewColumn.Rows[i]["inputenable"].ToString();
-						int num2 = 300;
-						if (s.Length > 0)
+						int width = 300;
+						if (inputLength.Length > 0)
 						{
-							num2 = int.Parse(s);
+							width = int.Parse(inputLength);
 						}
-						num = 15 + i * 30;
-						if (text3.IndexOf("、") >= 0 || text3.IndexOf("，") >= 0)
+						y = 15 + i * 30;
+						if (columnValue.IndexOf("、") >= 0 || columnValue.IndexOf("，") >= 0)
 						{
-							WinControl.SetControl_Panel(frmPanel, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + "：", Color.Black), WinControl.SetControl_ComboBox(text2 ?? "", text3, ""), num2 + 100, 0, x, num));
+							WinControl.SetControl_Panel(frmPanel, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + "：", Color.Black), WinControl.SetControl_ComboBox(mapField ?? "", columnValue, ""), width + 100, 0, x, y));
 						}
 						else
 						{
-							WinControl.SetControl_Panel(frmPanel, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), text + "：", Color.Black), WinControl.SetControl_TextBox(text2 ?? "", "", num2), num2 + 100, 0, x, num));
+							WinControl.SetControl_Panel(frmPanel, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + "：", Color.Black), WinControl.SetControl_TextBox(mapField ?? "", "", width), width + 100, 0, x, y));
 						}
 					}
 				}
 			}
-			num += 45;
-			int result = num;
-			return result;
+			y += 45;
+			return y;
 		}
 
 		public void ComboBoxClick(ComboBox cmb)
@@ -1383,42 +1365,42 @@ namespace Com.TELMEBEX.AppCode.NewSys
 
 		public string ShowStaticInfo(DataGridView dgv, string strStaticList, string strStaticTitles)
 		{
-			string text = "";
+			string result = "";
 			if (dgv != null && dgv.Rows.Count > 0)
 			{
-				string[] array = strStaticList.Split(new char[]
+				string[] fields = strStaticList.Split(new char[]
 				{
 					','
 				});
-				string[] array2 = strStaticTitles.Split(new char[]
+				string[] titles = strStaticTitles.Split(new char[]
 				{
 					','
 				});
-				double[] array3 = new double[array.Length];
-				for (int i = 0; i < array.Length; i++)
+				double[] sums = new double[fields.Length];
+				for (int i = 0; i < fields.Length; i++)
 				{
-					array3[i] = 0.0;
+					sums[i] = 0.0;
 				}
 				for (int j = 0; j < dgv.Rows.Count; j++)
 				{
-					for (int k = 0; k < array.Length; k++)
+					for (int k = 0; k < fields.Length; k++)
 					{
-						string mapField = array[k].Trim();
-						string text2 = Convert.ToString(dgv.Rows[j].Cells[mapField].Value);
-						if (text2 != null && text2.Length > 0 && PubShare.IsNumeric(text2.Replace(".", "")))
+						string mapField = fields[k].Trim();
+						string cellText = Convert.ToString(dgv.Rows[j].Cells[mapField].Value);
+						if (cellText != null && cellText.Length > 0 && PubShare.IsNumeric(cellText.Replace(".", "")))
 						{
-							array3[k] += double.Parse(text2);
+							sums[k] += double.Parse(cellText);
 						}
 					}
 				}
-				string text3 = "";
-				for (int l = 0; l < array.Length; l++)
+				string summary = "";
+				for (int l = 0; l < fields.Length; l++)
 				{
-					text3 = string.Format("{0}:{1}  ", array2[l].ToString(), array3[l].ToString()) + text3;
+					summary = string.Format("{0}:{1}  ", titles[l].ToString(), sums[l].ToString()) + summary;
 				}
-				text = "合计：" + text3;
+				result = "合计：" + summary;
 			}
-			return text;
+			return result;
 		}
 
 		public DataTable SearchList(string vdata)
@@ -1426,8 +1408,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 			base.Function = "KH0707";
 			base.JsonData = "{" + string.Format("'vdata':\"{0}\"", vdata) + "}";
 			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", "1=1") + "}";
-			DataTable result = base.SearchList();
-			return result;
+			return base.SearchList();
 		}
 
 		public DataTable GetData(string vtable, string vdata, string cond)
@@ -1439,16 +1420,14 @@ namespace Com.TELMEBEX.AppCode.NewSys
 			base.Function = "KH0706";
 			base.JsonData = "{" + string.Format("'vtable':'{0}','vdata':\"{1}\"", vtable, vdata) + "}";
 			base.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", cond) + "}";
-			DataTable result = base.SearchList();
-			return result;
+			return base.SearchList();
 		}
 
 		public DataTable StaticKHTypeList(string vdata)
 		{
 			base.Function = "KH0707";
 			base.JsonCondition = (base.JsonData = "{" + string.Format("'vdata':\"{0}\"", vdata) + "}");
-			DataTable result = base.SearchList();
-			return result;
+			return base.SearchList();
 		}
 	}
 }

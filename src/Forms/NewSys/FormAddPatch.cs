@@ -22,9 +22,9 @@ namespace Com.TELMEBEX.Forms.NewSys
 		private Button btnCancle;
 		private GroupBox groupBox1;
 		private Panel panel1;
-        private string params_value = "";
+        private string openedAt = "";
 		public string act = "";
-        private string condition1 = "";
+        private string callerCondition = "";
 
 
 		public FormAddPatch()
@@ -36,11 +36,11 @@ namespace Com.TELMEBEX.Forms.NewSys
 		{
             // Keep the caller's shared list condition so FormClosed can restore it after saving
             // has overwritten it.
-            condition1 = NewService.condition;
+            callerCondition = NewService.condition;
             
             // The moment the form opened is the lower bound of the grid filter, so the list shows
             // only records added since then.
-            params_value = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            openedAt = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 
 			DataTable dtGroup = null;
 			NewService newService = new NewService();
@@ -138,10 +138,10 @@ namespace Com.TELMEBEX.Forms.NewSys
 		{
 			List<ColumnEntity> prop = new List<ColumnEntity>();
 			prop.Clear();
-			bool selected = false;
+			bool error = false;
 			foreach (Control control in groupBox1.Controls) {
 				if (control is Panel) {
-					if (selected) {
+					if (error) {
 						break;
 					}
 					Panel panel = (Panel)control;
@@ -164,7 +164,7 @@ namespace Com.TELMEBEX.Forms.NewSys
 					}
 				}
 			}
-			if (!selected) {
+			if (!error) {
 				NewService newService = new NewService();
                 string datatype = "";
                 string operatetype = act + "con";
@@ -180,10 +180,10 @@ namespace Com.TELMEBEX.Forms.NewSys
         {
 			List<ColumnEntity> prop = new List<ColumnEntity>();
 			prop.Clear();
-			bool selected = false;
+			bool error = false;
 			foreach (Control control in groupBox1.Controls) {
 				if (control is Panel) {
-					if (selected) {
+					if (error) {
 						break;
 					}
 					Panel panel = (Panel)control;
@@ -222,14 +222,14 @@ namespace Com.TELMEBEX.Forms.NewSys
 									if (c.Text.Length > 200) {
 										MessageBox.Show(strName + "字数超过限制！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 										entity.ColumnValue = "";
-										// selected stops the loop at the next panel. Controls
+										// error stops the loop at the next panel. Controls
 										// later in the same panel are still checked and can show
 										// their own warnings.
-										selected = true;
+										error = true;
 										c.Focus();
 									}else if (strTitle.IndexOf("必填") >= 0 && c.Text.Length <= 0) {
 										MessageBox.Show("请输入" + strName + "！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-										selected = true;
+										error = true;
 										c.Focus();
 									}else{
 										prop.Add(entity);
@@ -247,7 +247,7 @@ namespace Com.TELMEBEX.Forms.NewSys
 									// label carries "必选", not "必填".
 									if (strTitle.IndexOf("必选") >= 0 && c.Text.Length <= 0) {
 										MessageBox.Show("请选择" + strName + "！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-										selected = true;
+										error = true;
 										c.Focus();
 									}else{
 										prop.Add(entity);
@@ -260,7 +260,7 @@ namespace Com.TELMEBEX.Forms.NewSys
 									entity.ColumnValue = c.Text;
 									if (strTitle.IndexOf("必选") >= 0 && c.Text.Length <= 0) {
 										MessageBox.Show("请选择" + strName + "！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-										selected = true;
+										error = true;
 										c.Focus();
 									}else{
 										prop.Add(entity);
@@ -286,7 +286,7 @@ namespace Com.TELMEBEX.Forms.NewSys
 				}
 			}
 			// Nothing is saved if any field failed a check.
-			if (!selected) {
+			if (!error) {
 				NewService newService = new NewService();
                 string datatype = "";
                 string operatetype = "add";
@@ -302,7 +302,7 @@ namespace Com.TELMEBEX.Forms.NewSys
                     // The filter covers records from when the form opened up to tomorrow's date
                     // with no time, so anything saved later today still falls inside. Single
                     // quotes in the user name are doubled to keep the literal intact.
-                    NewService.condition = string.Format(temp_str, params_value, DateTime.Now.AddDays(1).ToString("yyyy-MM-dd"), (PubShare.UserName ?? "").Replace("'", "''"));
+                    NewService.condition = string.Format(temp_str, openedAt, DateTime.Now.AddDays(1).ToString("yyyy-MM-dd"), (PubShare.UserName ?? "").Replace("'", "''"));
 					
 					// The grid is refreshed before the input controls are rebuilt empty for the
 					// next record (cf01 again locked to the source record when opened from a tab).
@@ -450,7 +450,7 @@ namespace Com.TELMEBEX.Forms.NewSys
 		protected void FormAddPatchFormClosed(object sender, FormClosedEventArgs e)
 		{
             // Restoring the caller's condition stops its list from staying filtered to this batch.
-            NewService.condition = condition1;
+            NewService.condition = callerCondition;
             // The result is OK whenever the form closes, including through Cancel.
             DialogResult = DialogResult.OK;
 		}
