@@ -192,8 +192,8 @@ namespace Com.TELMEBEX.AppCode.SysParam
         {
             if (NewService.dtNewColumn != null)
             {
-                string vlaueTemp = "tid=" + tid;
-                DataRow[] dataRow = NewService.dtNewColumn.Select(vlaueTemp);
+                string filter = "tid=" + tid;
+                DataRow[] dataRow = NewService.dtNewColumn.Select(filter);
                 if (dataRow != null && dataRow.Length > 0)
                 {
                     return dataRow[0]["mapfield"].ToString();
@@ -213,8 +213,8 @@ namespace Com.TELMEBEX.AppCode.SysParam
         {
             if (NewService.dtNewColumn != null)
             {
-                string vlaueTemp = "mapfield='" + mapfield + "'";
-                DataRow[] dataRow = NewService.dtNewColumn.Select(vlaueTemp);
+                string filter = "mapfield='" + mapfield + "'";
+                DataRow[] dataRow = NewService.dtNewColumn.Select(filter);
                 if (dataRow != null && dataRow.Length > 0)
                 {
                     return dataRow[0]["styleid"].ToString();
@@ -234,8 +234,8 @@ namespace Com.TELMEBEX.AppCode.SysParam
         {
             if (NewService.dtNewColumn != null)
             {
-                string vlaueTemp = "mapfield='" + mapfield + "'";
-                DataRow[] dataRow = NewService.dtNewColumn.Select(vlaueTemp);
+                string filter = "mapfield='" + mapfield + "'";
+                DataRow[] dataRow = NewService.dtNewColumn.Select(filter);
                 if (dataRow != null && dataRow.Length > 0)
                 {
                     return dataRow[0]["columnvalue"].ToString();
@@ -250,8 +250,8 @@ namespace Com.TELMEBEX.AppCode.SysParam
         {
             if (NewService.dtNewColumn != null)
             {
-                string vlaueTemp = "mapfield='" + mapfield + "'";
-                DataRow[] dataRow = NewService.dtNewColumn.Select(vlaueTemp);
+                string filter = "mapfield='" + mapfield + "'";
+                DataRow[] dataRow = NewService.dtNewColumn.Select(filter);
                 if (dataRow != null && dataRow.Length > 0)
                 {
                     return dataRow[0]["columnname"].ToString();
@@ -441,8 +441,8 @@ namespace Com.TELMEBEX.AppCode.SysParam
         {
             if (NewService.dtNewColumn != null)
             {
-                string vlaueTemp = columnname + "='" + columnvalue.Replace("'", "''") + "'";
-                DataRow[] dataRow = NewService.dtNewColumn.Select(vlaueTemp);
+                string filter = columnname + "='" + columnvalue.Replace("'", "''") + "'";
+                DataRow[] dataRow = NewService.dtNewColumn.Select(filter);
                 if (dataRow != null)
                 {
                     try
@@ -471,9 +471,9 @@ namespace Com.TELMEBEX.AppCode.SysParam
         {
             if (NewService.dtNewColumn != null)
             {
-                string vlaueTemp = columnname + "='" + columnvalue.Replace("'", "''") + "'";
+                string filter = columnname + "='" + columnvalue.Replace("'", "''") + "'";
 
-                DataRow[] dataRow = NewService.dtNewColumn.Select(vlaueTemp);
+                DataRow[] dataRow = NewService.dtNewColumn.Select(filter);
                 if (dataRow != null)
                 {
                     try
