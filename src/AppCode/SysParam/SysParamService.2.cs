@@ -60,7 +60,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
         /// </summary>
         /// <param name="tid"></param>
         /// <returns></returns>
-        public bool RemoteParam(string tid)
+        public bool RemoveParam(string tid)
         {
             //删除之前的参数
             string strSql = "delete from t_sys_param where tid=@tid ";

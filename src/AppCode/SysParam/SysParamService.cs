@@ -62,7 +62,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
         /// 删除参数设置
         /// </summary>
         /// <param name="tid"></param>
-        public bool RemoteParam(string tid)
+        public bool RemoveParam(string tid)
         {
             this.Function = "KH0102";
             this.JsonCondition = "{" + string.Format("'memberid':'{0}','tid':'{1}'",Com.TELMEBEX.AppCode.Common.PubShare.Memberid,tid) + "}";
