@@ -84,7 +84,7 @@ namespace Com.TELMEBEX.Forms.SysParam
             // Sets the shared PubShare.dtable on any click in a row. FormNewName and FormSysParam
             // read the current table from it.
             PubShare.dtable = ((DataRowView)theDataGridView.Rows[e.RowIndex].DataBoundItem).Row["paramname"].ToString();
-            string pTid = ((DataRowView)theDataGridView.Rows[e.RowIndex].DataBoundItem).Row["remark"].ToString();
+            string moduleName = ((DataRowView)theDataGridView.Rows[e.RowIndex].DataBoundItem).Row["remark"].ToString();
             
             if (e.RowIndex >= 0 && e.ColumnIndex == theDataGridView.Columns["setfield"].Index)
             {
@@ -104,7 +104,7 @@ namespace Com.TELMEBEX.Forms.SysParam
                 // Reloads the grid only when the rename dialog returns OK.
                 Com.TELMEBEX.Forms.NewSys.tabpageName form = new Com.TELMEBEX.Forms.NewSys.tabpageName();
                 form.stable = PubShare.dtable;
-                form.idname = pTid;
+                form.idname = moduleName;
                 if (form.ShowDialog() == DialogResult.OK)
                 {
                     this.MethodLoad();
