@@ -182,22 +182,22 @@ namespace Com.TELMEBEX.Forms.SysParam
 				{
 					if (MessageBox.Show("您是否现在就要设置该类目名称作为子菜单？", "友情提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 					{
-						SysParamService service2 = new SysParamService();
-						SysParamEntity sentity = new SysParamEntity();
-						sentity.MEMBERID = PubShare.Memberid;
+						SysParamService paramService = new SysParamService();
+						SysParamEntity paramEntity = new SysParamEntity();
+						paramEntity.MEMBERID = PubShare.Memberid;
 						// The customer table has its own parameter group; other tables use the
 						// head prefix plus the table name with "t_qzn_db" removed.
 						if (PubShare.dtable.ToLower().Equals("t_kh_cf"))
-							sentity.PARAMGROUP = SystemEnum.Param_Cust;
+							paramEntity.PARAMGROUP = SystemEnum.Param_Cust;
 						else
-							sentity.PARAMGROUP = (SystemEnum.Param_Define_Head + PubShare.dtable.Replace("t_qzn_db", ""));
-						sentity.PARAMNAME = entity.ColumnName;
-						sentity.PARAMVALUE = entity.ColumnValue;
+							paramEntity.PARAMGROUP = (SystemEnum.Param_Define_Head + PubShare.dtable.Replace("t_qzn_db", ""));
+						paramEntity.PARAMNAME = entity.ColumnName;
+						paramEntity.PARAMVALUE = entity.ColumnValue;
 						//业务字典需要记录类目字段，该字段用于在模块自动化的时候可以设置是否出现某个菜单
-						sentity.REMARK = ColumnEnty.Mapfield;
-						service2.saveMenuSet(sentity);
-						sentity = null;
-						service2 = null;
+						paramEntity.REMARK = ColumnEnty.Mapfield;
+						paramService.saveMenuSet(paramEntity);
+						paramEntity = null;
+						paramService = null;
 					}
 				}
 				entity = null;
