@@ -212,7 +212,7 @@ namespace TELMEBEX.Tests
             using (FormField form = new FormField())
             {
                 form.Action = "0";
-                form.ColumnEnty = new ColumnEntity();
+                form.ColumnEntity = new ColumnEntity();
                 form.Show();
                 List<string> shown = new List<string>();
                 foreach (string[] input in new[] { new[] { " ", "" }, new[] { new string('名', 26), "" }, new[] { "备注", new string('内', 501) }, new[] { "客户名称", "" } })

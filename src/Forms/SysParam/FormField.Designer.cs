@@ -35,7 +35,7 @@ namespace Com.TELMEBEX.Forms.SysParam
 		private global::System.Windows.Forms.ComboBox cmbInput;
 		private global::System.Windows.Forms.Label label2;
 		private global::System.Windows.Forms.Label label8;
-		public Com.TELMEBEX.AppCode.SysParam.ColumnEntity ColumnEnty {
+		public Com.TELMEBEX.AppCode.SysParam.ColumnEntity ColumnEntity {
 			get {
 				return columnEntity;
 			}

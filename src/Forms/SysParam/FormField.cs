@@ -70,7 +70,7 @@ namespace Com.TELMEBEX.Forms.SysParam
 				entity.InputEnable = (this.chkInputEnable.Checked) ? "1" : "0";
 				entity.Status = (this.chkShow.Checked) ? "1" : "0";
 				entity.Datatable = PubShare.dtable;
-				entity.Tid = ColumnEnty.Tid;
+				entity.Tid = ColumnEntity.Tid;
 				entity.Threads = (this.chkStatic.Checked) ? "1" : "0";
 				int stylelength = 125;
 				entity.Styleid = service.GetStyleValue(cmbInput.Text, out stylelength);
@@ -111,7 +111,7 @@ namespace Com.TELMEBEX.Forms.SysParam
 						{
 							// Without the advanced setup flag, the stored options of the entity
 							// being edited are kept.
-							entity.ColumnValue = ColumnEnty.ColumnValue;
+							entity.ColumnValue = ColumnEntity.ColumnValue;
 						}
 					}
 				}
@@ -154,7 +154,7 @@ namespace Com.TELMEBEX.Forms.SysParam
 				else if (Action == "1")
 				{
 					// The current record is excluded by tid so an edit may keep its own title.
-					strWhere = string.Format("datatable='{2}' and ColumnName='{0}' and tid<>{1}", entity.ColumnName.Replace("'", "''"), ColumnEnty.Tid, PubShare.dtable);
+					strWhere = string.Format("datatable='{2}' and ColumnName='{0}' and tid<>{1}", entity.ColumnName.Replace("'", "''"), ColumnEntity.Tid, PubShare.dtable);
 					dt = service.GetColumnList(strWhere);
 					if (dt != null && dt.Rows.Count > 0)
 					{
@@ -162,7 +162,7 @@ namespace Com.TELMEBEX.Forms.SysParam
 					}
 					else
 					{
-						entity.Mapfield = ColumnEnty.Mapfield;
+						entity.Mapfield = ColumnEntity.Mapfield;
 						if (service.UpdateColumn(entity))
 						{
 							MessageBox.Show("恭喜您，类目名称修改成功！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -194,7 +194,7 @@ namespace Com.TELMEBEX.Forms.SysParam
 						paramEntity.PARAMNAME = entity.ColumnName;
 						paramEntity.PARAMVALUE = entity.ColumnValue;
 						//业务字典需要记录类目字段，该字段用于在模块自动化的时候可以设置是否出现某个菜单
-						paramEntity.REMARK = ColumnEnty.Mapfield;
+						paramEntity.REMARK = ColumnEntity.Mapfield;
 						paramService.saveMenuSet(paramEntity);
 						paramEntity = null;
 						paramService = null;
@@ -224,21 +224,21 @@ namespace Com.TELMEBEX.Forms.SysParam
 			{
 				this.Text = "修改" + this.Text;
 				txtColumbValue.ForeColor = Color.Black;
-				txtColumnName.Text = ColumnEnty.ColumnName;
+				txtColumnName.Text = ColumnEntity.ColumnName;
 				//如果类目值源自其他位置，则这里清空该值
-				txtColumbValue.Text = ColumnEnty.ColumnValue.Contains("系统中的") ? "" : ColumnEnty.ColumnValue;
+				txtColumbValue.Text = ColumnEntity.ColumnValue.Contains("系统中的") ? "" : ColumnEntity.ColumnValue;
 				// Flags are compared as the strings "true" and "false", case-insensitive; a null
 				// value throws here, except for Threads, which is null-checked.
-				txtColumnName.ReadOnly = ColumnEnty.RemoveEnable.ToLower().Equals("false");
-				chkShow.Checked = ColumnEnty.Status.ToLower().Equals("true");
-				chkInputEnable.Checked = ColumnEnty.InputEnable.ToLower().Equals("true");
-				chkSearchEnable.Checked = ColumnEnty.SearchEnable.ToLower().Equals("true");
-				chkStatic.Checked = (ColumnEnty.Threads != null && ColumnEnty.Threads.ToLower().Equals("true"));
+				txtColumnName.ReadOnly = ColumnEntity.RemoveEnable.ToLower().Equals("false");
+				chkShow.Checked = ColumnEntity.Status.ToLower().Equals("true");
+				chkInputEnable.Checked = ColumnEntity.InputEnable.ToLower().Equals("true");
+				chkSearchEnable.Checked = ColumnEntity.SearchEnable.ToLower().Equals("true");
+				chkStatic.Checked = (ColumnEntity.Threads != null && ColumnEntity.Threads.ToLower().Equals("true"));
 				//类目定制变量
-				this.BindFromdb(ColumnEnty.Fromdb);
-				this.BindFormfield(ColumnEnty.Fromdb, ColumnEnty.Formfield);
+				this.BindFromdb(ColumnEntity.Fromdb);
+				this.BindFormfield(ColumnEntity.Fromdb, ColumnEntity.Formfield);
 				//录入类型
-				this.BindInputStyle(ColumnEnty.Styleid);
+				this.BindInputStyle(ColumnEntity.Styleid);
 			}
 			else
 			{

@@ -74,7 +74,7 @@ namespace Com.TELMEBEX.Forms.SysParam
         {
             FormField form = new FormField();
             form.Action = action;
-            form.ColumnEnty = entity;
+            form.ColumnEntity = entity;
             if (form.ShowDialog() == DialogResult.OK)
             {
                 changed = true;
