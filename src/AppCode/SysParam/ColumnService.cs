@@ -575,9 +575,9 @@ namespace Com.TELMEBEX.AppCode.SysParam
         /// <summary>
         /// 帮助中心
         /// </summary>
-        public static void GetHelpService(string flag)
+        public static void GetHelpService(string topic)
         {
-            Com.TELMEBEX.Forms.Help.FormHelp.flag = flag;
+            Com.TELMEBEX.Forms.Help.FormHelp.topic = topic;
             Com.TELMEBEX.Forms.Help.FormHelp frmHelp = new Com.TELMEBEX.Forms.Help.FormHelp();
             frmHelp.Show();
         }

@@ -4,12 +4,12 @@ using System.Windows.Forms;
 namespace Com.TELMEBEX.Forms.Help
 {
     /// <summary>
-    /// 帮助：显示 flag 指定的帮助主题
+    /// 帮助：显示 topic 指定的帮助主题
     /// </summary>
     public class FormHelp : Form
     {
         /// <summary> 要显示的帮助主题（由 HelpService.GetHelpService 设置） </summary>
-        public static string flag = "";
+        public static string topic = "";
 
         private Label lblTopic;
 
@@ -32,7 +32,7 @@ namespace Com.TELMEBEX.Forms.Help
 
         void FormHelpLoad(object sender, EventArgs e)
         {
-            this.lblTopic.Text = flag;
+            this.lblTopic.Text = topic;
         }
     }
 }
