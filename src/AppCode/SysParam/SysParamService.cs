@@ -378,20 +378,20 @@ namespace Com.TELMEBEX.AppCode.SysParam
         /// <returns></returns>
         public void testFile(string pathform, string pathto)
         {
-            System.IO.FileInfo fl = new System.IO.FileInfo(pathform);
-            System.IO.FileInfo fl1 = new System.IO.FileInfo(pathto);
+            System.IO.FileInfo source = new System.IO.FileInfo(pathform);
+            System.IO.FileInfo target = new System.IO.FileInfo(pathto);
             try
             {
-                if (fl1.Exists)
+                if (target.Exists)
                 {
-                    fl.CopyTo(pathto,true);
+                    source.CopyTo(pathto,true);
                 }
                 else
                 {
                     //文件不存在则copy过去
-                    fl.CopyTo(pathto);
+                    source.CopyTo(pathto);
                 }
-                fl.CopyTo(pathto, true);
+                source.CopyTo(pathto, true);
 
             }
             catch (Exception e)
