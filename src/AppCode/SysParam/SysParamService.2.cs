@@ -291,16 +291,16 @@ namespace Com.TELMEBEX.AppCode.SysParam
         /// <summary>
         /// 测试纯路径是否正常
         /// </summary>
-        /// <param name="pathform"></param>
+        /// <param name="pathfrom"></param>
         /// <param name="pathto"></param>
-        public void testFile(string pathform, string pathto)
+        public void testFile(string pathfrom, string pathto)
         {
             //文件操作实现
-            StreamWriter sw = File.AppendText(pathform);
+            StreamWriter sw = File.AppendText(pathfrom);
             sw.WriteLine(DateTime.Now.ToString(), " 读写本地硬盘的文件通讯时间头部协议日志,请问明白否？");
             sw.Flush();
             sw.Close();
-            File.Delete(pathform);
+            File.Delete(pathfrom);
 
             StreamWriter sw1 = File.AppendText(pathto);
             sw1.WriteLine("尾部协议结束标识");

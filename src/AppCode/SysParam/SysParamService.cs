@@ -373,12 +373,12 @@ namespace Com.TELMEBEX.AppCode.SysParam
         /// <summary>
         ///  备份文件到指定目录下
         /// </summary>
-        /// <param name="pathform">源文件物理位置</param>
+        /// <param name="pathfrom">源文件物理位置</param>
         /// <param name="pathto">备份文件物理位置</param>
         /// <returns></returns>
-        public void testFile(string pathform, string pathto)
+        public void testFile(string pathfrom, string pathto)
         {
-            System.IO.FileInfo source = new System.IO.FileInfo(pathform);
+            System.IO.FileInfo source = new System.IO.FileInfo(pathfrom);
             System.IO.FileInfo target = new System.IO.FileInfo(pathto);
             try
             {
