@@ -306,12 +306,11 @@ namespace Com.TELMEBEX.AppCode.SysParam
         /// <returns>参数值</returns>
         public string GetParamInfo(string sFieldName, string sCondition)
         {
-            string strCondition = sCondition;
             string strRes = "";
 
             if (dtSysParam != null && dtSysParam.Rows.Count > 0)
             {
-                DataRow[] drs = dtSysParam.Select(strCondition);
+                DataRow[] drs = dtSysParam.Select(sCondition);
                 if (drs != null)
                 {
                     for (int i = 0; i < drs.Length; i++)
