@@ -81,7 +81,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
         /// </summary>
         /// <param name="sql"></param>
         /// <returns></returns>
-        private int Exectue_NewSql(string sql)
+        private int Execute_NewSql(string sql)
         {
             return 0;
         }
