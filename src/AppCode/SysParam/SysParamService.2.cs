@@ -71,8 +71,8 @@ namespace Com.TELMEBEX.AppCode.SysParam
 
         public string GetMemberid()
         {
-            string v = "select memberid from t_sys_param where paramgroup='SmsAccount' and paramname='用户登录账号' ";
-            return Convert.ToString(DbHelper.ExecuteScalar(v));
+            string sql = "select memberid from t_sys_param where paramgroup='SmsAccount' and paramname='用户登录账号' ";
+            return Convert.ToString(DbHelper.ExecuteScalar(sql));
         }
 
         ///根据分组类型，获取所有参数列表
