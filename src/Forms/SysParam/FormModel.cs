@@ -88,11 +88,11 @@ namespace Com.TELMEBEX.Forms.SysParam
             
             if (e.RowIndex >= 0 && e.ColumnIndex == theDataGridView.Columns["setfield"].Index)
             {
-                FormSysParam forms = new FormSysParam();
-                forms.showflag = "ContentSet";
-                forms.cur_dtable = PubShare.dtable;
-                forms.ShowDialog();
-                forms.Dispose();
+                FormSysParam fieldSetup = new FormSysParam();
+                fieldSetup.showflag = "ContentSet";
+                fieldSetup.cur_dtable = PubShare.dtable;
+                fieldSetup.ShowDialog();
+                fieldSetup.Dispose();
             }
             else if (e.RowIndex >= 0 && e.ColumnIndex == theDataGridView.Columns["DeleImage"].Index)
             {
@@ -119,23 +119,23 @@ namespace Com.TELMEBEX.Forms.SysParam
         /// </summary>
         private void AddModel(string fDealType)
         {
-            FormNewName forms = new FormNewName();
-            forms.act = fDealType;
-            if (forms.ShowDialog() == DialogResult.OK)
+            FormNewName nameForm = new FormNewName();
+            nameForm.act = fDealType;
+            if (nameForm.ShowDialog() == DialogResult.OK)
             {
                 // After an add, PubShare.dtable has to name the new table by this point, since
                 // nothing here sets it.
                 if ( fDealType.Equals("add") )
                 {
-                    FormSysParam f = new FormSysParam();
-                    f.showflag = "ContentSet";
-                    f.cur_dtable = PubShare.dtable;
-                    f.ShowDialog();
-                    f.Dispose();
+                    FormSysParam fieldSetup = new FormSysParam();
+                    fieldSetup.showflag = "ContentSet";
+                    fieldSetup.cur_dtable = PubShare.dtable;
+                    fieldSetup.ShowDialog();
+                    fieldSetup.Dispose();
                 }
                 this.MethodLoad();
             }
-            forms.Dispose();
+            nameForm.Dispose();
         }
 
         private void btnAdd_Click(object sender, EventArgs e)
