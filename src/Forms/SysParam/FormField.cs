@@ -53,7 +53,7 @@ namespace Com.TELMEBEX.Forms.SysParam
 				MessageBox.Show("类目内容不能超过500个汉字", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				txtColumbValue.Focus();
 			}
-			else if (Action == "0" && (ColumnService.mapfieldNew == null || (ColumnService.mapfieldNew != null && ColumnService.mapfieldNew.Length <= 0)))
+			else if (Action == "0" && (ColumnService.mapfieldNew == null || ColumnService.mapfieldNew.Length <= 0))
 			{
 				MessageBox.Show("本系统仅支持最多50个类目名称，请修改或删除无用的类目名称，然后再设置！", "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				txtColumnName.Focus();
