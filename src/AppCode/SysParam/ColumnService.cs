@@ -316,7 +316,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
                 this.JsonCondition = "{" + string.Format("'memberid':'{0}','columnName':'{1}','datatable':'{2}'",
                     PubShare.Memberid, columnEntity.ColumnName, columnEntity.Datatable) + "}";
                 int iResult = this.ExecuteDatabase();
-                return iResult > 0 ? true : false;
+                return iResult > 0;
             }
             else
             {
@@ -373,7 +373,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
             this.JsonCondition = "{" + string.Format("'memberid':'{0}','tid':'{1}'",
                 PubShare.Memberid, columnEntity.Tid) + "}";
             int iResult = this.ExecuteDatabase();
-            return iResult > 0 ? true : false;
+            return iResult > 0;
         }
         #endregion
 
@@ -392,7 +392,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
             this.JsonCondition = "{" + string.Format("'vtable':'{0}','mapfield':'{1}'",
                 vtable, mapfield) + "}";
             int iResult = this.ExecuteDatabase();
-            return iResult > 0 ? true : false;
+            return iResult > 0;
         }
         #endregion
 
@@ -409,7 +409,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
             this.JsonCondition = "{" + string.Format("'memberid':'{0}','tid':'{1}'",
                 PubShare.Memberid, columnEntity.Tid) + "}";
             int iResult = this.ExecuteDatabase();
-            return iResult > 0 ? true : false;
+            return iResult > 0;
         }
         #endregion
 
@@ -426,7 +426,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
                 PubShare.Memberid, mapfield, PubShare.dtable) + "}";
             this.JsonData = this.JsonCondition;
             int iResult = this.ExecuteDatabase();
-            return iResult > 0 ? true : false;
+            return iResult > 0;
         }
         #endregion
 
@@ -506,7 +506,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
                 sdatatable, PubShare.Memberid) + "}";
             this.JsonData = this.JsonCondition;
             int iResult = this.ExecuteDatabase();
-            return iResult > 0 ? true : false;
+            return iResult > 0;
         }
         #endregion
 
