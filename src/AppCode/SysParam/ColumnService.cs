@@ -192,8 +192,8 @@ namespace Com.TELMEBEX.AppCode.SysParam
         {
             if (NewService.dtNewColumn != null)
             {
-                string vlaueTemp = "tid=" + tid;
-                DataRow[] dataRow = NewService.dtNewColumn.Select(vlaueTemp);
+                string filter = "tid=" + tid;
+                DataRow[] dataRow = NewService.dtNewColumn.Select(filter);
                 if (dataRow != null && dataRow.Length > 0)
                 {
                     return dataRow[0]["mapfield"].ToString();
@@ -213,8 +213,8 @@ namespace Com.TELMEBEX.AppCode.SysParam
         {
             if (NewService.dtNewColumn != null)
             {
-                string vlaueTemp = "mapfield='" + mapfield + "'";
-                DataRow[] dataRow = NewService.dtNewColumn.Select(vlaueTemp);
+                string filter = "mapfield='" + mapfield + "'";
+                DataRow[] dataRow = NewService.dtNewColumn.Select(filter);
                 if (dataRow != null && dataRow.Length > 0)
                 {
                     return dataRow[0]["styleid"].ToString();
@@ -234,8 +234,8 @@ namespace Com.TELMEBEX.AppCode.SysParam
         {
             if (NewService.dtNewColumn != null)
             {
-                string vlaueTemp = "mapfield='" + mapfield + "'";
-                DataRow[] dataRow = NewService.dtNewColumn.Select(vlaueTemp);
+                string filter = "mapfield='" + mapfield + "'";
+                DataRow[] dataRow = NewService.dtNewColumn.Select(filter);
                 if (dataRow != null && dataRow.Length > 0)
                 {
                     return dataRow[0]["columnvalue"].ToString();
@@ -250,8 +250,8 @@ namespace Com.TELMEBEX.AppCode.SysParam
         {
             if (NewService.dtNewColumn != null)
             {
-                string vlaueTemp = "mapfield='" + mapfield + "'";
-                DataRow[] dataRow = NewService.dtNewColumn.Select(vlaueTemp);
+                string filter = "mapfield='" + mapfield + "'";
+                DataRow[] dataRow = NewService.dtNewColumn.Select(filter);
                 if (dataRow != null && dataRow.Length > 0)
                 {
                     return dataRow[0]["columnname"].ToString();
@@ -316,7 +316,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
                 this.JsonCondition = "{" + string.Format("'memberid':'{0}','columnName':'{1}','datatable':'{2}'",
                     PubShare.Memberid, columnEntity.ColumnName, columnEntity.Datatable) + "}";
                 int iResult = this.ExecuteDatabase();
-                return iResult > 0 ? true : false;
+                return iResult > 0;
             }
             else
             {
@@ -373,7 +373,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
             this.JsonCondition = "{" + string.Format("'memberid':'{0}','tid':'{1}'",
                 PubShare.Memberid, columnEntity.Tid) + "}";
             int iResult = this.ExecuteDatabase();
-            return iResult > 0 ? true : false;
+            return iResult > 0;
         }
         #endregion
 
@@ -392,7 +392,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
             this.JsonCondition = "{" + string.Format("'vtable':'{0}','mapfield':'{1}'",
                 vtable, mapfield) + "}";
             int iResult = this.ExecuteDatabase();
-            return iResult > 0 ? true : false;
+            return iResult > 0;
         }
         #endregion
 
@@ -409,7 +409,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
             this.JsonCondition = "{" + string.Format("'memberid':'{0}','tid':'{1}'",
                 PubShare.Memberid, columnEntity.Tid) + "}";
             int iResult = this.ExecuteDatabase();
-            return iResult > 0 ? true : false;
+            return iResult > 0;
         }
         #endregion
 
@@ -426,7 +426,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
                 PubShare.Memberid, mapfield, PubShare.dtable) + "}";
             this.JsonData = this.JsonCondition;
             int iResult = this.ExecuteDatabase();
-            return iResult > 0 ? true : false;
+            return iResult > 0;
         }
         #endregion
 
@@ -441,8 +441,8 @@ namespace Com.TELMEBEX.AppCode.SysParam
         {
             if (NewService.dtNewColumn != null)
             {
-                string vlaueTemp = columnname + "='" + columnvalue.Replace("'", "''") + "'";
-                DataRow[] dataRow = NewService.dtNewColumn.Select(vlaueTemp);
+                string filter = columnname + "='" + columnvalue.Replace("'", "''") + "'";
+                DataRow[] dataRow = NewService.dtNewColumn.Select(filter);
                 if (dataRow != null)
                 {
                     try
@@ -471,9 +471,9 @@ namespace Com.TELMEBEX.AppCode.SysParam
         {
             if (NewService.dtNewColumn != null)
             {
-                string vlaueTemp = columnname + "='" + columnvalue.Replace("'", "''") + "'";
+                string filter = columnname + "='" + columnvalue.Replace("'", "''") + "'";
 
-                DataRow[] dataRow = NewService.dtNewColumn.Select(vlaueTemp);
+                DataRow[] dataRow = NewService.dtNewColumn.Select(filter);
                 if (dataRow != null)
                 {
                     try
@@ -506,7 +506,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
                 sdatatable, PubShare.Memberid) + "}";
             this.JsonData = this.JsonCondition;
             int iResult = this.ExecuteDatabase();
-            return iResult > 0 ? true : false;
+            return iResult > 0;
         }
         #endregion
 
@@ -575,9 +575,9 @@ namespace Com.TELMEBEX.AppCode.SysParam
         /// <summary>
         /// 帮助中心
         /// </summary>
-        public static void GetHelpService(string flag)
+        public static void GetHelpService(string topic)
         {
-            Com.TELMEBEX.Forms.Help.FormHelp.flag = flag;
+            Com.TELMEBEX.Forms.Help.FormHelp.topic = topic;
             Com.TELMEBEX.Forms.Help.FormHelp frmHelp = new Com.TELMEBEX.Forms.Help.FormHelp();
             frmHelp.Show();
         }

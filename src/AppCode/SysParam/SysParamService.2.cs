@@ -60,7 +60,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
         /// </summary>
         /// <param name="tid"></param>
         /// <returns></returns>
-        public bool RemoteParam(string tid)
+        public bool RemoveParam(string tid)
         {
             //删除之前的参数
             string strSql = "delete from t_sys_param where tid=@tid ";
@@ -71,8 +71,8 @@ namespace Com.TELMEBEX.AppCode.SysParam
 
         public string GetMemberid()
         {
-            string v = "select memberid from t_sys_param where paramgroup='SmsAccount' and paramname='用户登录账号' ";
-            return Convert.ToString(DbHelper.ExecuteScalar(v));
+            string sql = "select memberid from t_sys_param where paramgroup='SmsAccount' and paramname='用户登录账号' ";
+            return Convert.ToString(DbHelper.ExecuteScalar(sql));
         }
 
         ///根据分组类型，获取所有参数列表
@@ -291,16 +291,16 @@ namespace Com.TELMEBEX.AppCode.SysParam
         /// <summary>
         /// 测试纯路径是否正常
         /// </summary>
-        /// <param name="pathform"></param>
+        /// <param name="pathfrom"></param>
         /// <param name="pathto"></param>
-        public void testFile(string pathform, string pathto)
+        public void testFile(string pathfrom, string pathto)
         {
             //文件操作实现
-            StreamWriter sw = File.AppendText(pathform);
+            StreamWriter sw = File.AppendText(pathfrom);
             sw.WriteLine(DateTime.Now.ToString(), " 读写本地硬盘的文件通讯时间头部协议日志,请问明白否？");
             sw.Flush();
             sw.Close();
-            File.Delete(pathform);
+            File.Delete(pathfrom);
 
             StreamWriter sw1 = File.AppendText(pathto);
             sw1.WriteLine("尾部协议结束标识");

@@ -62,7 +62,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
         /// 删除参数设置
         /// </summary>
         /// <param name="tid"></param>
-        public bool RemoteParam(string tid)
+        public bool RemoveParam(string tid)
         {
             this.Function = "KH0102";
             this.JsonCondition = "{" + string.Format("'memberid':'{0}','tid':'{1}'",Com.TELMEBEX.AppCode.Common.PubShare.Memberid,tid) + "}";
@@ -306,12 +306,11 @@ namespace Com.TELMEBEX.AppCode.SysParam
         /// <returns>参数值</returns>
         public string GetParamInfo(string sFieldName, string sCondition)
         {
-            string strCondition = sCondition;
             string strRes = "";
 
             if (dtSysParam != null && dtSysParam.Rows.Count > 0)
             {
-                DataRow[] drs = dtSysParam.Select(strCondition);
+                DataRow[] drs = dtSysParam.Select(sCondition);
                 if (drs != null)
                 {
                     for (int i = 0; i < drs.Length; i++)
@@ -373,25 +372,25 @@ namespace Com.TELMEBEX.AppCode.SysParam
         /// <summary>
         ///  备份文件到指定目录下
         /// </summary>
-        /// <param name="pathform">源文件物理位置</param>
+        /// <param name="pathfrom">源文件物理位置</param>
         /// <param name="pathto">备份文件物理位置</param>
         /// <returns></returns>
-        public void testFile(string pathform, string pathto)
+        public void testFile(string pathfrom, string pathto)
         {
-            System.IO.FileInfo fl = new System.IO.FileInfo(pathform);
-            System.IO.FileInfo fl1 = new System.IO.FileInfo(pathto);
+            System.IO.FileInfo source = new System.IO.FileInfo(pathfrom);
+            System.IO.FileInfo target = new System.IO.FileInfo(pathto);
             try
             {
-                if (fl1.Exists)
+                if (target.Exists)
                 {
-                    fl.CopyTo(pathto,true);
+                    source.CopyTo(pathto,true);
                 }
                 else
                 {
                     //文件不存在则copy过去
-                    fl.CopyTo(pathto);
+                    source.CopyTo(pathto);
                 }
-                fl.CopyTo(pathto, true);
+                source.CopyTo(pathto, true);
 
             }
             catch (Exception e)

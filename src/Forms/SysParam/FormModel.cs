@@ -84,15 +84,15 @@ namespace Com.TELMEBEX.Forms.SysParam
             // Sets the shared PubShare.dtable on any click in a row. FormNewName and FormSysParam
             // read the current table from it.
             PubShare.dtable = ((DataRowView)theDataGridView.Rows[e.RowIndex].DataBoundItem).Row["paramname"].ToString();
-            string pTid = ((DataRowView)theDataGridView.Rows[e.RowIndex].DataBoundItem).Row["remark"].ToString();
+            string moduleName = ((DataRowView)theDataGridView.Rows[e.RowIndex].DataBoundItem).Row["remark"].ToString();
             
             if (e.RowIndex >= 0 && e.ColumnIndex == theDataGridView.Columns["setfield"].Index)
             {
-                FormSysParam forms = new FormSysParam();
-                forms.showflag = "ContentSet";
-                forms.cur_dtable = PubShare.dtable;
-                forms.ShowDialog();
-                forms.Dispose();
+                FormSysParam fieldSetup = new FormSysParam();
+                fieldSetup.showflag = "ContentSet";
+                fieldSetup.cur_dtable = PubShare.dtable;
+                fieldSetup.ShowDialog();
+                fieldSetup.Dispose();
             }
             else if (e.RowIndex >= 0 && e.ColumnIndex == theDataGridView.Columns["DeleImage"].Index)
             {
@@ -104,7 +104,7 @@ namespace Com.TELMEBEX.Forms.SysParam
                 // Reloads the grid only when the rename dialog returns OK.
                 Com.TELMEBEX.Forms.NewSys.tabpageName form = new Com.TELMEBEX.Forms.NewSys.tabpageName();
                 form.stable = PubShare.dtable;
-                form.idname = pTid;
+                form.idname = moduleName;
                 if (form.ShowDialog() == DialogResult.OK)
                 {
                     this.MethodLoad();
@@ -119,23 +119,23 @@ namespace Com.TELMEBEX.Forms.SysParam
         /// </summary>
         private void AddModel(string fDealType)
         {
-            FormNewName forms = new FormNewName();
-            forms.act = fDealType;
-            if (forms.ShowDialog() == DialogResult.OK)
+            FormNewName nameForm = new FormNewName();
+            nameForm.act = fDealType;
+            if (nameForm.ShowDialog() == DialogResult.OK)
             {
                 // After an add, PubShare.dtable has to name the new table by this point, since
                 // nothing here sets it.
                 if ( fDealType.Equals("add") )
                 {
-                    FormSysParam f = new FormSysParam();
-                    f.showflag = "ContentSet";
-                    f.cur_dtable = PubShare.dtable;
-                    f.ShowDialog();
-                    f.Dispose();
+                    FormSysParam fieldSetup = new FormSysParam();
+                    fieldSetup.showflag = "ContentSet";
+                    fieldSetup.cur_dtable = PubShare.dtable;
+                    fieldSetup.ShowDialog();
+                    fieldSetup.Dispose();
                 }
                 this.MethodLoad();
             }
-            forms.Dispose();
+            nameForm.Dispose();
         }
 
         private void btnAdd_Click(object sender, EventArgs e)
