@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace Com.TELMEBEX.AppCode.NewSys
 {
@@ -136,8 +135,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.tid;
-				return result;
+				return this.tid;
 			}
 			set
 			{
@@ -149,8 +147,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.memberid;
-				return result;
+				return this.memberid;
 			}
 			set
 			{
@@ -162,8 +159,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.username;
-				return result;
+				return this.username;
 			}
 			set
 			{
@@ -175,8 +171,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.seeid;
-				return result;
+				return this.seeid;
 			}
 			set
 			{
@@ -188,8 +183,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.remark;
-				return result;
+				return this.remark;
 			}
 			set
 			{
@@ -233,8 +227,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.datasys;
-				return result;
+				return this.datasys;
 			}
 			set
 			{
@@ -250,8 +243,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.vtable;
-				return result;
+				return this.vtable;
 			}
 			set
 			{
@@ -263,8 +255,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.mainkey;
-				return result;
+				return this.mainkey;
 			}
 			set
 			{
@@ -282,8 +273,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf01;
-				return result;
+				return this.cf01;
 			}
 			set
 			{
@@ -295,8 +285,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf02;
-				return result;
+				return this.cf02;
 			}
 			set
 			{
@@ -308,8 +297,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf03;
-				return result;
+				return this.cf03;
 			}
 			set
 			{
@@ -321,8 +309,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf04;
-				return result;
+				return this.cf04;
 			}
 			set
 			{
@@ -334,8 +321,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf05;
-				return result;
+				return this.cf05;
 			}
 			set
 			{
@@ -347,8 +333,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf06;
-				return result;
+				return this.cf06;
 			}
 			set
 			{
@@ -360,8 +345,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf07;
-				return result;
+				return this.cf07;
 			}
 			set
 			{
@@ -373,8 +357,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf08;
-				return result;
+				return this.cf08;
 			}
 			set
 			{
@@ -386,8 +369,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf09;
-				return result;
+				return this.cf09;
 			}
 			set
 			{
@@ -399,8 +381,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf10;
-				return result;
+				return this.cf10;
 			}
 			set
 			{
@@ -412,8 +393,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf11;
-				return result;
+				return this.cf11;
 			}
 			set
 			{
@@ -425,8 +405,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf12;
-				return result;
+				return this.cf12;
 			}
 			set
 			{
@@ -438,8 +417,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf13;
-				return result;
+				return this.cf13;
 			}
 			set
 			{
@@ -451,8 +429,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf14;
-				return result;
+				return this.cf14;
 			}
 			set
 			{
@@ -464,8 +441,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf15;
-				return result;
+				return this.cf15;
 			}
 			set
 			{
@@ -477,8 +453,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf16;
-				return result;
+				return this.cf16;
 			}
 			set
 			{
@@ -490,8 +465,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf17;
-				return result;
+				return this.cf17;
 			}
 			set
 			{
@@ -503,8 +477,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf18;
-				return result;
+				return this.cf18;
 			}
 			set
 			{
@@ -516,8 +489,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf19;
-				return result;
+				return this.cf19;
 			}
 			set
 			{
@@ -529,8 +501,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf20;
-				return result;
+				return this.cf20;
 			}
 			set
 			{
@@ -542,8 +513,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf21;
-				return result;
+				return this.cf21;
 			}
 			set
 			{
@@ -555,8 +525,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf22;
-				return result;
+				return this.cf22;
 			}
 			set
 			{
@@ -568,8 +537,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf23;
-				return result;
+				return this.cf23;
 			}
 			set
 			{
@@ -581,8 +549,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf24;
-				return result;
+				return this.cf24;
 			}
 			set
 			{
@@ -594,8 +561,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf25;
-				return result;
+				return this.cf25;
 			}
 			set
 			{
@@ -607,8 +573,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf26;
-				return result;
+				return this.cf26;
 			}
 			set
 			{
@@ -620,8 +585,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf27;
-				return result;
+				return this.cf27;
 			}
 			set
 			{
@@ -633,8 +597,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf28;
-				return result;
+				return this.cf28;
 			}
 			set
 			{
@@ -646,8 +609,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf29;
-				return result;
+				return this.cf29;
 			}
 			set
 			{
@@ -659,8 +621,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf30;
-				return result;
+				return this.cf30;
 			}
 			set
 			{
@@ -672,8 +633,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf31;
-				return result;
+				return this.cf31;
 			}
 			set
 			{
@@ -685,8 +645,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf32;
-				return result;
+				return this.cf32;
 			}
 			set
 			{
@@ -698,8 +657,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf33;
-				return result;
+				return this.cf33;
 			}
 			set
 			{
@@ -711,8 +669,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf34;
-				return result;
+				return this.cf34;
 			}
 			set
 			{
@@ -724,8 +681,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf35;
-				return result;
+				return this.cf35;
 			}
 			set
 			{
@@ -737,8 +693,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf36;
-				return result;
+				return this.cf36;
 			}
 			set
 			{
@@ -750,8 +705,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf37;
-				return result;
+				return this.cf37;
 			}
 			set
 			{
@@ -763,8 +717,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf38;
-				return result;
+				return this.cf38;
 			}
 			set
 			{
@@ -776,8 +729,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf39;
-				return result;
+				return this.cf39;
 			}
 			set
 			{
@@ -789,8 +741,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf40;
-				return result;
+				return this.cf40;
 			}
 			set
 			{
@@ -802,8 +753,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf41;
-				return result;
+				return this.cf41;
 			}
 			set
 			{
@@ -815,8 +765,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf42;
-				return result;
+				return this.cf42;
 			}
 			set
 			{
@@ -828,8 +777,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf43;
-				return result;
+				return this.cf43;
 			}
 			set
 			{
@@ -841,8 +789,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf44;
-				return result;
+				return this.cf44;
 			}
 			set
 			{
@@ -854,8 +801,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf45;
-				return result;
+				return this.cf45;
 			}
 			set
 			{
@@ -867,8 +813,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf46;
-				return result;
+				return this.cf46;
 			}
 			set
 			{
@@ -880,8 +825,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf47;
-				return result;
+				return this.cf47;
 			}
 			set
 			{
@@ -893,8 +837,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf48;
-				return result;
+				return this.cf48;
 			}
 			set
 			{
@@ -906,8 +849,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf49;
-				return result;
+				return this.cf49;
 			}
 			set
 			{
@@ -919,8 +861,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 		{
 			get
 			{
-				string result = this.cf50;
-				return result;
+				return this.cf50;
 			}
 			set
 			{
