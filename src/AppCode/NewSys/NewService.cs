@@ -707,13 +707,7 @@ namespace Com.TELMEBEX.AppCode.NewSys
 									}
 									catch (Exception ex)
 									{
-										MessageBox.Show(string.Concat(new string[]
-										{
-											"当前数据中的类目“",
-											caption,
-											"”的类目值非日期格式，请更正！\r\n\r\n详细错误：",
-											ex.Message
-										}), "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+										MessageBox.Show("当前数据中的类目“" + caption + "”的类目值非日期格式，请更正！\r\n\r\n详细错误：" + ex.Message, "友情提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 										WinControl.SetControl_GroupBox(frmGroupBox, WinControl.SetControl_Panel("panelname" + i.ToString(), WinControl.SetControl_Label("labelname" + i.ToString(), caption + requiredMark + ": ", Color.Black), WinControl.SetControl_TextBox(mapField ?? "", initialValue, width), 220, 0, left, top));
 									}
 								}
