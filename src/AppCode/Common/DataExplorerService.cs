@@ -243,7 +243,7 @@ namespace Com.TELMEBEX.AppCode.Common
                             break;
                         }
                     }
-                    if (hasValue == false)
+                    if (!hasValue)
                     {
                         dtExcel.Rows[i].Delete();
                         dtExcel.AcceptChanges();

@@ -179,7 +179,7 @@ namespace Com.TELMEBEX.Forms.NewSys
 					// would reject.
 					if (pCell.Value != null && pCell.Value.ToString().Length > 0)
 					{
-						if (Convert.ToBoolean(pCell.Value) == true)
+						if (Convert.ToBoolean(pCell.Value))
 						{
 							break;
 						}
