@@ -32,7 +32,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
             objParam.MEMBERID =PubShare.Memberid;
             objParam.PARAMVALUE = GetNewValue(objParam.PARAMGROUP);//获取对应的编号值
             this.JsonData = ObjectToJson(objParam);
-            this.JsonCondition = "{" + string.Format("'memberid':'{0}','paramgroup':'{1}'",Com.TELMEBEX.AppCode.Common.PubShare.Memberid,objParam.PARAMGROUP) + "}";
+            this.JsonCondition = "{" + string.Format("'memberid':'{0}','paramgroup':'{1}'",PubShare.Memberid,objParam.PARAMGROUP) + "}";
             int nRes = objParam.PARAMVALUE.Length > 0 ? this.ExecuteDatabase() : 0;
             if (nRes > 0)
             {
@@ -53,7 +53,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
         {
             this.Function = "KH0101";
             this.JsonData = ObjectToJson(objParam);
-            this.JsonCondition = "{" + string.Format("'memberid':'{0}','paramgroup':'{1}','paramname':'{2}'",Com.TELMEBEX.AppCode.Common.PubShare.Memberid, objParam.PARAMGROUP, objParam.PARAMNAME) + "}";
+            this.JsonCondition = "{" + string.Format("'memberid':'{0}','paramgroup':'{1}','paramname':'{2}'",PubShare.Memberid, objParam.PARAMGROUP, objParam.PARAMNAME) + "}";
             int nRes = this.ExecuteDatabase();
             return nRes > 0;
         }
@@ -65,7 +65,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
         public bool RemoveParam(string tid)
         {
             this.Function = "KH0102";
-            this.JsonCondition = "{" + string.Format("'memberid':'{0}','tid':'{1}'",Com.TELMEBEX.AppCode.Common.PubShare.Memberid,tid) + "}";
+            this.JsonCondition = "{" + string.Format("'memberid':'{0}','tid':'{1}'",PubShare.Memberid,tid) + "}";
             this.JsonData =this.JsonCondition;
             int nRes = this.ExecuteDatabase();
             if (nRes <= 0)
@@ -81,9 +81,9 @@ namespace Com.TELMEBEX.AppCode.SysParam
         /// <returns></returns>
         public string GetMemberid()
         {
-            string memberid =Com.DataScript.Properties.SystemEnum.Memberid;
+            string memberid =SystemEnum.Memberid;
             this.Function = "KH0103";
-            this.JsonCondition = "{" + string.Format("'memberid':'{0}','paramgroup':'{1}'", Com.DataScript.Properties.SystemEnum.Memberid, Com.DataScript.Properties.SystemEnum.Param_Important) + "}";
+            this.JsonCondition = "{" + string.Format("'memberid':'{0}','paramgroup':'{1}'", SystemEnum.Memberid, SystemEnum.Param_Important) + "}";
             DataTable dt = SearchList();
             if (dt!=null && dt.Rows.Count>0)
             {
@@ -103,7 +103,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
             if (dtSysParam == null || dtSysParam.Rows.Count <= 0)
             {
                 this.Function = "KH0103";
-                this.JsonCondition = "{" + string.Format("'memberid':'{0}','paramgroup':'{1}'",Com.TELMEBEX.AppCode.Common.PubShare.Memberid,paramgroup) + "}";
+                this.JsonCondition = "{" + string.Format("'memberid':'{0}','paramgroup':'{1}'",PubShare.Memberid,paramgroup) + "}";
                 dtSysParam = SearchList();
             }
             return dtSysParam;
@@ -117,7 +117,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
         public DataTable GetMenuList(string paramgroup)
         {
             this.Function = "KH0103";
-            this.JsonCondition = "{" + string.Format("'memberid':'{0}','paramgroup':'{1}'", Com.TELMEBEX.AppCode.Common.PubShare.Memberid, paramgroup) + "}";
+            this.JsonCondition = "{" + string.Format("'memberid':'{0}','paramgroup':'{1}'", PubShare.Memberid, paramgroup) + "}";
             DataTable dt = SearchList();
             return dt;
         }
@@ -130,9 +130,9 @@ namespace Com.TELMEBEX.AppCode.SysParam
         public bool Updateparam(SysParamEntity objParam)
         {
             this.Function = "KH0106";
-            objParam.MEMBERID = Com.TELMEBEX.AppCode.Common.PubShare.Memberid;
+            objParam.MEMBERID = PubShare.Memberid;
             this.JsonData = ObjectToJson(objParam);
-            this.JsonCondition = "{" + string.Format("'memberid':'{0}','tid':'{1}'", Com.TELMEBEX.AppCode.Common.PubShare.Memberid, objParam.TID) + "}";
+            this.JsonCondition = "{" + string.Format("'memberid':'{0}','tid':'{1}'", PubShare.Memberid, objParam.TID) + "}";
             int nRes = this.ExecuteDatabase();
             return nRes > 0;
         }
@@ -148,7 +148,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
             paramname_list = "paramname in (" + paramname_list + ")";
 
             this.JsonData = "{'paramvalue':'1'}";
-            this.JsonCondition = "{" + string.Format("'memberid':'{0}','paramgroup':'{2}','vwhere':\"{1}\"", Com.TELMEBEX.AppCode.Common.PubShare.Memberid, paramname_list, Com.DataScript.Properties.SystemEnum.Param_Base) + "}";
+            this.JsonCondition = "{" + string.Format("'memberid':'{0}','paramgroup':'{2}','vwhere':\"{1}\"", PubShare.Memberid, paramname_list, SystemEnum.Param_Base) + "}";
             int nRes = this.ExecuteDatabase();
 
             return nRes > 0;
@@ -162,9 +162,9 @@ namespace Com.TELMEBEX.AppCode.SysParam
         public bool UpdateRemarkParam(SysParamEntity objParam)
         {
             this.Function = "KH0108";
-            objParam.MEMBERID = Com.TELMEBEX.AppCode.Common.PubShare.Memberid;
+            objParam.MEMBERID = PubShare.Memberid;
             this.JsonData = ObjectToJson(objParam);
-            this.JsonCondition = "{" + string.Format("'memberid':'{0}','tid':'{1}'", Com.TELMEBEX.AppCode.Common.PubShare.Memberid, objParam.TID) + "}";
+            this.JsonCondition = "{" + string.Format("'memberid':'{0}','tid':'{1}'", PubShare.Memberid, objParam.TID) + "}";
             int nRes = this.ExecuteDatabase();
             return nRes > 0;
         }
@@ -178,7 +178,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
         public bool UpdateStatusParam(string objParam, string maintab_tables)
         {
 
-            string strwhere = string.Format("paramgroup={0} and paramname in ('{1}')", Com.DataScript.Properties.SystemEnum.Param_DefineList, maintab_tables.Replace(",", "','"));
+            string strwhere = string.Format("paramgroup={0} and paramname in ('{1}')", SystemEnum.Param_DefineList, maintab_tables.Replace(",", "','"));
             //set json
             this.Function = "KH0114";
             this.JsonData = "{" + objParam + "}";
@@ -213,7 +213,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
             objParam.MEMBERID = PubShare.Memberid;
             string strwhere = string.Format("paramgroup={0} and paramname='{1}'", objParam.PARAMGROUP, objParam.PARAMNAME);
             this.JsonData = ObjectToJson(objParam);
-            this.JsonCondition = "{" + string.Format("'memberid':'{0}','paramgroup':'{1}','vwhere':\"{2}\"", Com.TELMEBEX.AppCode.Common.PubShare.Memberid, objParam.PARAMGROUP, strwhere) + "}";
+            this.JsonCondition = "{" + string.Format("'memberid':'{0}','paramgroup':'{1}','vwhere':\"{2}\"", PubShare.Memberid, objParam.PARAMGROUP, strwhere) + "}";
             int nRes = this.ExecuteDatabase();
             return nRes > 0;
         }
@@ -260,7 +260,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
        /// <returns></returns>
         public bool UpdateModelParam(string maintab_tables, SysParamEntity objParam)
         {
-            string strwhere = string.Format("paramgroup={0} and paramname in ('{1}')", Com.DataScript.Properties.SystemEnum.Param_NoUseModel, maintab_tables);
+            string strwhere = string.Format("paramgroup={0} and paramname in ('{1}')", SystemEnum.Param_NoUseModel, maintab_tables);
             this.Function = "KH0115";
             this.JsonData = ObjectToJson(objParam);
             this.JsonCondition = "{" + string.Format("'vwhere':\"{0}\"", strwhere) + "}";
@@ -276,7 +276,7 @@ namespace Com.TELMEBEX.AppCode.SysParam
         /// <returns></returns>
         public bool DelModel(string dtable, SysParamEntity objParam)
         {
-            objParam.PARAMGROUP = Com.DataScript.Properties.SystemEnum.Param_NoUseModel;
+            objParam.PARAMGROUP = SystemEnum.Param_NoUseModel;
             this.Function = "KH0116";
             this.JsonData = ObjectToJson(objParam);
             this.JsonCondition = "{'paramname':'" + dtable + "'}";
