@@ -296,7 +296,7 @@ namespace TELMEBEX.Tests
         // ---- help ----
 
         [Fact]
-        public void HelpShowsTheTopicTheFlagNames()
+        public void HelpShowsTheTopicItIsGiven()
         {
             HelpService.GetHelpService("类目设置");
             FormHelp help = Application.OpenForms.OfType<FormHelp>().Single();
@@ -313,9 +313,9 @@ namespace TELMEBEX.Tests
             Assert.Equal("b", PubShare.GetJsonkey("{'nickname':'a','name':'b'}", "name"));
             Assert.Equal("09:30", PubShare.GetJsonkey("{'time':'09:30'}", "time"));
             Assert.Equal("", PubShare.GetJsonkey("{'a':'x,key'}", "key"));
-            string f = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "t17.xml");
+            string f = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "quoted.xml");
             File.WriteAllText(f, "<Config><item name=\"O'Brien\">5</item></Config>");
-            try { Assert.Equal("5", new XmlRule("/t17.xml").getXmlNodePropertiesValue("Config/item", "name", "O'Brien")); }
+            try { Assert.Equal("5", new XmlRule("/quoted.xml").getXmlNodePropertiesValue("Config/item", "name", "O'Brien")); }
             finally { File.Delete(f); }
         }
 
